@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace TalnoRa.Proxy
+{
+	public class SystemSecurityProxy
+	{
+		public static bool EnablePublicFile() 
+		{
+			// Forwards the manager's answer unchanged.
+			return TalnoRa.CheapSystemSecurityManager.Instance.EnablePublicFile ();
+		}
+	}
+}

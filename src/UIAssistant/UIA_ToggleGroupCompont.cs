@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace UIAssistant
+{
+    [ExecuteInEditMode]
+    public class UIA_ToggleGroupCompont : UIA_BaseComponent
+    {
+    }
+}
