@@ -17,12 +17,23 @@ namespace UnityEngine
         static readonly List<KeyValuePair<float, Object>> delayedDestroys = new List<KeyValuePair<float, Object>>();
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+        static readonly Queue<Action> posted = new Queue<Action>();
+
+        /// <summary>Queues an action for the main thread, run at the start of the next frame (thread-safe).</summary>
+        public static void Post(Action action) { lock (posted) posted.Enqueue(action); }
+
         class InvokeEntry { public MonoBehaviour owner; public string method; public float at; public float repeat; }
 
         /// <summary>Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, end of frame, Destroy.</summary>
         public static void RunFrame(float deltaTime = 1f / 30f)
         {
             Time.Advance(deltaTime);
+            while (true)
+            {
+                Action action;
+                lock (posted) { if (posted.Count == 0) break; action = posted.Dequeue(); }
+                try { action(); } catch (Exception e) { Debug.LogException(e); }
+            }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Call(b, "Start"); }
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -62,7 +73,7 @@ namespace UnityEngine
         internal static void Added(Component c)
         {
             var m = c as MonoBehaviour;
-            if (m == null) return;
+            if (m == null || c.gameObject.isAsset) return;
             behaviours.Add(m);
             if (!c.gameObject.activeInHierarchy) return;
             m.awoken = true;

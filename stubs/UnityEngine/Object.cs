@@ -106,6 +106,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
+        internal bool isAsset;
         bool activeFlag = true;
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
@@ -438,6 +439,14 @@ namespace UnityEngine
     public sealed partial class GameObject
     {
         internal void SetActiveSilently(bool value) { activeFlag = value; }
+
+        /// <summary>Marks a loaded prefab and its children as an asset: out of the scene, no lifecycle.</summary>
+        internal void MarkAsset()
+        {
+            isAsset = true;
+            all.Remove(this);
+            foreach (Transform child in transform.children) child.gameObject.MarkAsset();
+        }
     }
 
     public partial class Behaviour
