@@ -25,6 +25,8 @@ namespace GameServer
 		private int keepAlives;
 		private int echoes;
 		private int refusals;
+		private int connections;
+		private int openSessions;
 
 		/// <summary>
 		/// Listens on 127.0.0.1 at a free port; any username logs in with this token.
@@ -46,6 +48,8 @@ namespace GameServer
 		public int KeepAlives { get { return keepAlives; } }
 		public int Echoes { get { return echoes; } }
 		public int Refusals { get { return refusals; } }
+		public int Connections { get { return connections; } }
+		public int OpenSessions { get { return openSessions; } }
 
 		private void Accept()
 		{
@@ -54,6 +58,8 @@ namespace GameServer
 				while (true)
 				{
 					TcpClient c = listener.AcceptTcpClient();
+					Interlocked.Increment(ref connections);
+					Interlocked.Increment(ref openSessions);
 					lock (clients)
 						clients.Add(c);
 					Thread t = new Thread(() => Serve(c));
@@ -185,6 +191,7 @@ namespace GameServer
 				// the session ends when either side closes it
 			}
 			c.Close();
+			Interlocked.Decrement(ref openSessions);
 		}
 	}
 }
