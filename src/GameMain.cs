@@ -10,7 +10,6 @@ using Garvavik.Threading;
 using cn.sharesdk.unity3d;
 using UnityEngine.CrashLog;
 using Glow11;
-using Battle;
 
 public class GameMain : MonoBehaviour {
     public delegate void UpdateCallBack();

@@ -3,40 +3,6 @@ using System.Collections.Generic;
 using TalnoRa.Cheaper;
 
 /// <summary>
-/// 光照贴图信息
-/// </summary>
-[System.Serializable]
-public class PrefabLightData
-{
-	public LightMapFilePair[] fileNamePairs;
-	public CellLightData[] lightDatas;
-
-	public LightmapsMode lightmapsMode;
-}
-
-/// <summary>
-/// 光照贴图文件名
-/// </summary>
-[System.Serializable]
-public class LightMapFilePair
-{
-	public string nearName;
-	public string farName;
-}
-
-/// <summary>
-///  Mesh关联光照图的数据
-/// </summary>
-[System.Serializable]
-public class CellLightData
-{
-
-	public int lightmapIndex;
-
-	public Vector4 lightmapScaleOffset;
-}
-
-/// <summary>
 /// 光照贴图加载器
 /// </summary>
 

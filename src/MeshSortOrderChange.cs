@@ -1,5 +1,4 @@
 using UnityEngine;
-using Core.Manager;
 
 public class MeshSortOrderChange : MonoBehaviour
 {

@@ -1,8 +1,4 @@
 using UnityEngine;
-using CFramework;
-using CFramework.PluginUnit;
-using CFramework.Encrypt;
-using CFramework.gacapi.PC;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 

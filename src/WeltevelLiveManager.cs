@@ -1,6 +1,4 @@
 using UnityEngine;
-using CFramework;
-using CFramework.PluginUnit;
 
 /// <summary>
 /// Forwards live streaming calls to the main Android activity, and passes that SDK's callbacks on
