@@ -5,7 +5,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Garvavik.Threading;
-using PathTools = CheapUtil.PathTools;
+using PathTools = TalnoRa.PathTools;
 
 public class AssetsUpdateCheck : MonoBehaviour
 {

@@ -1,8 +1,8 @@
 // Stands in for the Unity engine's Android bridge and for the Android device behind it. Each Java
 // class name goes to a small C# stand-in: the player activity (HttpDownload* download for real on
-// a worker thread and answer by SendMessage with the names given; the other calls are recorded
-// and answer plain defaults), android.os.Environment and android.os.StatFs (free space of the
-// data folder).
+// a worker thread and answer by SendMessage with the names given; runOnUiThread runs its code; the
+// other calls are recorded and answer plain defaults), android.os.Environment and android.os.StatFs
+// (free space of the data folder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,6 +76,9 @@ namespace UnityEngine
                 case "android.os.StatFs.getBlockSizeLong":
                 case "android.os.StatFs.getBlockSize":
                     return 4096L;
+                case Activity + ".runOnUiThread":
+                    ((AndroidJavaRunnable)args[0])();
+                    return null;
                 case Activity + ".HttpDownload":
                 case Activity + ".HttpDownloadForSpg":
                 case Activity + ".HttpDownloadForSpgLimitSpeed":

@@ -1,0 +1,24 @@
+// Stands in for the ShareSDK sharing and sign-in service (a plain stand-in: nothing is shared).
+// Only the types the game names.
+using UnityEngine;
+
+namespace cn.sharesdk.unity3d
+{
+    public class ShareSDK : MonoBehaviour
+    {
+    }
+
+    public enum ResponseState
+    {
+        Begin = 0,
+        Success = 1,
+        Fail = 2,
+        Cancel = 3
+    }
+
+    /// <summary>The platform shared to; the game passes it as a number.</summary>
+    public enum PlatformType
+    {
+        Unknown = 0
+    }
+}
