@@ -2,15 +2,374 @@
 // drawn; each holds the values the scripts set and answers them back.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, DefaultHDR = 9, RFloat = 14, RGFloat = 15, RHalf = 15, R8 = 16 }
+    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, YUY2 = 21, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34, ETC2_RGB = 45, ETC2_RGBA8 = 47 }
+    public enum TextureWrapMode { Repeat, Clamp }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+}
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
 }
 namespace UnityEngine
 {
-    public class Mesh : Object { }
-    public class Renderer : Component { }
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+        public TextureWrapMode wrapMode { get; set; }
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public int anisoLevel { get; set; } = 1;
+    }
+
+    public class Texture2D : Texture
+    {
+        // The plain image form EncodeToPNG/EncodeToJPG write and LoadImage reads: this tag, width,
+        // height, then RGBA bytes row by row.
+        static readonly byte[] tag = { (byte)'T', (byte)'X', (byte)'2', (byte)'D' };
+        Color32[] pixels;
+
+        public TextureFormat format { get; private set; }
+        public int mipmapCount { get; private set; }
+
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+        {
+            Resize(width, height);
+            this.format = format;
+            mipmapCount = mipmap ? 1 + (int)Math.Log(Math.Max(1, Math.Max(width, height)), 2) : 1;
+        }
+
+        public bool Resize(int w, int h)
+        {
+            width = w; height = h;
+            pixels = new Color32[Math.Max(0, w * h)];
+            return true;
+        }
+
+        public Color GetPixel(int x, int y)
+        {
+            if (pixels.Length == 0) return Color.clear;
+            x = Mathf.Clamp(x, 0, width - 1); y = Mathf.Clamp(y, 0, height - 1);
+            return pixels[y * width + x];
+        }
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
+        }
+        public Color[] GetPixels() { return pixels.Select(p => (Color)p).ToArray(); }
+        public void SetPixels(Color[] colors) { for (int i = 0; i < pixels.Length && i < colors.Length; i++) pixels[i] = colors[i]; }
+        public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
+        public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+
+        public byte[] EncodeToPNG()
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write(tag); w.Write(width); w.Write(height);
+            foreach (Color32 p in pixels) { w.Write(p.r); w.Write(p.g); w.Write(p.b); w.Write(p.a); }
+            return ms.ToArray();
+        }
+        public byte[] EncodeToJPG() { return EncodeToPNG(); }
+
+        /// <summary>Reads what EncodeToPNG writes; any other image gives a blank 2x2 texture.</summary>
+        public bool LoadImage(byte[] data)
+        {
+            if (data != null && data.Length >= 12 && data.Take(4).SequenceEqual(tag))
+            {
+                int w = BitConverter.ToInt32(data, 4), h = BitConverter.ToInt32(data, 8);
+                if (w >= 0 && h >= 0 && data.Length >= 12 + 4L * w * h)
+                {
+                    Resize(w, h);
+                    for (int i = 0; i < pixels.Length; i++)
+                        pixels[i] = new Color32(data[12 + 4 * i], data[13 + 4 * i], data[14 + 4 * i], data[15 + 4 * i]);
+                    return true;
+                }
+            }
+            Resize(2, 2);
+            return data != null && data.Length > 0;
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        static readonly List<RenderTexture> pool = new List<RenderTexture>();
+        bool created, inPool;
+
+        public int depth { get; set; }
+        public RenderTextureFormat format { get; set; }
+        public static RenderTexture active { get; set; }
+
+        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
+        {
+            this.width = width; this.height = height; this.depth = depth; this.format = format;
+        }
+
+        public bool Create() { created = true; return true; }
+        public bool IsCreated() { return created; }
+        public void Release() { created = false; }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default)
+        {
+            RenderTexture rt = pool.FirstOrDefault(t => t.width == width && t.height == height && t.depth == depthBuffer && t.format == format);
+            if (rt != null) pool.Remove(rt); else rt = new RenderTexture(width, height, depthBuffer, format);
+            rt.inPool = false;
+            return rt;
+        }
+        public static void ReleaseTemporary(RenderTexture temp)
+        {
+            if (temp == null || temp.inPool) return;
+            temp.inPool = true;
+            pool.Add(temp);
+        }
+    }
+
+    public sealed class Shader : Object
+    {
+        static readonly Dictionary<string, Shader> found = new Dictionary<string, Shader>();
+        static readonly HashSet<string> keywords = new HashSet<string>();
+        static readonly Dictionary<string, object> globals = new Dictionary<string, object>();
+
+        public static Shader Find(string name)
+        {
+            if (name == null) return null;
+            if (!found.TryGetValue(name, out Shader s)) found[name] = s = new Shader { name = name };
+            return s;
+        }
+        public bool isSupported { get { return true; } }
+        public static int PropertyToID(string name) { return name.GetHashCode(); }
+        public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
+        public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
+        public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
+        public static void SetGlobalVector(string name, Vector4 value) { globals[name] = value; }
+        public static Vector4 GetGlobalVector(string name) { return globals.TryGetValue(name, out object v) ? (Vector4)v : Vector4.zero; }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public Shader shader { get; set; }
+        public int renderQueue { get; set; } = -1;
+
+        public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
+        public Material(Material source)
+        {
+            shader = source.shader; name = source.name; renderQueue = source.renderQueue;
+            values = new Dictionary<string, object>(source.values);
+        }
+
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+
+        T Get<T>(string name, T fallback) { return values.TryGetValue(name, out object v) && v is T t ? t : fallback; }
+        public bool HasProperty(string name) { return name != null && values.ContainsKey(name); }
+        public void SetFloat(string name, float value) { values[name] = value; }
+        public float GetFloat(string name) { return Get(name, 0f); }
+        public void SetColor(string name, Color value) { values[name] = value; }
+        public Color GetColor(string name) { return Get(name, Color.white); }
+        public void SetVector(string name, Vector4 value) { values[name] = value; }
+        public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
+        public void SetTexture(string name, Texture value) { values[name] = value; }
+        public Texture GetTexture(string name) { return Get<Texture>(name, null); }
+        public void SetTextureOffset(string name, Vector2 value) { values[name + "_ST.offset"] = value; }
+        public Vector2 GetTextureOffset(string name) { return Get(name + "_ST.offset", Vector2.zero); }
+        public void SetTextureScale(string name, Vector2 value) { values[name + "_ST.scale"] = value; }
+        public Vector2 GetTextureScale(string name) { return Get(name + "_ST.scale", Vector2.one); }
+    }
+
+    public class Mesh : Object
+    {
+        public Vector3[] vertices { get; set; } = new Vector3[0];
+        public Vector3[] normals { get; set; } = new Vector3[0];
+        public Vector2[] uv { get; set; } = new Vector2[0];
+        public Color[] colors { get; set; } = new Color[0];
+        public int[] triangles { get; set; } = new int[0];
+        public Bounds bounds { get; set; }
+        public int vertexCount { get { return vertices.Length; } }
+
+        public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; bounds = default(Bounds); }
+        public void RecalculateBounds()
+        {
+            if (vertices.Length == 0) { bounds = default(Bounds); return; }
+            var b = new Bounds(vertices[0], Vector3.zero);
+            foreach (Vector3 v in vertices) b.Encapsulate(v);
+            bounds = b;
+        }
+        public void RecalculateNormals() { }
+    }
+
+    public class Renderer : Component
+    {
+        Material[] shared = new Material[0];
+        bool instanced;
+
+        public bool enabled { get; set; } = true;
+        public int sortingOrder { get; set; }
+        public int sortingLayerID { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
+        public bool receiveShadows { get; set; } = true;
+        public int lightmapIndex { get; set; } = -1;
+        public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
+        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+
+        public Bounds bounds
+        {
+            get
+            {
+                MeshFilter f = GetComponent<MeshFilter>();
+                Bounds local = f != null && f.sharedMesh != null ? f.sharedMesh.bounds : default(Bounds);
+                var b = new Bounds(transform.TransformPoint(local.center), Vector3.zero);
+                for (int i = 0; i < 8; i++)
+                    b.Encapsulate(transform.TransformPoint(local.center + Vector3.Scale(local.extents, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
+                return b;
+            }
+        }
+
+        public Material sharedMaterial
+        {
+            get { return shared.Length > 0 ? shared[0] : null; }
+            set { if (shared.Length == 0) shared = new Material[1]; else shared = (Material[])shared.Clone(); shared[0] = value; }
+        }
+        public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = value != null ? (Material[])value.Clone() : new Material[0]; instanced = false; } }
+
+        /// <summary>The renderer's own copies of its materials, made on first use.</summary>
+        public Material[] materials
+        {
+            get
+            {
+                if (!instanced)
+                {
+                    shared = shared.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray();
+                    instanced = true;
+                }
+                return (Material[])shared.Clone();
+            }
+            set { sharedMaterials = value; instanced = true; }
+        }
+        public Material material
+        {
+            get { Material[] m = materials; return m.Length > 0 ? m[0] : null; }
+            set { sharedMaterial = value; instanced = true; }
+        }
+    }
+
     public class MeshRenderer : Renderer { }
-    public class MeshFilter : Component { public Mesh mesh { get; set; } public Mesh sharedMesh { get; set; } }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Mesh sharedMesh { get; set; }
+    }
+
+    public class TrailRenderer : Renderer
+    {
+        public float time { get; set; } = 5f;
+        public void Clear() { }
+    }
+
+    public class MeshFilter : Component
+    {
+        Mesh own;
+        public Mesh sharedMesh { get; set; }
+        public Mesh mesh
+        {
+            get
+            {
+                if (own == null && sharedMesh != null) { own = (Mesh)Instantiate(sharedMesh); sharedMesh = own; }
+                return own;
+            }
+            set { own = value; sharedMesh = value; }
+        }
+    }
+
+    public sealed class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public float pixelsPerUnit { get; private set; }
+        public Vector4 border { get; private set; }
+        public Bounds bounds { get { return new Bounds(new Vector3((rect.width / 2f - pivot.x) / pixelsPerUnit, (rect.height / 2f - pivot.y) / pixelsPerUnit), new Vector3(rect.width, rect.height) / pixelsPerUnit); } }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f, 0, Vector4.zero); }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot, pixelsPerUnit, 0, Vector4.zero); }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, Vector4 border)
+        {
+            // pivot is given normalised and kept in pixels, as scripts read it back.
+            return new Sprite { texture = texture, rect = rect, pivot = Vector2.Scale(pivot, rect.size), pixelsPerUnit = pixelsPerUnit, border = border, name = texture != null ? texture.name : "" };
+        }
+    }
+
+    public class Projector : Behaviour
+    {
+        public Material material { get; set; }
+        public float nearClipPlane { get; set; } = 0.1f;
+        public float farClipPlane { get; set; } = 100f;
+        public float fieldOfView { get; set; } = 60f;
+        public float aspectRatio { get; set; } = 1f;
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; } = 10f;
+        public int ignoreLayers { get; set; }
+    }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
+    }
+
+    public static class GL
+    {
+        public static Matrix4x4 GetGPUProjectionMatrix(Matrix4x4 proj, bool renderIntoTexture) { return proj; }
+    }
+
+    public class Gradient
+    {
+        public GradientColorKey[] colorKeys { get; set; } = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
+        public GradientAlphaKey[] alphaKeys { get; set; } = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
+
+        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
+
+        public Color Evaluate(float time)
+        {
+            Color c = Blend(colorKeys.Select(k => new KeyValuePair<float, Color>(k.time, k.color)).ToArray(), time);
+            float a = Blend(alphaKeys.Select(k => new KeyValuePair<float, Color>(k.time, new Color(k.alpha, 0f, 0f))).ToArray(), time).r;
+            return new Color(c.r, c.g, c.b, a);
+        }
+
+        static Color Blend(KeyValuePair<float, Color>[] keys, float t)
+        {
+            if (keys.Length == 0) return Color.white;
+            keys = keys.OrderBy(k => k.Key).ToArray();
+            if (t <= keys[0].Key) return keys[0].Value;
+            for (int i = 1; i < keys.Length; i++)
+                if (t <= keys[i].Key) return Color.Lerp(keys[i - 1].Value, keys[i].Value, (t - keys[i - 1].Key) / (keys[i].Key - keys[i - 1].Key));
+            return keys[keys.Length - 1].Value;
+        }
+    }
+
+    public struct GradientColorKey
+    {
+        public Color color;
+        public float time;
+        public GradientColorKey(Color col, float time) { color = col; this.time = time; }
+    }
+
+    public struct GradientAlphaKey
+    {
+        public float alpha;
+        public float time;
+        public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
+    }
 }

@@ -1,0 +1,97 @@
+// Stands in for the Unity engine: cameras. Nothing is drawn; a camera holds its settings and maps
+// points between world, viewport and screen from its transform and projection.
+using System;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+
+    public partial class Camera : Behaviour
+    {
+        float? aspectOverride;
+
+        public float fieldOfView { get; set; } = 60f;
+        public float nearClipPlane { get; set; } = 0.3f;
+        public float farClipPlane { get; set; } = 1000f;
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; } = 5f;
+        public float depth { get; set; }
+        public int cullingMask { get; set; } = -1;
+        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
+        public RenderTexture targetTexture { get; set; }
+        public DepthTextureMode depthTextureMode { get; set; }
+        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+
+        public static Camera main { get { return allCameras.FirstOrDefault(c => c.CompareTag("MainCamera")); } }
+        public static Camera[] allCameras { get { return FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray(); } }
+
+        public float aspect
+        {
+            get { return aspectOverride ?? (pixelHeight > 0 ? pixelWidth / (float)pixelHeight : 1f); }
+            set { aspectOverride = value; }
+        }
+        public void ResetAspect() { aspectOverride = null; }
+
+        public Rect pixelRect
+        {
+            get
+            {
+                float w = targetTexture != null ? targetTexture.width : Screen.width, h = targetTexture != null ? targetTexture.height : Screen.height;
+                return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
+            }
+        }
+        public int pixelWidth { get { return (int)pixelRect.width; } }
+        public int pixelHeight { get { return (int)pixelRect.height; } }
+
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse; }
+        }
+        public Matrix4x4 projectionMatrix
+        {
+            get
+            {
+                if (!orthographic) return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
+                float h = orthographicSize, w = h * aspect;
+                return Matrix4x4.Ortho(-w, w, -h, h, nearClipPlane, farClipPlane);
+            }
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 ndc = (projectionMatrix * worldToCameraMatrix).MultiplyPoint(position);
+            float distance = Vector3.Dot(position - transform.position, transform.forward);
+            return new Vector3(ndc.x * 0.5f + 0.5f, ndc.y * 0.5f + 0.5f, distance);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
+        public Vector3 ViewportToScreenPoint(Vector3 p) { Rect r = pixelRect; return new Vector3(r.x + p.x * r.width, r.y + p.y * r.height, p.z); }
+        public Vector3 ScreenToViewportPoint(Vector3 p) { Rect r = pixelRect; return new Vector3((p.x - r.x) / r.width, (p.y - r.y) / r.height, p.z); }
+
+        /// <summary>The points of the near and far planes seen at a viewport point.</summary>
+        void Unproject(Vector3 viewport, out Vector3 near, out Vector3 far)
+        {
+            Matrix4x4 inv = (projectionMatrix * worldToCameraMatrix).inverse;
+            float x = viewport.x * 2f - 1f, y = viewport.y * 2f - 1f;
+            near = inv.MultiplyPoint(new Vector3(x, y, -1f));
+            far = inv.MultiplyPoint(new Vector3(x, y, 1f));
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Unproject(position, out Vector3 near, out Vector3 far);
+            float t = (position.z - nearClipPlane) / (farClipPlane - nearClipPlane);
+            return near + (far - near) * t;
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            Unproject(position, out Vector3 near, out Vector3 far);
+            return new Ray(near, far - near);
+        }
+        public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
+
+        public void Render() { }
+    }
+}
