@@ -94,4 +94,35 @@ namespace UnityEngine
 
         public void Render() { }
     }
+
+    public static class GeometryUtility
+    {
+        /// <summary>The six planes around what the camera sees (left, right, bottom, top, near, far), normals inward.</summary>
+        public static Plane[] CalculateFrustumPlanes(Camera camera)
+        {
+            Matrix4x4 m = camera.projectionMatrix * camera.worldToCameraMatrix;
+            var planes = new Plane[6];
+            for (int i = 0; i < 6; i++)
+            {
+                Vector4 row = m.GetRow(i / 2), w = m.GetRow(3);
+                Vector4 p = i % 2 == 0 ? w + row : w - row;
+                var n = new Vector3(p.x, p.y, p.z);
+                float len = n.magnitude;
+                planes[i] = new Plane(n / len, p.w / len);
+            }
+            return planes;
+        }
+
+        /// <summary>True when the box is not wholly outside any of the planes.</summary>
+        public static bool TestPlanesAABB(Plane[] planes, Bounds bounds)
+        {
+            foreach (Plane plane in planes)
+            {
+                Vector3 n = plane.normal, e = bounds.extents;
+                float reach = Mathf.Abs(n.x) * e.x + Mathf.Abs(n.y) * e.y + Mathf.Abs(n.z) * e.z;
+                if (plane.GetDistanceToPoint(bounds.center) + reach < 0f) return false;
+            }
+            return true;
+        }
+    }
 }

@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, DefaultHDR = 9, RFloat = 14, RGFloat = 15, RHalf = 15, R8 = 16 }
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, YUY2 = 21, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34, ETC2_RGB = 45, ETC2_RGBA8 = 47 }
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, YUY2 = 21 }
     public enum TextureWrapMode { Repeat, Clamp }
     public enum FilterMode { Point, Bilinear, Trilinear }
 }
@@ -35,14 +35,12 @@ namespace UnityEngine
         Color32[] pixels;
 
         public TextureFormat format { get; private set; }
-        public int mipmapCount { get; private set; }
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             Resize(width, height);
             this.format = format;
-            mipmapCount = mipmap ? 1 + (int)Math.Log(Math.Max(1, Math.Max(width, height)), 2) : 1;
         }
 
         public bool Resize(int w, int h)
@@ -70,17 +68,20 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
 
-        public byte[] EncodeToPNG()
+        public byte[] EncodeToPNG() { return Encode(true); }
+        /// <summary>As a JPG has no alpha channel, every pixel comes back opaque.</summary>
+        public byte[] EncodeToJPG() { return Encode(false); }
+        byte[] Encode(bool alpha)
         {
             var ms = new MemoryStream();
             var w = new BinaryWriter(ms);
             w.Write(tag); w.Write(width); w.Write(height);
-            foreach (Color32 p in pixels) { w.Write(p.r); w.Write(p.g); w.Write(p.b); w.Write(p.a); }
+            foreach (Color32 p in pixels) { w.Write(p.r); w.Write(p.g); w.Write(p.b); w.Write(alpha ? p.a : (byte)255); }
             return ms.ToArray();
         }
-        public byte[] EncodeToJPG() { return EncodeToPNG(); }
 
-        /// <summary>Reads what EncodeToPNG writes; any other image gives a blank 2x2 texture.</summary>
+        /// <summary>Reads what EncodeToPNG writes. A PNG or JPEG file gives a blank texture of its
+        /// size; any other data gives a blank 2x2 texture and false.</summary>
         public bool LoadImage(byte[] data)
         {
             if (data != null && data.Length >= 12 && data.Take(4).SequenceEqual(tag))
@@ -94,8 +95,33 @@ namespace UnityEngine
                     return true;
                 }
             }
-            Resize(2, 2);
-            return data != null && data.Length > 0;
+            int width, height;
+            bool known = ImageSize(data ?? new byte[0], out width, out height);
+            if (known) Resize(width, height); else Resize(2, 2);
+            return known;
+        }
+
+        static int BigEndian(byte[] d, int at, int bytes) { int v = 0; for (int i = 0; i < bytes; i++) v = v << 8 | d[at + i]; return v; }
+
+        static bool ImageSize(byte[] d, out int w, out int h)
+        {
+            w = h = 0;
+            if (d.Length >= 24 && d[0] == 0x89 && d[1] == (byte)'P' && d[2] == (byte)'N' && d[3] == (byte)'G')
+            {
+                w = BigEndian(d, 16, 4); h = BigEndian(d, 20, 4);
+                return true;
+            }
+            if (d.Length < 4 || d[0] != 0xFF || d[1] != 0xD8) return false;
+            for (int i = 2; i + 9 < d.Length && d[i] == 0xFF; i += 2 + BigEndian(d, i + 2, 2))
+            {
+                byte marker = d[i + 1];
+                if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+                {
+                    h = BigEndian(d, i + 5, 2); w = BigEndian(d, i + 7, 2);
+                    return true;
+                }
+            }
+            return false;
         }
     }
 
@@ -106,6 +132,7 @@ namespace UnityEngine
 
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
+        public bool isPowerOfTwo { get; set; }
         public static RenderTexture active { get; set; }
 
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
@@ -170,6 +197,7 @@ namespace UnityEngine
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
 
         T Get<T>(string name, T fallback) { return values.TryGetValue(name, out object v) && v is T t ? t : fallback; }
         public bool HasProperty(string name) { return name != null && values.ContainsKey(name); }
@@ -179,6 +207,8 @@ namespace UnityEngine
         public Color GetColor(string name) { return Get(name, Color.white); }
         public void SetVector(string name, Vector4 value) { values[name] = value; }
         public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
+        public void SetMatrix(string name, Matrix4x4 value) { values[name] = value; }
+        public Matrix4x4 GetMatrix(string name) { return Get(name, Matrix4x4.identity); }
         public void SetTexture(string name, Texture value) { values[name] = value; }
         public Texture GetTexture(string name) { return Get<Texture>(name, null); }
         public void SetTextureOffset(string name, Vector2 value) { values[name + "_ST.offset"] = value; }
@@ -270,6 +300,8 @@ namespace UnityEngine
     {
         public Mesh sharedMesh { get; set; }
     }
+
+    public class LineRenderer : Renderer { }
 
     public class TrailRenderer : Renderer
     {
