@@ -5,7 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
     [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
 
     public partial class Camera : Behaviour
@@ -19,7 +18,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
@@ -33,7 +31,6 @@ namespace UnityEngine
             get { return aspectOverride ?? (pixelHeight > 0 ? pixelWidth / (float)pixelHeight : 1f); }
             set { aspectOverride = value; }
         }
-        public void ResetAspect() { aspectOverride = null; }
 
         public Rect pixelRect
         {

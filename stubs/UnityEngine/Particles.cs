@@ -11,7 +11,6 @@ namespace UnityEngine
         public struct ShapeModule { }
 
         public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
 
         ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
         public void Play() { Play(true); }

@@ -11,20 +11,13 @@ namespace UnityEngine
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, YUY2 = 21 }
     public enum TextureWrapMode { Repeat, Clamp }
     public enum FilterMode { Point, Bilinear, Trilinear }
-}
-namespace UnityEngine.Rendering
-{
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
-}
-namespace UnityEngine
-{
+
     public class Texture : Object
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
+        public int width { get; set; }
+        public int height { get; set; }
         public TextureWrapMode wrapMode { get; set; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public int anisoLevel { get; set; } = 1;
     }
 
     public class Texture2D : Texture
@@ -34,36 +27,28 @@ namespace UnityEngine
         static readonly byte[] tag = { (byte)'T', (byte)'X', (byte)'2', (byte)'D' };
         Color32[] pixels;
 
-        public TextureFormat format { get; private set; }
-
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
-            Resize(width, height);
-            this.format = format;
+            Allocate(width, height);
         }
 
-        public bool Resize(int w, int h)
+        void Allocate(int w, int h)
         {
             width = w; height = h;
             pixels = new Color32[Math.Max(0, w * h)];
-            return true;
         }
+        int Wrap(int v, int size) { return wrapMode == TextureWrapMode.Repeat ? (v % size + size) % size : Mathf.Clamp(v, 0, size - 1); }
 
         public Color GetPixel(int x, int y)
         {
             if (pixels.Length == 0) return Color.clear;
-            x = Mathf.Clamp(x, 0, width - 1); y = Mathf.Clamp(y, 0, height - 1);
-            return pixels[y * width + x];
+            return pixels[Wrap(y, height) * width + Wrap(x, width)];
         }
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
         }
-        public Color[] GetPixels() { return pixels.Select(p => (Color)p).ToArray(); }
-        public void SetPixels(Color[] colors) { for (int i = 0; i < pixels.Length && i < colors.Length; i++) pixels[i] = colors[i]; }
-        public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
-        public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -89,7 +74,7 @@ namespace UnityEngine
                 int w = BitConverter.ToInt32(data, 4), h = BitConverter.ToInt32(data, 8);
                 if (w >= 0 && h >= 0 && data.Length >= 12 + 4L * w * h)
                 {
-                    Resize(w, h);
+                    Allocate(w, h);
                     for (int i = 0; i < pixels.Length; i++)
                         pixels[i] = new Color32(data[12 + 4 * i], data[13 + 4 * i], data[14 + 4 * i], data[15 + 4 * i]);
                     return true;
@@ -97,7 +82,7 @@ namespace UnityEngine
             }
             int width, height;
             bool known = ImageSize(data ?? new byte[0], out width, out height);
-            if (known) Resize(width, height); else Resize(2, 2);
+            if (known) Allocate(width, height); else Allocate(2, 2);
             return known;
         }
 
@@ -128,22 +113,17 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         static readonly List<RenderTexture> pool = new List<RenderTexture>();
-        bool created, inPool;
+        bool inPool;
 
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public bool isPowerOfTwo { get; set; }
-        public static RenderTexture active { get; set; }
 
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             this.width = width; this.height = height; this.depth = depth; this.format = format;
         }
-
-        public bool Create() { created = true; return true; }
-        public bool IsCreated() { return created; }
-        public void Release() { created = false; }
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default)
         {
@@ -173,7 +153,6 @@ namespace UnityEngine
             return s;
         }
         public bool isSupported { get { return true; } }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
         public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
         public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
@@ -224,18 +203,18 @@ namespace UnityEngine
         public Vector2[] uv { get; set; } = new Vector2[0];
         public Color[] colors { get; set; } = new Color[0];
         public int[] triangles { get; set; } = new int[0];
-        public Bounds bounds { get; set; }
-        public int vertexCount { get { return vertices.Length; } }
 
-        public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; bounds = default(Bounds); }
-        public void RecalculateBounds()
+        /// <summary>The box around the vertices.</summary>
+        public Bounds bounds
         {
-            if (vertices.Length == 0) { bounds = default(Bounds); return; }
-            var b = new Bounds(vertices[0], Vector3.zero);
-            foreach (Vector3 v in vertices) b.Encapsulate(v);
-            bounds = b;
+            get
+            {
+                if (vertices.Length == 0) return default(Bounds);
+                var b = new Bounds(vertices[0], Vector3.zero);
+                foreach (Vector3 v in vertices) b.Encapsulate(v);
+                return b;
+            }
         }
-        public void RecalculateNormals() { }
     }
 
     public class Renderer : Component
@@ -245,13 +224,8 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
-        public bool receiveShadows { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
         public Bounds bounds
         {
@@ -296,17 +270,13 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class SkinnedMeshRenderer : Renderer
-    {
-        public Mesh sharedMesh { get; set; }
-    }
+    public class SkinnedMeshRenderer : Renderer { }
 
     public class LineRenderer : Renderer { }
 
     public class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public void Clear() { }
     }
 
     public class MeshFilter : Component
@@ -328,30 +298,19 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
+        /// <summary>The pivot in pixels from the rect's corner.</summary>
         public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; }
-        public Vector4 border { get; private set; }
-        public Bounds bounds { get { return new Bounds(new Vector3((rect.width / 2f - pivot.x) / pixelsPerUnit, (rect.height / 2f - pivot.y) / pixelsPerUnit), new Vector3(rect.width, rect.height) / pixelsPerUnit); } }
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f, 0, Vector4.zero); }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot, pixelsPerUnit, 0, Vector4.zero); }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, Vector4 border)
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            // pivot is given normalised and kept in pixels, as scripts read it back.
-            return new Sprite { texture = texture, rect = rect, pivot = Vector2.Scale(pivot, rect.size), pixelsPerUnit = pixelsPerUnit, border = border, name = texture != null ? texture.name : "" };
+            return new Sprite { texture = texture, rect = rect, pivot = Vector2.Scale(pivot, rect.size), name = texture != null ? texture.name : "" };
         }
     }
 
     public class Projector : Behaviour
     {
         public Material material { get; set; }
-        public float nearClipPlane { get; set; } = 0.1f;
-        public float farClipPlane { get; set; } = 100f;
-        public float fieldOfView { get; set; } = 60f;
-        public float aspectRatio { get; set; } = 1f;
         public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 10f;
-        public int ignoreLayers { get; set; }
     }
 
     public static class Graphics
@@ -370,8 +329,6 @@ namespace UnityEngine
     {
         public GradientColorKey[] colorKeys { get; set; } = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         public GradientAlphaKey[] alphaKeys { get; set; } = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
-
-        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
 
         public Color Evaluate(float time)
         {
