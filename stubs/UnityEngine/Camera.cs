@@ -5,12 +5,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    [Flags] public enum DepthTextureMode { None = 0, Depth = 1 }
 
     public partial class Camera : Behaviour
     {
-        float? aspectOverride;
-
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
@@ -26,11 +24,7 @@ namespace UnityEngine
         public static Camera main { get { return allCameras.FirstOrDefault(c => c.CompareTag("MainCamera")); } }
         public static Camera[] allCameras { get { return FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray(); } }
 
-        public float aspect
-        {
-            get { return aspectOverride ?? (pixelHeight > 0 ? pixelWidth / (float)pixelHeight : 1f); }
-            set { aspectOverride = value; }
-        }
+        public float aspect { get { Rect r = pixelRect; return r.height > 0f ? r.width / r.height : 1f; } }
 
         public Rect pixelRect
         {
@@ -40,8 +34,6 @@ namespace UnityEngine
                 return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
             }
         }
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
 
         public Matrix4x4 worldToCameraMatrix
         {

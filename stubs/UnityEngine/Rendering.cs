@@ -163,11 +163,12 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal Renderer owner;
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = -1;
 
-        public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
+        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
             shader = source.shader; name = source.name; renderQueue = source.renderQueue;
@@ -196,22 +197,30 @@ namespace UnityEngine
         public Vector2 GetTextureScale(string name) { return Get(name + "_ST.scale", Vector2.one); }
     }
 
+    /// <summary>Its arrays are copied in and out, so a script's edits reach it only when written back.</summary>
     public class Mesh : Object
     {
-        public Vector3[] vertices { get; set; } = new Vector3[0];
-        public Vector3[] normals { get; set; } = new Vector3[0];
-        public Vector2[] uv { get; set; } = new Vector2[0];
-        public Color[] colors { get; set; } = new Color[0];
-        public int[] triangles { get; set; } = new int[0];
+        Vector3[] vertexArray = new Vector3[0], normalArray = new Vector3[0];
+        Vector2[] uvArray = new Vector2[0];
+        Color[] colorArray = new Color[0];
+        int[] triangleArray = new int[0];
+        internal MeshFilter owner;
+
+        static T[] Copy<T>(T[] a) { return a == null ? new T[0] : (T[])a.Clone(); }
+        public Vector3[] vertices { get { return Copy(vertexArray); } set { vertexArray = Copy(value); } }
+        public Vector3[] normals { get { return Copy(normalArray); } set { normalArray = Copy(value); } }
+        public Vector2[] uv { get { return Copy(uvArray); } set { uvArray = Copy(value); } }
+        public Color[] colors { get { return Copy(colorArray); } set { colorArray = Copy(value); } }
+        public int[] triangles { get { return Copy(triangleArray); } set { triangleArray = Copy(value); } }
 
         /// <summary>The box around the vertices.</summary>
         public Bounds bounds
         {
             get
             {
-                if (vertices.Length == 0) return default(Bounds);
-                var b = new Bounds(vertices[0], Vector3.zero);
-                foreach (Vector3 v in vertices) b.Encapsulate(v);
+                if (vertexArray.Length == 0) return default(Bounds);
+                var b = new Bounds(vertexArray[0], Vector3.zero);
+                foreach (Vector3 v in vertexArray) b.Encapsulate(v);
                 return b;
             }
         }
@@ -220,7 +229,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] shared = new Material[0];
-        bool instanced;
 
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
@@ -243,28 +251,27 @@ namespace UnityEngine
         public Material sharedMaterial
         {
             get { return shared.Length > 0 ? shared[0] : null; }
-            set { if (shared.Length == 0) shared = new Material[1]; else shared = (Material[])shared.Clone(); shared[0] = value; }
+            set { shared = shared.Length == 0 ? new Material[1] : (Material[])shared.Clone(); shared[0] = value; }
         }
-        public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = value != null ? (Material[])value.Clone() : new Material[0]; instanced = false; } }
+        public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = value != null ? (Material[])value.Clone() : new Material[0]; } }
 
-        /// <summary>The renderer's own copies of its materials, made on first use.</summary>
+        /// <summary>The renderer's own copies of its materials, each made when first read here;
+        /// materials given through material/materials count as its own.</summary>
         public Material[] materials
         {
             get
             {
-                if (!instanced)
-                {
-                    shared = shared.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray();
-                    instanced = true;
-                }
+                for (int i = 0; i < shared.Length; i++)
+                    if (shared[i] != null && shared[i].owner != this)
+                        shared[i] = new Material(shared[i]) { name = shared[i].name + " (Instance)", owner = this };
                 return (Material[])shared.Clone();
             }
-            set { sharedMaterials = value; instanced = true; }
+            set { sharedMaterials = value; foreach (Material m in shared) if (m != null) m.owner = this; }
         }
         public Material material
         {
             get { Material[] m = materials; return m.Length > 0 ? m[0] : null; }
-            set { sharedMaterial = value; instanced = true; }
+            set { sharedMaterial = value; if (value != null) value.owner = this; }
         }
     }
 
@@ -281,16 +288,21 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        Mesh own;
         public Mesh sharedMesh { get; set; }
+        /// <summary>The filter's own copy of its mesh, made when first read here; a mesh given
+        /// through mesh counts as its own.</summary>
         public Mesh mesh
         {
             get
             {
-                if (own == null && sharedMesh != null) { own = (Mesh)Instantiate(sharedMesh); sharedMesh = own; }
-                return own;
+                if (sharedMesh != null && sharedMesh.owner != this)
+                {
+                    sharedMesh = (Mesh)Instantiate(sharedMesh);
+                    sharedMesh.owner = this;
+                }
+                return sharedMesh;
             }
-            set { own = value; sharedMesh = value; }
+            set { sharedMesh = value; if (value != null) value.owner = this; }
         }
     }
 
@@ -318,6 +330,16 @@ namespace UnityEngine
         public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
+    }
+
+    /// <summary>Editor debug drawing: nothing is drawn.</summary>
+    public static class Gizmos
+    {
+        public static Color color { get; set; } = Color.white;
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawSphere(Vector3 center, float radius) { }
     }
 
     public static class GL
