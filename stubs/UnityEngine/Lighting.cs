@@ -1,6 +1,5 @@
 // Stands in for the Unity engine: lights, lightmaps, fog and quality settings. Nothing is lit;
 // each holds the values the scripts set.
-using System;
 
 namespace UnityEngine
 {

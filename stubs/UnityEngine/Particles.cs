@@ -1,6 +1,5 @@
 // Stands in for the Unity engine: particle systems. Nothing is emitted or drawn; a system keeps
 // whether it plays, and Play/Stop reach its child systems as in Unity.
-using System;
 
 namespace UnityEngine
 {

@@ -51,7 +51,6 @@ namespace UnityEngine
         }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
 
         public byte[] EncodeToPNG() { return Encode(true); }
         /// <summary>As a JPG has no alpha channel, every pixel comes back opaque.</summary>
