@@ -60,6 +60,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Ends the player: OnApplicationQuit on every behaviour, then every object is destroyed.</summary>
+        public static void Quit()
+        {
+            Application.Quit();
+            foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed) Call(b, "OnApplicationQuit");
+            Reset();
+        }
+
         /// <summary>Destroys every object and clears the loop, as a new scene would.</summary>
         public static void Reset()
         {

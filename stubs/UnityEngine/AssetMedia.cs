@@ -1,0 +1,38 @@
+// Stands in for the Unity engine: images loaded as assets or through WWW become Texture2D or
+// Sprite (pixels as Texture2D.LoadImage reads them; a blank texture when it can't).
+using System;
+using System.Linq;
+
+namespace UnityEngine
+{
+    static partial class AssetFiles
+    {
+        static readonly string[] imageExtensions = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+
+        static partial void ConvertMediaPart(string name, string ext, byte[] data, Type type, bool probe, ref Object result)
+        {
+            if (!imageExtensions.Contains(ext) || !(type.IsAssignableFrom(typeof(Texture2D)) || type == typeof(Sprite))) return;
+            if (probe) { result = new Texture2D(1, 1); return; }
+            Texture2D texture = LoadTexture(name, data);
+            result = type == typeof(Sprite)
+                ? Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f))
+                : (Object)texture;
+            result.name = name;
+        }
+
+        internal static Texture2D LoadTexture(string name, byte[] data)
+        {
+            var texture = new Texture2D(2, 2);
+            texture.LoadImage(data);
+            texture.name = name;
+            return texture;
+        }
+    }
+
+    public partial class WWW
+    {
+        public Texture2D texture { get { return AssetFiles.LoadTexture(url, bytes ?? new byte[0]); } }
+        public Texture2D textureNonReadable { get { return texture; } }
+        public void LoadImageIntoTexture(Texture2D tex) { if (bytes != null) tex.LoadImage(bytes); }
+    }
+}
