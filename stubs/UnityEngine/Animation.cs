@@ -1,5 +1,5 @@
 // Stands in for the Unity engine's animation: curves that evaluate for real, clips, controllers,
-// and an Animator whose parameters are stored and whose played state advances with game time.
+// and an Animator whose triggers are stored and whose played state advances with game time.
 // Nothing is posed or drawn.
 using System;
 using System.Collections.Generic;
@@ -55,9 +55,7 @@ namespace UnityEngine
         }
     }
 
-    public class Motion : Object { }
-
-    public class AnimationClip : Motion
+    public class AnimationClip : Object
     {
         public float length { get; set; } = 1f;
     }
