@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: images loaded as assets or through WWW become Texture2D or
-// Sprite (pixels as Texture2D.LoadImage reads them; a blank texture when it can't).
+// Sprite (pixels as Texture2D.LoadImage reads them; a blank texture when it can't); sounds become
+// AudioClips of one second.
 using System;
 using System.Linq;
 
@@ -8,9 +9,16 @@ namespace UnityEngine
     static partial class AssetFiles
     {
         static readonly string[] imageExtensions = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+        static readonly string[] audioExtensions = { ".wav", ".ogg", ".mp3" };
 
         static partial void ConvertMediaPart(string name, string ext, byte[] data, Type type, bool probe, ref Object result)
         {
+            if (audioExtensions.Contains(ext) && type.IsAssignableFrom(typeof(AudioClip)))
+            {
+                // Nothing is played: a clip of one second stands for the sound.
+                result = probe ? (Object)new Texture2D(1, 1) : AudioClip.Create(name, 44100, 2, 44100, false);
+                return;
+            }
             if (!imageExtensions.Contains(ext) || !(type.IsAssignableFrom(typeof(Texture2D)) || type == typeof(Sprite))) return;
             if (probe) { result = new Texture2D(1, 1); return; }
             Texture2D texture = LoadTexture(name, data);
@@ -34,5 +42,7 @@ namespace UnityEngine
         public Texture2D texture { get { return AssetFiles.LoadTexture(url, bytes ?? new byte[0]); } }
         public Texture2D textureNonReadable { get { return texture; } }
         public void LoadImageIntoTexture(Texture2D tex) { if (bytes != null) tex.LoadImage(bytes); }
+        public AudioClip GetAudioClip(bool threeD) { return bytes == null ? null : AudioClip.Create(url, 44100, 2, 44100, false); }
+        public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(threeD); }
     }
 }

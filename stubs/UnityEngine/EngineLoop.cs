@@ -36,6 +36,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Call(b, "Start"); }
+            Physics.Simulate(Time.deltaTime);
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "FixedUpdate");
             foreach (MonoBehaviour b in behaviours.ToArray())
