@@ -28,6 +28,9 @@ namespace UnityEngine.UI
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); } }
 
         public virtual void SetNativeSize() { }
+        /// <summary>Nothing is drawn, so there is no geometry or material to rebuild.</summary>
+        public virtual void SetVerticesDirty() { }
+        public virtual void SetMaterialDirty() { }
 
         /// <summary>False under an enabled canvas group that blocks no raycasts.</summary>
         public virtual bool Raycast(Vector2 sp, Camera eventCamera)
@@ -48,6 +51,26 @@ namespace UnityEngine.UI
     public abstract class MaskableGraphic : Graphic
     {
         public bool maskable { get; set; } = true;
+
+        public virtual Material GetModifiedMaterial(Material baseMaterial) { return baseMaterial; }
+        public virtual void SetClipRect(Rect clipRect, bool validRect)
+        {
+            if (validRect) canvasRenderer.EnableRectClipping(clipRect); else canvasRenderer.DisableRectClipping();
+        }
+        /// <summary>Culled when the clip rectangle (in root canvas space) is invalid or misses the graphic.</summary>
+        public virtual void Cull(Rect clipRect, bool validRect)
+        {
+            bool cull = !validRect;
+            Canvas c = canvas;
+            if (!cull && c != null && rectTransform != null)
+            {
+                var corners = new Vector3[4];
+                rectTransform.GetWorldCorners(corners);
+                Vector3 a = c.rootCanvas.transform.InverseTransformPoint(corners[0]), b = c.rootCanvas.transform.InverseTransformPoint(corners[2]);
+                cull = !clipRect.Overlaps(Rect.MinMaxRect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y)));
+            }
+            canvasRenderer.cull = cull;
+        }
     }
 
     public class Text : MaskableGraphic, ILayoutElement
