@@ -50,6 +50,8 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
+            foreach (MonoBehaviour b in behaviours.ToArray())
+                if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             StepCoroutines(true);
             foreach (var d in delayedDestroys.ToArray())
                 if (Time.time >= d.Key) { delayedDestroys.Remove(d); destroyQueue.Add(d.Value); }

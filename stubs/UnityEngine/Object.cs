@@ -150,7 +150,8 @@ namespace UnityEngine
             if (typeof(Transform).IsAssignableFrom(type)) return transform;
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
+                    if (t == typeof(RectTransform) && !(transform is RectTransform)) components[0] = transform.ToRectTransform();
+                    else if (t != null && GetComponent(t) == null) AddComponent(t);
             var c = (Component)Activator.CreateInstance(type, true);
             AttachComponent(c);
             EngineLoop.Added(c);
@@ -413,23 +414,50 @@ namespace UnityEngine
         {
             for (Type t = src.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(dst, CopyValue(f.GetValue(src), map));
+                    if (Serialized(f)) f.SetValue(dst, CopyValue(f.GetValue(src), map));
             if (src is Behaviour b) ((Behaviour)dst).SetEnabledSilently(b.enabled);
         }
 
-        static object CopyValue(object value, Dictionary<Object, Object> map)
+        /// <summary>
+        /// The fields Instantiate copies: all of an engine type's state; of a script, as Unity
+        /// serializes them, the public or [SerializeField] fields of serializable types (the
+        /// others keep the values the new instance's initializers give).
+        /// </summary>
+        static bool Serialized(FieldInfo f)
+        {
+            Type type = f.FieldType;
+            if (typeof(Delegate).IsAssignableFrom(type)) return false;
+            if (f.DeclaringType.Assembly == typeof(Object).Assembly) return true;
+            if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) return false;
+            if (type.IsArray) type = type.GetElementType();
+            else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) type = type.GetGenericArguments()[0];
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type.IsValueType
+                || typeof(Object).IsAssignableFrom(type) || (type.IsClass && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && !type.IsGenericType);
+        }
+
+        static object CopyValue(object value, Dictionary<Object, Object> map, int depth = 0)
         {
             if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : value;
+            // Listeners added at run time are not serialized, so a copy starts with none.
+            if (value is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(value.GetType());
+            if (value != null && depth < 8 && value.GetType().IsClass && !(value is string) && value.GetType().IsSerializable
+                && !value.GetType().IsGenericType && !(value is Array) && !(value is Delegate) && value.GetType().Assembly != typeof(Object).Assembly)
+            {
+                object copy = ShallowCopy(value);
+                foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (Serialized(f)) f.SetValue(copy, CopyValue(f.GetValue(value), map, depth + 1));
+                return copy;
+            }
             if (value is Array array && !(value is string))
             {
                 var copy = (Array)array.Clone();
-                for (int i = 0; i < copy.Length; i++) copy.SetValue(CopyValue(copy.GetValue(i), map), i);
+                for (int i = 0; i < copy.Length; i++) copy.SetValue(CopyValue(copy.GetValue(i), map, depth + 1), i);
                 return copy;
             }
             if (value is IList list && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>))
             {
                 var copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(CopyValue(item, map));
+                foreach (object item in list) copy.Add(CopyValue(item, map, depth + 1));
                 return copy;
             }
             return value;

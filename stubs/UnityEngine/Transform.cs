@@ -135,6 +135,18 @@ namespace UnityEngine
             if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);
         }
 
+        /// <summary>Swaps this transform for a RectTransform in the same place, as Unity does for UI components.</summary>
+        internal RectTransform ToRectTransform()
+        {
+            var rect = new RectTransform();
+            CopyTo(rect);
+            rect.go = go;
+            rect.parentT = parentT;
+            if (parentT != null) parentT.children[parentT.children.IndexOf(this)] = rect;
+            foreach (Transform child in children) { child.parentT = rect; rect.children.Add(child); }
+            return rect;
+        }
+
         internal virtual void CopyTo(Transform other)
         {
             other.localPos = localPos; other.localRot = localRot; other.localScl = localScl;
