@@ -9,16 +9,16 @@ public class CheapTouchWrap
 	/// These functions are callable on the class table. "__eq" is installed as the metamethod that
 	/// Lua's == uses between CheapTouch values.
 	/// </summary>
-	public static LuaInterface.LuaMethod[] regs = new LuaInterface.LuaMethod[]
+	public static LuaMethod[] regs = new LuaMethod[]
 	{
-		new LuaInterface.LuaMethod("GetCenterOfFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetCenterOfFingers)),
-		new LuaInterface.LuaMethod("GetLastCenterOfFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetLastCenterOfFingers)),
-		new LuaInterface.LuaMethod("GetAverageFingerDistance", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetAverageFingerDistance)),
-		new LuaInterface.LuaMethod("GetLastAverageFingerDistance", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetLastAverageFingerDistance)),
-		new LuaInterface.LuaMethod("SetCamera", new LuaInterface.LuaCSFunction(CheapTouchWrap.SetCamera)),
-		new LuaInterface.LuaMethod("New", new LuaInterface.LuaCSFunction(CheapTouchWrap._CreateCheapTouch)),
-		new LuaInterface.LuaMethod("GetClassType", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetClassType)),
-		new LuaInterface.LuaMethod("__eq", new LuaInterface.LuaCSFunction(CheapTouchWrap.Lua_Eq))
+		new LuaMethod("GetCenterOfFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetCenterOfFingers)),
+		new LuaMethod("GetLastCenterOfFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetLastCenterOfFingers)),
+		new LuaMethod("GetAverageFingerDistance", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetAverageFingerDistance)),
+		new LuaMethod("GetLastAverageFingerDistance", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetLastAverageFingerDistance)),
+		new LuaMethod("SetCamera", new LuaInterface.LuaCSFunction(CheapTouchWrap.SetCamera)),
+		new LuaMethod("New", new LuaInterface.LuaCSFunction(CheapTouchWrap._CreateCheapTouch)),
+		new LuaMethod("GetClassType", new LuaInterface.LuaCSFunction(CheapTouchWrap.GetClassType)),
+		new LuaMethod("__eq", new LuaInterface.LuaCSFunction(CheapTouchWrap.Lua_Eq))
 	};
 
 	/// <summary>
@@ -26,45 +26,45 @@ public class CheapTouchWrap
 	/// read-only from Lua, as with ScalingFactor, the three scaled deltas, AnyMouseButtonSet and
 	/// GuiInUse.
 	/// </summary>
-	private static LuaInterface.LuaField[] fields = new LuaInterface.LuaField[]
+	private static LuaField[] fields = new LuaField[]
 	{
-		new LuaInterface.LuaField("Instance", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_Instance), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_Instance)),
-		new LuaInterface.LuaField("Fingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_Fingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_Fingers)),
-		new LuaInterface.LuaField("InactiveFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_InactiveFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_InactiveFingers)),
-		new LuaInterface.LuaField("DragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_DragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_DragDelta)),
-		new LuaInterface.LuaField("SoloDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SoloDragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SoloDragDelta)),
-		new LuaInterface.LuaField("MultiDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_MultiDragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_MultiDragDelta)),
-		new LuaInterface.LuaField("PinchScale", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchScale), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchScale)),
-		new LuaInterface.LuaField("UseLua", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_UseLua), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_UseLua)),
-		new LuaInterface.LuaField("TapThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_TapThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_TapThreshold)),
-		new LuaInterface.LuaField("PinchThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchThreshold)),
-		new LuaInterface.LuaField("SwipeThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SwipeThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SwipeThreshold)),
-		new LuaInterface.LuaField("DragThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_DragThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_DragThreshold)),
-		new LuaInterface.LuaField("HeldThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_HeldThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_HeldThreshold)),
-		new LuaInterface.LuaField("ReferenceDpi", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ReferenceDpi), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_ReferenceDpi)),
-		new LuaInterface.LuaField("RecordFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordFingers)),
-		new LuaInterface.LuaField("RecordThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordThreshold)),
-		new LuaInterface.LuaField("RecordLimit", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordLimit), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordLimit)),
-		new LuaInterface.LuaField("SimulateMultiFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SimulateMultiFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SimulateMultiFingers)),
-		new LuaInterface.LuaField("PinchKey", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchKey), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchKey)),
-		new LuaInterface.LuaField("MultiDragKey", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_MultiDragKey), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_MultiDragKey)),
-		new LuaInterface.LuaField("FingerTexture", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_FingerTexture), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_FingerTexture)),
-		new LuaInterface.LuaField("OnFingerDown", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerDown), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerDown)),
-		new LuaInterface.LuaField("OnFingerUp", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerUp), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerUp)),
-		new LuaInterface.LuaField("OnFingerTap", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerTap), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerTap)),
-		new LuaInterface.LuaField("OnFingerSwipe", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerSwipe), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerSwipe)),
-		new LuaInterface.LuaField("OnFingerHeldDown", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerHeldDown), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerHeldDown)),
-		new LuaInterface.LuaField("OnMultiTap", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnMultiTap), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnMultiTap)),
-		new LuaInterface.LuaField("OnPinchStart", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnPinchStart), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnPinchStart)),
-		new LuaInterface.LuaField("OnPinchEnd", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnPinchEnd), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnPinchEnd)),
-		new LuaInterface.LuaField("OnDragStart", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnDragStart), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnDragStart)),
-		new LuaInterface.LuaField("OnDragEnd", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnDragEnd), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnDragEnd)),
-		new LuaInterface.LuaField("ScalingFactor", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScalingFactor), null),
-		new LuaInterface.LuaField("ScaledDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledDragDelta), null),
-		new LuaInterface.LuaField("ScaledSoloDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledSoloDragDelta), null),
-		new LuaInterface.LuaField("ScaledMultiDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledMultiDragDelta), null),
-		new LuaInterface.LuaField("AnyMouseButtonSet", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_AnyMouseButtonSet), null),
-		new LuaInterface.LuaField("GuiInUse", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_GuiInUse), null)
+		new LuaField("Instance", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_Instance), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_Instance)),
+		new LuaField("Fingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_Fingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_Fingers)),
+		new LuaField("InactiveFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_InactiveFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_InactiveFingers)),
+		new LuaField("DragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_DragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_DragDelta)),
+		new LuaField("SoloDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SoloDragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SoloDragDelta)),
+		new LuaField("MultiDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_MultiDragDelta), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_MultiDragDelta)),
+		new LuaField("PinchScale", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchScale), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchScale)),
+		new LuaField("UseLua", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_UseLua), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_UseLua)),
+		new LuaField("TapThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_TapThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_TapThreshold)),
+		new LuaField("PinchThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchThreshold)),
+		new LuaField("SwipeThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SwipeThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SwipeThreshold)),
+		new LuaField("DragThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_DragThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_DragThreshold)),
+		new LuaField("HeldThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_HeldThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_HeldThreshold)),
+		new LuaField("ReferenceDpi", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ReferenceDpi), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_ReferenceDpi)),
+		new LuaField("RecordFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordFingers)),
+		new LuaField("RecordThreshold", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordThreshold), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordThreshold)),
+		new LuaField("RecordLimit", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_RecordLimit), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_RecordLimit)),
+		new LuaField("SimulateMultiFingers", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_SimulateMultiFingers), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_SimulateMultiFingers)),
+		new LuaField("PinchKey", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_PinchKey), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_PinchKey)),
+		new LuaField("MultiDragKey", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_MultiDragKey), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_MultiDragKey)),
+		new LuaField("FingerTexture", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_FingerTexture), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_FingerTexture)),
+		new LuaField("OnFingerDown", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerDown), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerDown)),
+		new LuaField("OnFingerUp", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerUp), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerUp)),
+		new LuaField("OnFingerTap", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerTap), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerTap)),
+		new LuaField("OnFingerSwipe", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerSwipe), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerSwipe)),
+		new LuaField("OnFingerHeldDown", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnFingerHeldDown), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnFingerHeldDown)),
+		new LuaField("OnMultiTap", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnMultiTap), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnMultiTap)),
+		new LuaField("OnPinchStart", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnPinchStart), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnPinchStart)),
+		new LuaField("OnPinchEnd", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnPinchEnd), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnPinchEnd)),
+		new LuaField("OnDragStart", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnDragStart), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnDragStart)),
+		new LuaField("OnDragEnd", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_OnDragEnd), new LuaInterface.LuaCSFunction(CheapTouchWrap.set_OnDragEnd)),
+		new LuaField("ScalingFactor", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScalingFactor), null),
+		new LuaField("ScaledDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledDragDelta), null),
+		new LuaField("ScaledSoloDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledSoloDragDelta), null),
+		new LuaField("ScaledMultiDragDelta", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_ScaledMultiDragDelta), null),
+		new LuaField("AnyMouseButtonSet", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_AnyMouseButtonSet), null),
+		new LuaField("GuiInUse", new LuaInterface.LuaCSFunction(CheapTouchWrap.get_GuiInUse), null)
 	};
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

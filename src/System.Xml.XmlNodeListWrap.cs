@@ -72,6 +72,7 @@ public class XmlNodeListWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_ItemOf(IntPtr L)
 	{
+		LuaScriptMgr.PushObject(L, LuaScriptMgr.GetNetObject<XmlNodeList>(L, 1)[(int)LuaScriptMgr.GetNumber(L, 2)]);
 		return 1;
 	}
 
