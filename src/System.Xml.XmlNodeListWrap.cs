@@ -3,8 +3,8 @@ using System.Xml;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Xml.XmlNodeList for Lua. Scripts can only read it: Count is the only working field,
-/// and New raises an error.
+/// Binds System.Xml.XmlNodeList for Lua. Scripts can only read it: its fields are read-only, and
+/// New raises an error.
 /// </summary>
 public class XmlNodeListWrap
 {
