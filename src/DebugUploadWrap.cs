@@ -1,0 +1,43 @@
+using System;
+using LuaInterface;
+
+public class DebugUploadWrap
+{
+	public static LuaMethod[] regs = new LuaMethod[]
+	{
+		new LuaMethod("New", _CreateDebugUpload),
+		new LuaMethod("GetClassType", GetClassType),
+	};
+
+	static LuaField[] fields = new LuaField[]
+	{
+	};
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateDebugUpload(IntPtr L)
+	{
+		int count = LuaDLL.lua_gettop(L);
+
+		if (count == 0)
+		{
+			DebugUpload obj = new DebugUpload();
+			LuaScriptMgr.PushObject(L, obj);
+			return 1;
+		}
+
+		LuaDLL.luaL_error(L, "invalid arguments to method: DebugUpload.New");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, typeof(DebugUpload));
+		return 1;
+	}
+
+	public static void Register(IntPtr L)
+	{
+		LuaScriptMgr.RegisterLib(L, "DebugUpload", typeof(DebugUpload), regs, fields, typeof(object));
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using LuaInterface;
+
+public class RigidbodyWrap
+{
+	public static LuaMethod[] regs = new LuaMethod[]
+	{
+		new LuaMethod("New", _CreateRigidbody),
+		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("__eq", Lua_Eq),
+	};
+
+	static LuaField[] fields = new LuaField[]
+	{
+	};
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateRigidbody(IntPtr L)
+	{
+		LuaDLL.luaL_error(L, "Rigidbody class does not have a constructor function");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, typeof(UnityEngine.Rigidbody));
+		return 1;
+	}
+
+	public static void Register(IntPtr L)
+	{
+		LuaScriptMgr.RegisterLib(L, "UnityEngine.Rigidbody", typeof(UnityEngine.Rigidbody), regs, fields, typeof(UnityEngine.Component));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.Object arg0 = LuaScriptMgr.GetVarObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object arg1 = LuaScriptMgr.GetVarObject(L, 2) as UnityEngine.Object;
+		bool o = arg0 == arg1;
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+}

@@ -1,0 +1,56 @@
+// Part of the uLua replacement (stubs/LuaInterface): the wrap of UnityEngine.Object, which uLua ships.
+using System;
+using LuaInterface;
+
+public class ObjectWrap
+{
+	public static LuaMethod[] regs = new LuaMethod[]
+	{
+		new LuaMethod("New", _CreateObject),
+		new LuaMethod("GetClassType", GetClassType),
+		new LuaMethod("__eq", Lua_Eq),
+	};
+
+	static LuaField[] fields = new LuaField[]
+	{
+	};
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateObject(IntPtr L)
+	{
+		int count = LuaDLL.lua_gettop(L);
+
+		if (count == 0)
+		{
+			UnityEngine.Object obj = new UnityEngine.Object();
+			LuaScriptMgr.Push(L, obj);
+			return 1;
+		}
+
+		LuaDLL.luaL_error(L, "invalid arguments to method: Object.New");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, typeof(UnityEngine.Object));
+		return 1;
+	}
+
+	public static void Register(IntPtr L)
+	{
+		LuaScriptMgr.RegisterLib(L, "UnityEngine.Object", typeof(UnityEngine.Object), regs, fields, typeof(System.Object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.Object arg0 = LuaScriptMgr.GetVarObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object arg1 = LuaScriptMgr.GetVarObject(L, 2) as UnityEngine.Object;
+		bool o = arg0 == arg1;
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+}
