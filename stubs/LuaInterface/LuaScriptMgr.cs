@@ -306,7 +306,7 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
         byte[] bytes = LuaFileCfg.load(name);
         Lua lua = Lua.FromIntPtr(L);
         if (bytes == null)
-            PushString(lua, "\n\tno packed file '" + name + "'");
+            PushString(lua, "no packed file '" + name + "'");
         else if (lua.LoadBuffer(bytes, "@" + name) != LuaStatus.OK)
             throw new LuaScriptException(ToString(lua, -1));
         return 1;
@@ -436,11 +436,6 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
         PushString(Lua.FromIntPtr(L), s);
     }
 
-    public static void Push(IntPtr L, Enum e)
-    {
-        PushObject(L, e);
-    }
-
     /// <summary>A destroyed Unity object arrives in Lua as nil.</summary>
     public static void Push(IntPtr L, UnityEngine.Object o)
     {
@@ -460,24 +455,9 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
         PushNumbers(L, "xyz", v.x, v.y, v.z);
     }
 
-    public static void Push(IntPtr L, Vector4 v)
-    {
-        PushNumbers(L, "xyzw", v.x, v.y, v.z, v.w);
-    }
-
-    public static void Push(IntPtr L, Quaternion q)
-    {
-        PushNumbers(L, "xyzw", q.x, q.y, q.z, q.w);
-    }
-
     public static void Push(IntPtr L, Color c)
     {
         PushNumbers(L, "rgba", c.r, c.g, c.b, c.a);
-    }
-
-    public static void Push(IntPtr L, LuaFunction f)
-    {
-        Lua.FromIntPtr(L).RawGetInteger(LuaRegistry.Index, f.reference);
     }
 
     /// <summary>Pushes any value by its runtime type.</summary>
@@ -496,10 +476,8 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
         }
         if (o is Vector2) Push(L, (Vector2)o);
         else if (o is Vector3) Push(L, (Vector3)o);
-        else if (o is Vector4) Push(L, (Vector4)o);
-        else if (o is Quaternion) Push(L, (Quaternion)o);
         else if (o is Color) Push(L, (Color)o);
-        else if (o is LuaFunction) Push(L, (LuaFunction)o);
+        else if (o is LuaFunction) Lua.FromIntPtr(L).RawGetInteger(LuaRegistry.Index, ((LuaFunction)o).reference);
         else if (o is LuaRef) Lua.FromIntPtr(L).RawGetInteger(LuaRegistry.Index, ((LuaRef)o).reference);
         else if (o is UnityEngine.Object) Push(L, (UnityEngine.Object)o);
         else PushObject(L, o);
@@ -601,8 +579,6 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
             return o;
         if (o is double && t.IsEnum)
             return Enum.ToObject(t, (long)(double)o);
-        if (o is double && t.IsPrimitive)
-            return Convert.ChangeType(o, t);
         throw ArgumentError(L, k, t.Name);
     }
 
