@@ -36,6 +36,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Call(b, "Start"); }
+            Physics.Simulate(Time.deltaTime);
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "FixedUpdate");
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -58,6 +59,14 @@ namespace UnityEngine
                 destroyQueue.RemoveAt(0);
                 if (o) o.DestroyNow();
             }
+        }
+
+        /// <summary>Ends the player: OnApplicationQuit on every behaviour, then every object is destroyed.</summary>
+        public static void Quit()
+        {
+            Application.Quit();
+            foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed) Call(b, "OnApplicationQuit");
+            Reset();
         }
 
         /// <summary>Destroys every object and clears the loop, as a new scene would.</summary>
