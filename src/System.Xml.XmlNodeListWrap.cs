@@ -3,8 +3,8 @@ using System.Xml;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Xml.XmlNodeList for Lua. Scripts can only read it: Count is the only working field,
-/// and New raises an error.
+/// Binds System.Xml.XmlNodeList for Lua. Scripts can only read it: its fields are read-only, and
+/// New raises an error.
 /// </summary>
 public class XmlNodeListWrap
 {
@@ -72,6 +72,7 @@ public class XmlNodeListWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_ItemOf(IntPtr L)
 	{
+		LuaScriptMgr.PushObject(L, LuaScriptMgr.GetNetObject<XmlNodeList>(L, 1)[(int)LuaScriptMgr.GetNumber(L, 2)]);
 		return 1;
 	}
 
