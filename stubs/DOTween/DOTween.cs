@@ -95,14 +95,10 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = Vector3.zero;
-            var tween = new ActionTweener(duration, () => from = target.position, p =>
-            {
-                Vector3 v = from + (endValue - from) * p;
-                target.position = snapping ? new Vector3(Mathf.Round(v.x), Mathf.Round(v.y), Mathf.Round(v.z)) : v;
-            });
+            var tween = new ActionTweener(duration, () => from = target.position, p => target.position = from + (endValue - from) * p);
             tween.target = target;
             return DOTweenComponent.Add(tween);
         }
