@@ -1,7 +1,5 @@
 // Replaces the camera shake library: a component that swings its camera by a decaying random
-// offset and turn, one swing after another, then puts the camera back and calls back; and
-// RealTimeAnim.RT_CameraShake, the static entry the real-time animations use to shake the camera
-// that is showing.
+// offset and turn, one swing after another, then puts the camera back and calls back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,23 +98,5 @@ public class CameraShake : MonoBehaviour
         offsetTurn = Quaternion.Euler(turn);
         transform.localPosition += offset;
         transform.localRotation = transform.localRotation * offsetTurn;
-    }
-}
-
-namespace RealTimeAnim
-{
-    public static class RT_CameraShake
-    {
-        /// <summary>Shakes the camera that is showing: the main camera, else the first enabled one.</summary>
-        public static void Shake(int numberOfShakes, Vector3 shakeAmount, Vector3 rotationAmount, float distance, float speed,
-            float decay, float uiShakeModifier, bool multiplyByTimeScale)
-        {
-            Camera camera = Camera.main;
-            if (camera == null) camera = Camera.allCameras.FirstOrDefault();
-            if (camera == null) return;
-            CameraShake shaker = camera.GetComponent<CameraShake>();
-            if (shaker == null) shaker = camera.gameObject.AddComponent<CameraShake>();
-            shaker.DoShake(numberOfShakes, shakeAmount, rotationAmount, distance, speed, decay, uiShakeModifier, multiplyByTimeScale, null);
-        }
     }
 }
