@@ -225,11 +225,12 @@ public class AreaRandomGrids : MonoBehaviour {
         StreamReader reader = new StreamReader(path);
         string content = reader.ReadToEnd();
         JsonData jsonData = JsonMapper.ToObject(content);
-        int size = int.Parse(jsonData["size"].ToString());
+        float size = float.Parse(jsonData["size"].ToString());
         JsonData data = jsonData["data"];
         for (int i = 0; i < data.Count; ++i) {
-            int rr = int.Parse(data[i]["lx"].ToString());
-            int cc = int.Parse(data[i]["lz"].ToString());
+            // Save writes each cell's world corner, so it is turned back into column and row.
+            int cc = Mathf.RoundToInt((float.Parse(data[i]["lx"].ToString()) - this.startPoint.x) / WidthDelta);
+            int rr = Mathf.RoundToInt((float.Parse(data[i]["lz"].ToString()) - this.startPoint.z) / HeightDelta);
             float yy = float.Parse(data[i]["y"].ToString());
             GridData gd = new GridData();
             gd.r = rr;
