@@ -497,11 +497,15 @@ public class SceneLoader
     }
 
     /// <summary>
-    /// With uninstallornot equal to 1, out-of-view nodes are queued and their timers advanced by
-    /// time before loading. The rectangle is stored only when not everything is loaded.
+    /// With uninstallornot equal to 1, nodes out of the new rectangle are queued and their timers
+    /// advanced by time before loading.
     /// </summary>
     public bool CheckLoadChildNode(float minx, float minz, float maxx, float maxz, float time, int uninstallornot, bool isPreLoad = false)
     {
+        m_Minx = minx;
+        m_Minz = minz;
+        m_Maxx = maxx;
+        m_Maxz = maxz;
         if (uninstallornot == 1)
         {
             CheckRecycleAndDestroyNode();
@@ -512,10 +516,6 @@ public class SceneLoader
         {
             return true;
         }
-        m_Minx = minx;
-        m_Minz = minz;
-        m_Maxx = maxx;
-        m_Maxz = maxz;
         if (m_LoadConfig == null || m_LoadConfig.m_NodeBoundList == null)
         {
             return false;
