@@ -77,6 +77,8 @@ public class UnitySceneLoader
         if(assetCfg == null)
         {
             Debugger.LogError(resKey + " assetConfig not exist");
+            inLoading.Remove(resKey);
+            callback(null, false);
             return;
         }
         
@@ -100,10 +102,11 @@ public class UnitySceneLoader
         AssetBundle ab = loader.GetAb();
 
         // If the key was recycled during the download, the bundle is unloaded instead of stored. A
-        // failed download stores a null bundle, which RecycleSceneLevel checks for.
+        // failed download reports failure and stores a null bundle, which RecycleSceneLevel checks
+        // for.
         if (inLoading.ContainsKey(resKey))
         {
-            inLoading[resKey](null, true);
+            inLoading[resKey](null, ab != null);
             sceneLevelAbs[resKey] = ab;
             inLoading.Remove(resKey);
         }
