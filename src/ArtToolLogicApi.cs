@@ -384,6 +384,7 @@ public class ArtToolLogicApi
         float[] distances = new float[32];
         distances[0] = m_defaultDis;
         distances[8] = m_characterDis;
+        cam.layerCullDistances = distances;
     }
 
     static void SetCameraFarClipData()
