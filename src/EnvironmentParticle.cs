@@ -42,7 +42,9 @@ public class EnvironmentParticle : MonoBehaviour {
         }
     }
     void OnEnable() {
-        PlayParticles();
+        if (m_DayKey && m_cycleTag == CycleTag.sustained) {
+            PlayParticles();
+        }
 
     }
     void OnDisable() {
@@ -154,7 +156,7 @@ public class EnvironmentParticle : MonoBehaviour {
 
     /// <summary>
     /// True only while now lies within m_startDate..m_endDate inclusive; the result is also kept in
-    /// m_DayKey, which gates CycleTime.
+    /// m_DayKey, which gates CycleTime. Outside the range the particles are stopped.
     /// </summary>
     bool JudgeDayKey() {
         int DayF = DateTime.Compare(DateTime.Now, m_startDate);
@@ -162,6 +164,7 @@ public class EnvironmentParticle : MonoBehaviour {
 
         if (DayF < 0 || DayE > 0) {
             m_DayKey = false;
+            StopParticles();
         } else {
             m_DayKey = true;
         }
