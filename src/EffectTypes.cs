@@ -22,6 +22,10 @@ public enum SkillEffectType
 public enum HangType
 {
 	None = 0,
+	/// <summary>
+	/// Not hung: placed (or moved) in the scene by itself; the same value as None.
+	/// </summary>
+	FreeOperation = 0,
 	PositionAndRotation = 1,
 	OnlyPosition = 2,
 }
@@ -52,6 +56,10 @@ public enum Pos_Type
 	WholeCenter = 1,
 	OurCenter = 2,
 	EnemyCenter = 3,
+	/// <summary>
+	/// The first position that is not a scene centre: those below it are SceneStaticPoint's.
+	/// </summary>
+	BellPoint = 4,
 	Body_Bottom = 4,
 	Body_Lefthand = 5,
 	Body_Righthand = 6,

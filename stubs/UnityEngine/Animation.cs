@@ -91,6 +91,7 @@ namespace UnityEngine
         class Runtime
         {
             public readonly Dictionary<int, bool> triggers = new Dictionary<int, bool>();
+            public readonly Dictionary<int, float> floats = new Dictionary<int, float>();
             public readonly Dictionary<int, Layer> layers = new Dictionary<int, Layer>();
             public float lastSync = Time.time;
         }
@@ -122,6 +123,7 @@ namespace UnityEngine
         public void SetTrigger(string name) { Data.triggers[StringToHash(name)] = true; }
         public void ResetTrigger(string name) { Data.triggers[StringToHash(name)] = false; }
         public bool GetBool(string name) { bool v; return Data.triggers.TryGetValue(StringToHash(name), out v) && v; }
+        public void SetFloat(string name, float value) { Data.floats[StringToHash(name)] = value; }
 
         Layer GetLayer(int layer)
         {

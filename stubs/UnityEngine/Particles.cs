@@ -10,6 +10,7 @@ namespace UnityEngine
         public struct ShapeModule { }
 
         public bool isPlaying { get; private set; }
+        public float startSize { get; set; } = 1f;
 
         ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
         public void Play() { Play(true); }
