@@ -22,8 +22,9 @@ public class ActionStep : MonoBehaviour {
     private int index = 0;
     // Use this for initialization
 
-    void Start() {
-
+    void Awake() {
+        // The step's place among the steps of its unit.
+        index = transform.GetSiblingIndex();
     }
 
 

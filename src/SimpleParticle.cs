@@ -209,9 +209,9 @@ public class SimpleParticle : MonoBehaviour
         int xFrames = (int) m_sample.x;
         int yFrames = (int) m_sample.y;
 
-        // Rows run from j = rows down to 1, columns left to right; 4 x 2 gives 8 offsets with x of
-        // 0, 0.25, 0.5, 0.75. Fractional sample counts are truncated.
-        for (int j = yFrames; j > 0; j--)
+        // Rows run from the top (j = rows - 1) down to 0, columns left to right; 4 x 2 gives 8
+        // offsets with x of 0, 0.25, 0.5, 0.75. Fractional sample counts are truncated.
+        for (int j = yFrames - 1; j >= 0; j--)
         {
             for (int i = 0; i < xFrames; i++)
             {
