@@ -2,11 +2,11 @@ using UnityEngine;
 
 namespace TalnoRa
 {
-	/// <summary>
-	/// The particle objects of an effect, in the slots Lua reads them from.
-	/// </summary>
-	public class ParticleData : MonoBehaviour
-	{
-		public GameObject[] slots;
-	}
+    /// <summary>
+    /// Holds the particle objects a scene part places in its slots; Lua reads and sets them.
+    /// </summary>
+    public class ParticleData : MonoBehaviour
+    {
+        public GameObject[] slots;
+    }
 }
