@@ -361,7 +361,7 @@ namespace TalnoRa
             {
                 CoroutineManager.Instance.StopCoroutine(mChangeBgmTask);
                 // Marking the task done releases any ChangeASVolumn fade waiting on it.
-                mChangeBgmTask.done = true;
+                mChangeBgmTask.IsDone = true;
             }
         }
 
@@ -534,7 +534,7 @@ namespace TalnoRa
                 yield return null;
             }
             // Signals ChangeASVolumn fades that are waiting for this change to finish.
-            mChangeBgmTask.done = true;
+            mChangeBgmTask.IsDone = true;
         }
 
         CoroutineTask curChangeBGVolumnTask;
@@ -545,7 +545,7 @@ namespace TalnoRa
             {
                 // Every fade, including effect-sound fades, waits until the current background
                 // change is marked done.
-                while (!mChangeBgmTask.done)
+                while (!mChangeBgmTask.IsDone)
                 {
                     yield return null;
                 }

@@ -56,6 +56,9 @@ namespace UnityEngine
 
         public static void Quit() { isQuitting = true; quitting?.Invoke(); }
         public static void OpenURL(string url) { openedUrls.Add(url); }
+        /// <summary>The scenes built into the player, by name; none unless a host or test adds them.</summary>
+        public static readonly List<string> levelsInBuild = new List<string>();
+        public static bool CanStreamedLevelBeLoaded(string levelName) { return levelsInBuild.Contains(levelName); }
         public static void LoadLevel(string name) { loadedLevelName = name; }
         public static void LoadLevel(int index) { loadedLevel = index; }
     }

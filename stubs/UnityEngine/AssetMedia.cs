@@ -44,5 +44,6 @@ namespace UnityEngine
         public void LoadImageIntoTexture(Texture2D tex) { if (bytes != null) tex.LoadImage(bytes); }
         public AudioClip GetAudioClip(bool threeD) { return bytes == null ? null : AudioClip.Create(url, 44100, 2, 44100, false); }
         public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(threeD); }
+        public AudioClip audioClip { get { return GetAudioClip(true); } }
     }
 }

@@ -70,16 +70,16 @@ namespace TalnoRa.Cheaper {
             return assetcount;
         }
 
-        AssetLogicType logicType = AssetLogicType.DEFAULT;
+        AssetLogicType logicType = AssetLogicType.Default;
 
         /// <summary>
         /// Classifies by the first path segment and caches the result. For example, scene/x/artcfg
-        /// gives SceneArtCfg. DEFAULT means not yet classified, so an unmatched path is classified
+        /// gives SceneArtCfg. Default means not yet classified, so an unmatched path is classified
         /// again on every call.
         /// </summary>
         public AssetLogicType GetLogicType()
         {
-            if (logicType != AssetLogicType.DEFAULT)
+            if (logicType != AssetLogicType.Default)
             {
                 return logicType;
             }
@@ -116,7 +116,7 @@ namespace TalnoRa.Cheaper {
             return logicType;
         }
 
-        AbLoadType loadType = AbLoadType.DEFAULT;
+        AbLoadType loadType = AbLoadType.Default;
 
         /// <summary>
         /// Scene art configs and music sounds load with LoadFromFile. Every other bundle gets
@@ -124,7 +124,7 @@ namespace TalnoRa.Cheaper {
         /// </summary>
         public AbLoadType GetLoadType()
         {
-            if (loadType != AbLoadType.DEFAULT)
+            if (loadType != AbLoadType.Default)
             {
                 return loadType;
             }

@@ -147,10 +147,10 @@ namespace TalnoRa.Cheaper {
             }
 
             {
-                // Bundle paths containing shader, /fonts/ or ui/ani/ make the asset Persistent.
-                // All other assets are Default.
+                // Bundle paths containing shader, /fonts/ or ui/ani/ make the asset NeverDestroy.
+                // All other assets are DestroyWhenNoRef.
                 string abname = ResCfgTools.GetStrById(abpathstrid);
-                assetRecycleType = abname.Contains("shader") || abname.Contains("/fonts/") || abname.Contains("ui/ani/") ? AssetRecycleType.Persistent : AssetRecycleType.Default;
+                assetRecycleType = abname.Contains("shader") || abname.Contains("/fonts/") || abname.Contains("ui/ani/") ? AssetRecycleType.NeverDestroy : AssetRecycleType.DestroyWhenNoRef;
             }
 
             // Only the presence of c matters here; its value is not read.
