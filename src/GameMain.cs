@@ -275,6 +275,7 @@ public class GameMain : MonoBehaviour {
 
         CheapAudioManager.Instance.Tick(dt);
         ImageSetLoadManager.Instance.Tick(dt);
+        PosTrackManager.Instance.Tick(dt);
 
         // This block waits for LuaScriptMgr, which InitLua creates; before that, networking,
         // loaders and audio still tick.

@@ -651,7 +651,7 @@ public partial class CheaperPoolManager
             {
                 if (IsPoolAssetType(item.assetType))
                 {
-                    RecycleAndDestroy(item.asset);
+                    // The warmed copy went back to its pool when it loaded; the pool's sweep frees it.
                 }
                 else if (item.assetType == GameAssetType.REAL_TIME_ANIM)
                 {

@@ -102,6 +102,7 @@ namespace TalnoRa.Cheaper
                 if (imageSet.sprites.TryGetValue(name, out o))
                 {
                     CoroutineManager.Instance.StartCoroutine(CallBackAsync(o, callback));
+                    sprite2ImageSet[o] = imageSet;
                     cacheCount[imageSet] = cacheCount[imageSet] + 1;
                     return;
                 }

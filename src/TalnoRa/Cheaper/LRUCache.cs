@@ -40,6 +40,7 @@ namespace TalnoRa.Cheaper
             }
             else if (rubbish.TryGetValue(key, out item))
             {
+                res = item.value;
                 // Reviving an entry from rubbish always evicts the least recently used entry, even
                 // when the cache is below capacity.
                 RemoveFirst();

@@ -106,7 +106,7 @@ namespace TalnoRa.Cheaper
                         }
                         break;
                     case TaskType.AssetFileAsyncTask:
-                        newTask = new AsyncFileAbTask(resId);
+                        newTask = isAsyncRun ? (TaskBase)new AsyncFileAbTask(resId) : new AbTask(resId);
                         break;
                 }
                 newTask.SetLoadType(loadType);

@@ -59,6 +59,7 @@ namespace TalnoRa.Cheaper
             if (assetCfg == null)
             {
                 Debugger.LogError(resKey + " assetConfig not exist");
+                CoroutineManager.Instance.StartCoroutine(CallbackObjectAsync(callback, null));
                 return;
             }
 
