@@ -7,6 +7,17 @@ namespace RealTimeAnim
     public class RT_ResManager : MonoBehaviour
     {
         /// <summary>
+        /// Load progress, as the LoadState values: the controller waits while it is at or below
+        /// Loading.
+        /// </summary>
+        public enum LoadState
+        {
+            Non = 0,
+            Loading = 1,
+            Finish = 2,
+        }
+
+        /// <summary>
         /// 0 while loading and 2 once the coroutine has finished; no other value is set here.
         /// </summary>
         public int State { get; private set; }
