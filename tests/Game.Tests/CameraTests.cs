@@ -1,0 +1,211 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using LuaInterface;
+using SELSATIX.U3D.IsolateModule.CameraControl;
+using TalnoRa.Proxy;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CameraTests : IDisposable
+{
+	public CameraTests()
+	{
+		EngineLoop.Reset();
+	}
+
+	public void Dispose()
+	{
+		if (LuaScriptMgr.Instance != null)
+			LuaScriptMgr.Instance.Destroy();
+		LuaScriptMgr.Instance = null;
+		EngineLoop.Reset();
+	}
+
+	static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+			EngineLoop.RunFrame();
+	}
+
+	static Camera MainCamera()
+	{
+		GameObject go = new GameObject("Main Camera");
+		go.tag = "MainCamera";
+		return go.AddComponent<Camera>();
+	}
+
+	static LuaScriptMgr StartLua(params Action<IntPtr>[] wraps)
+	{
+		LuaScriptMgr mgr = new LuaScriptMgr();
+		mgr.Start();
+		object lua = typeof(LuaScriptMgr).GetField("lua", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mgr);
+		IntPtr L = (IntPtr)lua.GetType().GetProperty("Handle").GetValue(lua);
+		foreach (Action<IntPtr> register in wraps)
+			register(L);
+		return mgr;
+	}
+
+	static object[] Run(LuaScriptMgr mgr, string code, params object[] args)
+	{
+		object chunk = mgr.CallLuaFunction("load", code)[0];
+		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
+		if (!(bool)r[0])
+			throw new Exception((string)r[1]);
+		return r.Skip(1).ToArray();
+	}
+
+	static void Near(Vector3 expected, Vector3 actual, float within = 0.05f)
+	{
+		Assert.True((expected - actual).magnitude < within, "expected " + expected + ", got " + actual);
+	}
+
+	[Fact]
+	public void FollowCameraEasesToTheTargetAndTurnsTheHud()
+	{
+		new GameObject("CheaperRoot");
+		Camera cam = MainCamera();
+		Transform hero = new GameObject("hero").transform;
+		hero.position = new Vector3(10, 0, 5);
+		HudContainer hud = new GameObject("hud").AddComponent<HudContainer>();
+		HudItem bar = new GameObject("bar").AddComponent<HudItem>();
+		bar.transform.SetParent(hud.transform);
+
+		CameraProxy.SetTarget(hero, cam.transform, new Vector3(0, 8, -6));
+		Near(new Vector3(10, 8, -1), cam.transform.position);
+
+		hero.position = new Vector3(14, 0, 5);
+		cam.transform.eulerAngles = new Vector3(40, 30, 0);
+		Frames(5);
+		Assert.True(cam.transform.position.x > 10.5f && cam.transform.position.x < 13.5f);
+		Frames(90);
+		Near(new Vector3(14, 8, -1), cam.transform.position);
+		Assert.Equal(cam.transform.rotation, bar.transform.rotation);
+
+		// A limit area clamps the fixed zone; leaving it lets the camera go on.
+		CameraZoneLimit area = new GameObject("area").AddComponent<CameraZoneLimit>();
+		area.LimitRectSet(20, 20);
+		CameraProxy.ChangeLimitArea(area);
+		Frames(90);
+		Near(new Vector3(10, 8, -1), cam.transform.position);
+		CameraProxy.LeaveLimitArea();
+		Frames(90);
+		Near(new Vector3(14, 8, -1), cam.transform.position);
+	}
+
+	[Fact]
+	public void ParamEaseEndsAtTheAskedFieldOfViewAndFarClip()
+	{
+		new GameObject("CheaperRoot");
+		Camera cam = MainCamera();
+		cam.fieldOfView = 40;
+		cam.farClipPlane = 900;
+		CameraProxy.SetTarget(new GameObject("hero").transform, cam.transform, Vector3.zero);
+
+		CameraProxy.CameraParamGrowStart(50, 300, new Vector3(30, 0, 0));
+		Frames(40);
+
+		Assert.Equal(50, cam.fieldOfView, 3);
+		Assert.Equal(300, cam.farClipPlane, 3);
+		Near(new Vector3(30, 0, 0), cam.transform.localEulerAngles);
+	}
+
+	[Fact]
+	public void TargetEnteringAZoneMovesTheCameraToThatZone()
+	{
+		Camera cam = MainCamera();
+		Transform hero = new GameObject("hero").transform;
+		hero.gameObject.layer = LayerMask.NameToLayer("Hero");
+		Collider heroCollider = hero.gameObject.AddComponent<BoxCollider>();
+		NCameraManager manager = new GameObject("manager").AddComponent<NCameraManager>();
+		NCCamZone_FixedMode fixedZone = new GameObject("default").AddComponent<NCCamZone_FixedMode>();
+		fixedZone.transform.SetParent(manager.transform);
+		fixedZone.mMaxDis = 0;
+		fixedZone.mTarOffset = new Vector3(0, 10, 0);
+		NCCamZone_FollowMode follow = new GameObject("follow").AddComponent<NCCamZone_FollowMode>();
+		follow.transform.SetParent(manager.transform);
+		follow.m_CamDis = 5;
+		follow.mTarOffset = new Vector3(0, 2, 0);
+		manager.mDefaultZone = fixedZone;
+
+		manager.Init(hero, cam.transform);
+		Frames(5);
+		Assert.True(manager.IsReady);
+
+		follow.OnTriggerEnter(heroCollider);
+		Frames(120);
+		Near(new Vector3(0, 2, -5), cam.transform.position);
+	}
+
+	[Fact]
+	public void BattleCameraMovesCallBackLua()
+	{
+		LuaScriptMgr mgr = StartLua(BattleCameraSystemWrap.Register);
+		BattleCameraSystem rig = new GameObject("battle").AddComponent<BattleCameraSystem>();
+		Camera cam = new GameObject("cam").AddComponent<Camera>();
+		cam.transform.SetParent(rig.transform);
+		Transform friend = new GameObject("friend").transform, enemy = new GameObject("enemy").transform;
+		friend.position = new Vector3(-4, 0, 0);
+		enemy.position = new Vector3(4, 0, 2);
+		Transform center = new GameObject("center").transform;
+
+		Run(mgr, @"
+			local rig, friend, enemy, center = ...
+			rig.friendCenter, rig.enemyCenter, rig.battleCenter = friend, enemy, center
+			rig:SaveCameraTransform()
+			Done = {}
+			function MoveDone() Done[#Done + 1] = 'move' end
+			function TurnDone() Done[#Done + 1] = 'turn' end
+			rig:MoveToTarger({x = 0, y = 0, z = 0}, {x = 0, y = 0, z = -10}, 0.5, 'MoveDone')
+			rig:RotateToTargerLerp({x = 0, y = 90, z = 0}, 1, 'TurnDone')",
+			rig, friend, enemy, center);
+		Frames(10);
+		Assert.Equal(0.0, Convert.ToDouble(Run(mgr, "return #Done")[0]));
+		Frames(30);
+
+		Assert.Equal(new object[] { "move", "turn" }, Run(mgr, "return Done[1], Done[2]"));
+		Near(new Vector3(0, 0, -10), rig.transform.position);
+		Assert.True(Quaternion.Angle(Quaternion.Euler(0, 90, 0), rig.transform.rotation) < 0.1f);
+		Near(new Vector3(0, 0, 1), rig.GetBattleCenter().position);
+
+		// The camera stands 6 back from the centre on its line of sight, and OverShow puts it back.
+		Run(mgr, "local rig = ... rig:SetDistance(6)", rig);
+		Near(new Vector3(-6, 0, 1), cam.transform.position);
+		Run(mgr, "local rig = ... rig:OverShow()", rig);
+		Near(Vector3.zero, cam.transform.position);
+	}
+
+	[Fact]
+	public void ShadowCameraSwitchesBetweenDynamicAndBlobShadow()
+	{
+		ShadowCamera.ReGetStaticShadow();
+		GameObject shadowCam = new GameObject("shadow cam");
+		shadowCam.tag = "ShadowCamera";
+		shadowCam.AddComponent<Camera>();
+		GameObject receiver = new GameObject("ShadowReceiver");
+		receiver.transform.SetParent(shadowCam.transform);
+		MeshRenderer dynamicShadow = receiver.AddComponent<MeshRenderer>();
+		shadowCam.AddComponent<ShadowCamera>();
+
+		GameObject player = new GameObject("1_player");
+		player.transform.position = new Vector3(3, 0, 3);
+		GameObject body = new GameObject("Body");
+		body.transform.SetParent(player.transform);
+		GameObject blob = new GameObject("blob");
+		blob.transform.SetParent(body.transform);
+		blob.transform.localPosition = new Vector3(0, 0.1f, 0);
+		MeshRenderer blobShadow = blob.AddComponent<MeshRenderer>();
+		body.AddComponent<Body>().BlackShadow = blob.transform;
+
+		ShadowCamera.SetRideState(1);
+		CameraProxy.UseHostPlayerRealTimeShadow(player.transform, true);
+		Frames(1);
+		Assert.True(shadowCam.GetComponent<Camera>().enabled && dynamicShadow.enabled && !blobShadow.enabled);
+		Near(new Vector3(3, 5, 3), shadowCam.transform.position);
+		Near(new Vector3(3, 0.1f, 3), receiver.transform.position);
+
+		CameraProxy.UseHostPlayerRealTimeShadow(player.transform, false);
+		Assert.True(!shadowCam.GetComponent<Camera>().enabled && !dynamicShadow.enabled && blobShadow.enabled);
+	}
+}
