@@ -73,6 +73,7 @@ public class CameraTests : IDisposable
 		bar.transform.SetParent(hud.transform);
 
 		CameraProxy.SetTarget(hero, cam.transform, new Vector3(0, 8, -6));
+		Frames(5);
 		Near(new Vector3(10, 8, -1), cam.transform.position);
 
 		hero.position = new Vector3(14, 0, 5);
@@ -191,7 +192,7 @@ public class CameraTests : IDisposable
 		GameObject player = new GameObject("1_player");
 		player.transform.position = new Vector3(3, 0, 3);
 		GameObject body = new GameObject("Body");
-		body.transform.SetParent(player.transform);
+		body.transform.SetParent(player.transform, false);
 		GameObject blob = new GameObject("blob");
 		blob.transform.SetParent(body.transform);
 		blob.transform.localPosition = new Vector3(0, 0.1f, 0);

@@ -43,7 +43,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
         private bool mLock = false;
 
         /// <summary>
-        /// Start and end values for the field-of-view and rotation ease. CameraParamGrowStart
+        /// Start and end values for the field-of-view, far clip and rotation ease. CameraParamGrowStart
         /// overwrites them before an ease runs.
         /// </summary>
         private Vector3 camrot_ori = new Vector3(35, 224, 0);
@@ -335,6 +335,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
 
             // Linear blend. For example, 40 to 50 over 1 s gives 45 at 0.5 s.
             mCamera.fieldOfView = camfov_ori + (camfov_tar - camfov_ori) * (camtime / Cost_Time);
+            mCamera.farClipPlane = camfar_ori + (camfar_tar - camfar_ori) * (camtime / Cost_Time);
 
             mTrans.localEulerAngles = camrot_ori + (camrot_tar - camrot_ori) * (camtime / Cost_Time);
 

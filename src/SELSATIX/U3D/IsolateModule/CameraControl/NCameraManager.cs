@@ -45,6 +45,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
         {
             mCurrentZone = mDefaultZone;
             m_State = 0;
+            StartCoroutine(__Init());
             mTarget = _Target;
             if (_Cam != null)
             {
@@ -313,7 +314,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
                 return;
             }
 
-            mCamera.CameraParamGrowStart(fov, far, camrot);
+            mCamera.CameraParamGrowStart(far, fov, camrot);
         }
     }
 }
