@@ -57,8 +57,6 @@ public class RTATools_ModifyMaterialsAlpha : MonoBehaviour {
 
         yield return null;
 
-        // The loop ends before delta reaches the duration, so the exact target value is never
-        // written in the fade path.
         while (delta < _Duration)
         {
             var alpha = Mathf.Lerp(cur, _Target, delta / _Duration);
@@ -69,6 +67,10 @@ public class RTATools_ModifyMaterialsAlpha : MonoBehaviour {
             yield return null;
             delta = Time.time - startTime;
            
+        }
+        foreach (var token in mats)
+        {
+            token.SetFloat("_Alpha", _Target);
         }
     }
 

@@ -5,7 +5,14 @@ using LuaInterface;
 using SELSATIX.U3D.IsolateModule.CameraControl;
 using TalnoRa.Proxy;
 using UnityEngine;
+using WellFired;
 using Xunit;
+
+public class SignalCounter : MonoBehaviour
+{
+	public int signals;
+	void OnSignal() { signals++; }
+}
 
 [Collection("Engine")]
 public class CameraTests : IDisposable
@@ -208,5 +215,69 @@ public class CameraTests : IDisposable
 
 		CameraProxy.UseHostPlayerRealTimeShadow(player.transform, false);
 		Assert.True(!shadowCam.GetComponent<Camera>().enabled && !dynamicShadow.enabled && blobShadow.enabled);
+	}
+
+	static T AddEvent<T>(USTimelineEvent timeline, float at, float duration) where T : USEventBase
+	{
+		T e = new GameObject(typeof(T).Name).AddComponent<T>();
+		e.transform.SetParent(timeline.transform);
+		e.FireTime = at;
+		e.Duration = duration;
+		return e;
+	}
+
+	[Fact]
+	public void TimelineEventsActOnTheirObjectInOrder()
+	{
+		Time.timeScale = 1;
+		RenderSettings.fog = false;
+		Camera cam = MainCamera();
+		GameObject actor = new GameObject("actor");
+		actor.transform.position = new Vector3(1, 2, 3);
+		Animator anim = new GameObject("model").AddComponent<Animator>();
+		anim.transform.SetParent(actor.transform);
+		MeshRenderer skin = anim.gameObject.AddComponent<MeshRenderer>();
+		skin.sharedMaterial = new Material((Shader)null);
+		skin.sharedMaterial.SetFloat("_Alpha", 1);
+		SignalCounter receiver = new GameObject("receiver").AddComponent<SignalCounter>();
+
+		USSequencer seq = new GameObject("seq").AddComponent<USSequencer>();
+		seq.Duration = 2;
+		USTimelineContainer container = new GameObject("container").AddComponent<USTimelineContainer>();
+		container.transform.SetParent(seq.transform);
+		container.AffectedObject = actor.transform;
+		USTimelineEvent timeline = new GameObject("timeline").AddComponent<USTimelineEvent>();
+		timeline.transform.SetParent(container.transform);
+		RT_FogEvent fog = AddEvent<RT_FogEvent>(timeline, 0.1f, 0.3f);
+		fog.fogColor = Color.red;
+		AddEvent<RT_AnimatorTriger>(timeline, 0.2f, 0).TrigerName = "Jump";
+		RT_ChangeTargetAlpha fade = AddEvent<RT_ChangeTargetAlpha>(timeline, 0.3f, 0);
+		fade.AlphaDuration = 0.3f;
+		AddEvent<USSendMessageEvent>(timeline, 0.5f, 0).receiver = receiver.gameObject;
+		USSpawnPrefabEvent spawn = AddEvent<USSpawnPrefabEvent>(timeline, 0.6f, 0);
+		spawn.spawnPrefab = new GameObject("spark");
+		spawn.spawnTransform = actor.transform;
+		AddEvent<USPauseSequenceEvent>(timeline, 0.8f, 0).sequence = seq;
+		AddEvent<RT_CameraShakeEvent>(timeline, 1.0f, 0);
+
+		seq.Play();
+		EngineLoop.RunFrame();
+		Assert.False(RenderSettings.fog || anim.GetBool("Jump"));
+		Frames(13);
+		Assert.True(RenderSettings.fog && anim.GetBool("Jump"));
+		Assert.Equal(Color.red, RenderSettings.fogColor);
+
+		// Frames of 1/30 s: the pause at 0.8 s holds the timeline before the shake at 1 s.
+		Frames(26);
+		Assert.False(seq.IsPlaying);
+		Assert.Equal(1, receiver.signals);
+		Assert.Equal(new Vector3(1, 2, 3), GameObject.Find("spark(Clone)").transform.position);
+		Assert.Equal(0f, skin.material.GetFloat("_Alpha"));
+		Assert.Null(cam.GetComponent<CameraShake>());
+
+		seq.Play();
+		Frames(60);
+		Assert.True(seq.IsComplete);
+		Assert.NotNull(cam.GetComponent<CameraShake>());
 	}
 }
