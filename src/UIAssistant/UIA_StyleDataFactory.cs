@@ -207,8 +207,8 @@ namespace UIAssistant
 
         public static T GetAsset<T>(string _Path) where T : UnityEngine.Object
         {
-            // Always returns null, so every sprite loaded through it is cleared.
-            return null;
+            // Style assets are found by their path under Resources.
+            return string.IsNullOrEmpty(_Path) ? null : Resources.Load<T>(_Path);
         }
 
         internal class StyleSaveData

@@ -33,6 +33,16 @@ namespace UnityEngine.EventSystems
             if (selected != null) foreach (ISelectHandler h in Handlers<ISelectHandler>(selected)) h.OnSelect(pointer);
         }
 
+        /// <summary>The UI under the pointer from every active raycaster: higher sort order first, then nearer, then on top.</summary>
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            foreach (BaseRaycaster r in FindObjectsOfType<BaseRaycaster>())
+                if (r.IsActive()) r.Raycast(eventData, raycastResults);
+            raycastResults.Sort((a, b) => a.sortingOrder != b.sortingOrder ? b.sortingOrder.CompareTo(a.sortingOrder)
+                : a.distance != b.distance ? a.distance.CompareTo(b.distance) : b.depth.CompareTo(a.depth));
+        }
+
         /// <summary>The handlers on an object that take events: enabled behaviours of an active object.</summary>
         static IEnumerable<T> Handlers<T>(GameObject go)
         {

@@ -30,6 +30,7 @@ namespace UnityEngine
         public static GUISkin skin { get; set; } = new GUISkin();
         public static Color contentColor { get; set; } = Color.white;
         public static void Label(Rect position, string text) { }
+        public static void DrawTexture(Rect position, Texture image) { }
     }
 
     public static class GUILayout

@@ -785,4 +785,25 @@ namespace UnityEngine
         public static Vector3 onUnitSphere { get { return insideUnitSphere.normalized; } }
         public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
     }
+    public static class ColorUtility
+    {
+        /// <summary>Reads "#RGB", "#RGBA", "#RRGGBB" or "#RRGGBBAA"; false (and clear black) for anything else.</summary>
+        public static bool TryParseHtmlString(string htmlString, out Color color)
+        {
+            color = new Color(0f, 0f, 0f, 0f);
+            if (string.IsNullOrEmpty(htmlString) || htmlString[0] != '#') return false;
+            string hex = htmlString.Substring(1);
+            if (hex.Length == 3 || hex.Length == 4)
+            {
+                string wide = "";
+                foreach (char c in hex) wide += new string(c, 2);
+                hex = wide;
+            }
+            if (hex.Length == 6) hex += "FF";
+            uint v;
+            if (hex.Length != 8 || !uint.TryParse(hex, System.Globalization.NumberStyles.HexNumber, null, out v)) return false;
+            color = new Color32((byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v);
+            return true;
+        }
+    }
 }

@@ -111,6 +111,17 @@ namespace UnityEngine
             }
             return any;
         }
+        /// <summary>Every collider the ray hits, in no particular order.</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            var hits = new List<RaycastHit>();
+            foreach (Collider c in Colliders())
+            {
+                var hit = new RaycastHit();
+                if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Hit(ray, maxDistance, ref hit)) hits.Add(hit);
+            }
+            return hits.ToArray();
+        }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);

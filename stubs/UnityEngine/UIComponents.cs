@@ -339,6 +339,8 @@ namespace UnityEngine.UI
             }
         }
 
+        /// <summary>Opens the list of options; nothing is drawn.</summary>
+        public void Show() { }
         public void RefreshShownValue()
         {
             OptionData data = current >= 0 && current < options.Count ? options[current] : new OptionData();
