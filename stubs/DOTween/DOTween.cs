@@ -1,6 +1,6 @@
 // Replaces the DOTween tweening library (namespaces DG.Tweening and DG.Tweening.Core) with the
-// members the game calls: alpha tweens through a getter and a setter, transform moves and paths,
-// OnComplete callbacks and the easing curves. Tweens really run: a hidden DOTweenComponent,
+// members the game calls: alpha tweens through a getter and a setter, transform moves, scales and paths,
+// eases (named or a curve), OnComplete callbacks and Kill. Tweens really run: a hidden DOTweenComponent,
 // created with the first tween, advances every active tween by Time.deltaTime each frame.
 using System;
 using System.Collections.Generic;
@@ -35,6 +35,9 @@ namespace DG.Tweening
         internal readonly float duration;
         internal float elapsed;
         internal Ease ease = Ease.OutQuad;
+        /// <summary>A custom ease; when set it replaces ease.</summary>
+        internal AnimationCurve easeCurve;
+        internal bool killed;
         internal TweenCallback onComplete;
         /// <summary>The object whose destruction ends the tween; null when there is none.</summary>
         internal UnityEngine.Object target;
@@ -48,10 +51,11 @@ namespace DG.Tweening
         /// <summary>Moves the tween on by dt; true once it has ended and fired OnComplete.</summary>
         internal bool Advance(float dt)
         {
+            if (killed) return true;
             if (!started) { started = true; Begin(); }
             elapsed += dt;
             float t = duration > 0f ? Mathf.Clamp01(elapsed / duration) : 1f;
-            Apply(EaseCurve.Evaluate(ease, t));
+            Apply(easeCurve != null ? easeCurve.Evaluate(t) : EaseCurve.Evaluate(ease, t));
             if (t < 1f) return false;
             if (onComplete != null) onComplete();
             return true;
@@ -103,6 +107,14 @@ namespace DG.Tweening
             return DOTweenComponent.Add(tween);
         }
 
+        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        {
+            Vector3 from = Vector3.one;
+            var tween = new ActionTweener(duration, () => from = target.localScale, p => target.localScale = from + (endValue - from) * p);
+            tween.target = target;
+            return DOTweenComponent.Add(tween);
+        }
+
         /// <summary>
         /// Moves the target at an even speed from where it stands through the waypoints, along
         /// straight lines or a Catmull-Rom curve. resolution is how many pieces each curved
@@ -126,12 +138,28 @@ namespace DG.Tweening
     /// <summary>The UI shortcuts; the game names only the type.</summary>
     public static class ShortcutExtensions46 { }
 
-    /// <summary>The tween controls; the game names only the type.</summary>
-    public static class TweenExtensions { }
+    public static class TweenExtensions
+    {
+        /// <summary>Stops the tween where it is; its OnComplete is not fired.</summary>
+        public static void Kill(this Tween t, bool complete = false) { t.killed = true; }
+    }
 
     public static class TweenSettingsExtensions
     {
         /// <summary>Sets the callback fired once when the tween reaches its end.</summary>
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.ease = ease;
+            t.easeCurve = null;
+            return t;
+        }
+
+        public static T SetEase<T>(this T t, AnimationCurve animCurve) where T : Tween
+        {
+            t.easeCurve = animCurve;
+            return t;
+        }
+
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
             t.onComplete = action;
