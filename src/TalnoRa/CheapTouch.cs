@@ -57,7 +57,10 @@ namespace TalnoRa
 
         public bool UseLua = true;
 
-        /// <summary>Longest press, in seconds, that still counts as a tap; also the gap between quick taps.</summary>
+        /// <summary>
+        /// Longest press, in seconds, that still counts as a tap (if it did not move as far as a
+        /// drag); also the longest gap between quick taps.
+        /// </summary>
         public float TapThreshold = 0.2f;
 
         /// <summary>Scaled pixels that the finger distances must change by before a pinch starts.</summary>
@@ -376,7 +379,7 @@ namespace TalnoRa
             if (finger.Up)
             {
                 finger.HeldSet = false;
-                if (finger.Age <= TapThreshold && finger.ScaledTotalDeltaMagnitude < SwipeThreshold)
+                if (finger.Age <= TapThreshold && finger.ScaledTotalDeltaMagnitude < DragThreshold)
                 {
                     finger.Tap = true;
                     finger.TapCount++;

@@ -44,9 +44,8 @@ namespace UIAssistant
                     if (key != null)
                     {
                         int value;
-                        // The type map is built lazily on first use. The spelling
-                        // "UIA_NoramlImage" must stay exactly as written, or image entries fall
-                        // back to the base style.
+                        // The type map is built lazily on first use; its keys are the component
+                        // class names that GetComponentName puts before the '@'.
                         if (s_StyleTypeMap == null)
                         {
                             s_StyleTypeMap = new Dictionary<string, int>(3)
@@ -60,7 +59,7 @@ namespace UIAssistant
                                     1
                                 },
                                 {
-                                    "UIA_NoramlImage",
+                                    "UIA_NormalImage",
                                     2
                                 }
                             };
