@@ -61,16 +61,24 @@ public class UIScratch:MonoBehaviour
 		StartCoroutine (MouseMoveCalc ());
 	}
 
+	// 刮完的消息是否已通知
+	private bool m_endReported;
+
 	/// <summary>
-	/// Once finished, this reports to the script layer every frame and ignores input.
+	/// Once finished, this reports to the script layer once and ignores input; clearing
+	/// m_scratchEnd starts a new card.
 	/// </summary>
 	private void Update()
 	{
 		// 是否是刮完了
 		if (m_scratchEnd) {
-			CallMethond (m_scratchEnd);
+			if (!m_endReported) {
+				m_endReported = true;
+				CallMethond (m_scratchEnd);
+			}
 			return;
 		}
+		m_endReported = false;
 		// 鼠标点击开始
 		if(Input.GetMouseButtonDown(0))
 		{
