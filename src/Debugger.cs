@@ -45,12 +45,12 @@ public static class Debugger{
 	/// The body does nothing in either build type.
 	/// </summary>
 	public static void BeginProfileSample(string title){
-		if(Debug.isDebugBuild){
+		if(UnityEngine.Debug.isDebugBuild){
 		}
 	}
 	
 	public static void EndProfileSample(){
-		if(Debug.isDebugBuild){
+		if(UnityEngine.Debug.isDebugBuild){
 		}
 	}
 }

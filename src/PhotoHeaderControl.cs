@@ -456,9 +456,25 @@ public class PhotoHeaderControl : MonoBehaviour
         LuaScriptMgr.Instance.CallLuaFunction(GetShowPhotoCallBackFun(), new object[] { sprite, t.height, t.width, key });
     }
 
+    /// <summary>
+    /// Uploads the picture to the upload address with the app id, the role id and their sign, and
+    /// returns what the server answers: the picture's cloud address, or "" on failure.
+    /// </summary>
     public string PutFileV3(string fileName, byte[] fileBytes, string file)
     {
-        return string.Empty;
+        string sign = UploadSign(GetUploadAPPID(), GetUpLoadRoleID(), GetUpLoadAPPKEY());
+        return UFileCSharpSDK.Proxy.PutFileV3(GetUpLoadUrl(), GetUploadAPPID(), sign, GetUpLoadRoleID(), file, fileBytes);
+    }
+
+    /// <summary>The upload's sign: MD5 of app id, role id and app key, in lower-case hex.</summary>
+    [NoToLua]
+    public static string UploadSign(string appId, string roleId, string appKey)
+    {
+        using (MD5 md5 = MD5.Create())
+        {
+            byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(appId + roleId + appKey));
+            return BitConverter.ToString(hash).Replace("-", string.Empty).ToLowerInvariant();
+        }
     }
 
     public static void RecycleSprite(Sprite sprite)
@@ -498,7 +514,8 @@ public class PhotoHeaderControl : MonoBehaviour
     public void StartUpPicThread()
     {
         // Runs on the Loom worker thread. With no cached bytes it returns without any callback.
-        // Example name: a random "x4k2p9qz.m1a" becomes "x4k2p9qzm1a.jpg".
+        // Example name: a random "x4k2p9qz.m1a" becomes "x4k2p9qzm1a.jpg". The server's answer
+        // goes to SetImageByUrl, which reports it to Lua on the main thread.
         byte[] photoBytes = GetUploadPhotoBytes();
         if (photoBytes == null)
         {
@@ -506,10 +523,7 @@ public class PhotoHeaderControl : MonoBehaviour
         }
         string fileName = Path.GetRandomFileName().Replace(".", string.Empty) + ".jpg";
         string file = string.Empty;
-        Loom.DispatchToMainThread(() =>
-        {
-            PutFileV3(fileName, photoBytes, string.Empty);
-        });
+        SetImageByUrl(PutFileV3(fileName, photoBytes, file));
     }
 
     /// <summary>

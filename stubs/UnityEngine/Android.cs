@@ -1,7 +1,8 @@
 // Stands in for the Unity engine's Android bridge and for the Android device behind it. Each Java
 // class name goes to a small C# stand-in: the player activity (HttpDownload* download for real on
 // a worker thread and answer by SendMessage with the names given; runOnUiThread runs its code; the
-// other calls are recorded and answer plain defaults), android.os.Environment and android.os.StatFs
+// channel SDK, camera and gallery answer as AndroidChannel.cs says; the other calls are recorded
+// and answer plain defaults), android.os.Environment and android.os.StatFs
 // (free space of the data folder).
 using System;
 using System.Collections.Generic;
@@ -85,6 +86,9 @@ namespace UnityEngine
                     HttpDownload((string)args[0], (string)args[1], (string)args[2], (string)args[3], (string)args[4]);
                     return null;
             }
+            object answer;
+            if (target.className == Activity && AndroidChannel.Call(method, args, out answer))
+                return answer;
             lock (AndroidJavaObject.calls) AndroidJavaObject.calls.Add(new KeyValuePair<string, object[]>(target.className + "." + method, args));
             return null;
         }
@@ -125,7 +129,7 @@ namespace UnityEngine
             }) { IsBackground = true }.Start();
         }
 
-        static void Send(string objName, string method, string value)
+        internal static void Send(string objName, string method, string value)
         {
             EngineLoop.Post(() =>
             {

@@ -193,3 +193,13 @@ namespace UnityEngine
         public static bool PlayFullScreenMovie(string path) { return true; }
     }
 }
+
+namespace UnityEngine.iOS
+{
+    public static class Device
+    {
+        /// <summary>The files and folders flagged to stay out of the iCloud backup.</summary>
+        public static readonly HashSet<string> noBackupPaths = new HashSet<string>();
+        public static void SetNoBackupFlag(string path) { lock (noBackupPaths) noBackupPaths.Add(path); }
+    }
+}

@@ -7,7 +7,7 @@ namespace TalnoRa.Proxy
 		public static bool EnablePublicFile() 
 		{
 			// Forwards the manager's answer unchanged.
-			return TalnoRa.CheapSystemSecurityManager.Instance.EnablePublicFile ();
+			return DorroNix.CheapSystemSecurityManager.Instance.EnablePublicFile ();
 		}
 	}
 }
