@@ -1,16 +1,16 @@
-// Stands in for the UniPasteBoard clipboard plugin (a plain stand-in: the clipboard is held in
-// memory, not the device's). Only the members the game calls.
+// Stands in for the UniPasteBoard plug-in (the device clipboard): the clipboard is kept in memory,
+// so a string set is the string read back.
 public class UniPasteBoard
 {
-    private static string clipBoard = string.Empty;
+    static string clipboard = "";
 
     public static string GetClipBoardString()
     {
-        return clipBoard;
+        return clipboard;
     }
 
     public static void SetClipBoardString(string text)
     {
-        clipBoard = text ?? string.Empty;
+        clipboard = text ?? "";
     }
 }
