@@ -104,7 +104,7 @@ public class AndroidTWGoogleChannel : AndroidChannelInterface
     public void SetServerID(string serverid)
     {
         //SDK 方法
-        GetMainActivity().Call("serverid");
+        GetMainActivity().Call("serverid", serverid);
     }
 
     /// <summary>
