@@ -362,7 +362,7 @@ public class PhotoHeaderControl : MonoBehaviour
         //截取本地帐号路径
         int first = _url.LastIndexOf("/");
         int length = _url.Length - 1 - first;
-        string ur_ = _url.Substring(first, length);
+        string ur_ = _url.Substring(first + 1, length);
 
         string filePath = savePath + "/" + ur_;
         //显示图片

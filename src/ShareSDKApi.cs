@@ -4,12 +4,13 @@ public class ShareSDKApi : MonoBehaviour {
     static GameMain gameMain;
 
     /// <summary>
-    /// The GameMain component is found by object name once and then cached. The second check
-    /// catches an object of that name without a GameMain component.
+    /// The GameMain component is found by object name once and then cached; without that object
+    /// or its component, it logs an error and returns.
     /// </summary>
     public static void InitShareSDK(string wbAppkey, string wbAppsecret, string wxAppid, string wxAppsecret) {
         if (gameMain == null) {
-            gameMain = GameObject.Find("GameMain").GetComponent<GameMain>();
+            GameObject go = GameObject.Find("GameMain");
+            gameMain = go == null ? null : go.GetComponent<GameMain>();
         }
 
         if (gameMain == null) {

@@ -28,7 +28,7 @@ namespace PhotoControlNs
             object tTex = UnBundledLoadManager.Instance.GetText("Config/GameScatterJsonConfig.txt");
             UnBundledLoadManager.Instance.Recycle(tTex);
             
-            string json = tTex.ToString();
+            string json = tTex == null ? null : tTex.ToString();
             if (string.IsNullOrEmpty(json))
             {
                 // Without config text, types 0 to 4 get these fixed sizes.
