@@ -104,6 +104,19 @@ public class PlatformTests : IDisposable
 	}
 
 	[Fact]
+	public void AnalyticsEventCarriesTheDevicePrefixAndItsCode()
+	{
+		AndroidChannel.appId = "7";
+		AndroidChannel.channel = "hj";
+
+		GATACustomUtils.ConnectServerToGATA("acc1", "s3");
+		GATACustomUtils.ConnectServerToGATA("acc1", "");
+
+		Assert.Equal(new object[] { "weltevelShClient", "appid:7;platform:android;channel:hj;accountId:acc1;gameRegion:s3;desc:4" },
+			Assert.Single(ActivityCalls("GATASetEventWithHashStr")));
+	}
+
+	[Fact]
 	public void PlatformIdsMapToTheirTypes()
 	{
 		AndroidChannel.platformId = "lala";
