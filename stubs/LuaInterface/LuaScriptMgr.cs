@@ -144,10 +144,7 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
         arrayRef = lua.Ref(LuaRegistry.Index);
         plainRef = lua.Ref(LuaRegistry.Index);
         registerRef = lua.Ref(LuaRegistry.Index);
-        // The binder is found by name: it joins the game assembly once every wrap it names builds.
-        var binder = Type.GetType("LuaBinder");
-        if (binder == null) Debug.LogError("LuaScriptMgr: LuaBinder is not in the build; no C# type is registered");
-        else binder.GetMethod("Bind").Invoke(null, new object[] { lua.Handle });
+        LuaBinder.Bind(lua.Handle);
     }
 
     /// <summary>Runs a script that LuaFileCfg finds in the Lua package.</summary>
