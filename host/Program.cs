@@ -22,11 +22,6 @@ static class Program
         Application.temporaryCachePath = Path.Combine(work, "cache");
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Directory.CreateDirectory(Application.persistentDataPath);
-        Application.logMessageReceived += (text, stack, type) =>
-        {
-            if (type == LogType.Error || type == LogType.Exception) Console.WriteLine("[" + type + "] " + text);
-        };
-        Debug.unityLogger.logEnabled = false;
 
         new GameObject("GameMain").AddComponent<GameMain>();
 

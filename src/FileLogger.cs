@@ -87,7 +87,7 @@ public class FileLogger
 		logThread.Priority = System.Threading.ThreadPriority.Lowest;
 		logThread.Name = "LogThread";
 		// Lowest-priority loop that never ends, writing at most 10 lines every 150 ms.
-		logThread.Start(logThread);
+		logThread.Start();
 	}
 
 	static void AddToAsyncWriteBuff(string text)

@@ -50,10 +50,10 @@ namespace Garvavik.Threading.Internal
         static GameObject helper;
         public static int currentFrame;
 
-        /// <summary>Creates the helper object that pumps the queue, once; call it from the main thread.</summary>
+        /// <summary>Creates the helper object that pumps the queue, once: the first call comes from the main thread.</summary>
         public static void Init()
         {
-            if (helper) return;
+            if ((object)helper != null) return;
             MainThreadWatchdog.Init();
             helper = new GameObject("MainThreadDispatcher");
             UnityEngine.Object.DontDestroyOnLoad(helper);
@@ -62,9 +62,9 @@ namespace Garvavik.Threading.Internal
 
         public static void DispatchToMainThread(ThreadDispatchDelegate action, bool waitForExecution, bool safeMode)
         {
+            Init();
             if (MainThreadWatchdog.CheckIfMainThread())
             {
-                Init();
                 Run(action, safeMode);
                 return;
             }
