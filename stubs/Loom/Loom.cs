@@ -53,7 +53,7 @@ namespace Garvavik.Threading.Internal
         /// <summary>Creates the helper object that pumps the queue, once: the first call comes from the main thread.</summary>
         public static void Init()
         {
-            if ((object)helper != null) return;
+            if (helper) return;
             MainThreadWatchdog.Init();
             helper = new GameObject("MainThreadDispatcher");
             UnityEngine.Object.DontDestroyOnLoad(helper);

@@ -198,6 +198,8 @@ return register, { __gc = gc }, { __gc = gc, __index = wrap(arrayindex) },
 
     public void Destroy()
     {
+        if (lua == null)
+            return;
         if (Instance == this)
             Instance = null;
         lua.Close();

@@ -9,13 +9,15 @@ using Xunit;
 [Collection("Engine")]
 public class PhotoTests : IDisposable
 {
-	readonly GameObject gameMain = new GameObject("GameMain");
+	readonly GameObject gameMain;
 	readonly PhotoHeaderControl header;
 	readonly LuaScriptMgr lua = new LuaScriptMgr();
 	readonly LoopbackHttp server = new LoopbackHttp();
 
 	public PhotoTests()
 	{
+		EngineLoop.Reset();
+		gameMain = new GameObject("GameMain");
 		AndroidChannel.Reset();
 		Application.platform = RuntimePlatform.Android;
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "phototests-" + Guid.NewGuid().ToString("N"));

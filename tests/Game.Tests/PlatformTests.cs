@@ -8,12 +8,14 @@ using Xunit;
 public class PlatformTests : IDisposable
 {
 	const string Activity = "com.unity3d.player.UnityPlayerActivity";
-	readonly GameObject gameMain = new GameObject("GameMain");
+	readonly GameObject gameMain;
 	readonly PlatformAdapter adapter;
 	readonly LuaScriptMgr lua = new LuaScriptMgr();
 
 	public PlatformTests()
 	{
+		EngineLoop.Reset();
+		gameMain = new GameObject("GameMain");
 		AndroidChannel.Reset();
 		Application.platform = RuntimePlatform.Android;
 		lock (AndroidJavaObject.calls) AndroidJavaObject.calls.Clear();
