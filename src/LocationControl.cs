@@ -148,7 +148,6 @@ public class LocationControl
                 string ret = jsondata["ret"].ToString();
                 if (ret == "ok")
                 {
-                    // If data is not an array, neither Lua callback runs.
                     if (jsondata["data"].IsArray)
                     {
                         // Expects four entries: index 0 is the country and index 1 the region
@@ -172,6 +171,10 @@ public class LocationControl
                         {
                             HaveSomeError();
                         }
+                    }
+                    else
+                    {
+                        HaveSomeError();
                     }
                 }
                 else
@@ -267,7 +270,7 @@ public class LocationControl
                     {
                         SetCountry(jsondata["data"]["region"].ToString());
                     }
-                    else if (jsondata["data"]["country"].ToString() == "未分配或者内网IP")
+                    else if (jsondata["data"]["country"].ToString() == neiwangStr)
                     {
                         // An unassigned or intranet answer is reported as a failure rather than a
                         // region.

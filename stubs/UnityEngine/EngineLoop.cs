@@ -50,6 +50,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
+            GUI.labels.Clear();
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             StepCoroutines(true);

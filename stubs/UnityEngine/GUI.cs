@@ -1,5 +1,7 @@
 // Stands in for the Unity engine: the immediate-mode GUI of the debug panels. Nothing is drawn;
 // controls hand back the values they are given, and the skin's styles hold their settings.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyle
@@ -29,7 +31,9 @@ namespace UnityEngine
     {
         public static GUISkin skin { get; set; } = new GUISkin();
         public static Color contentColor { get; set; } = Color.white;
-        public static void Label(Rect position, string text) { }
+        /// <summary>The labels of the last OnGUI pass, with their places.</summary>
+        public static readonly List<KeyValuePair<Rect, string>> labels = new List<KeyValuePair<Rect, string>>();
+        public static void Label(Rect position, string text) { labels.Add(new KeyValuePair<Rect, string>(position, text)); }
         public static void DrawTexture(Rect position, Texture image) { }
     }
 

@@ -17,6 +17,7 @@ public class UITests : IDisposable
 	// Lua functions named by the scripts record their calls in the global log.
 	public UITests()
 	{
+		EngineLoop.Reset();
 		lua = new LuaScriptMgr();
 		lua.Start();
 		Lua(@"
