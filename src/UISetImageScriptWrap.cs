@@ -5,6 +5,7 @@ public class UISetImageScriptWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("SetKey", SetKey),
 		new LuaMethod("New", _CreateUISetImageScript),
 		new LuaMethod("GetClassType", GetClassType),
 		new LuaMethod("__eq", Lua_Eq),
@@ -31,6 +32,16 @@ public class UISetImageScriptWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UISetImageScript", typeof(UISetImageScript), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetKey(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UISetImageScript obj = LuaScriptMgr.GetUnityObject<UISetImageScript>(L, 1);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
+		obj.SetKey(arg0);
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

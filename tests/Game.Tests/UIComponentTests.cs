@@ -26,6 +26,7 @@ public class UIComponentTests : IDisposable
 			PlayerLocation = {
 				GetLocationSuccess = function(region) log[#log + 1] = region end,
 				GetLocationFaild = function() log[#log + 1] = 'failed' end }
+			UIManager = { OnDestroyImageTransform = function(key) log[#log + 1] = 'gone ' .. key end }
 			CGLuaAgent = { PlayIOSCG = function() log[#log + 1] = 'cg' end }
 			function Log() local s = table.concat(log, ';'); log = {}; return s end");
 	}
@@ -102,6 +103,23 @@ public class UIComponentTests : IDisposable
 		Assert.Equal(new Vector3(10, 10, 0), icon.transform.position);
 		Assert.Equal(0f, icon.color.a);
 		Assert.Equal("fly item7", Log());
+	}
+
+	[Fact]
+	public void KeyedImageTellsLuaWhenDestroyed()
+	{
+		var image = new GameObject("icon").AddComponent<Image>();
+		image.sprite = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
+		var plain = new GameObject("plain").AddComponent<Image>().gameObject.AddComponent<UISetImageScript>();
+		object chunk = lua.CallLuaFunction("load", "local script = ...; script:SetKey('bag3')")[0];
+		Assert.Equal(true, lua.CallLuaFunction("pcall", chunk, image.gameObject.AddComponent<UISetImageScript>())[0]);
+
+		UnityEngine.Object.Destroy(plain.gameObject);
+		UnityEngine.Object.Destroy(image.gameObject);
+		EngineLoop.RunFrame();
+
+		Assert.Null(image.sprite);
+		Assert.Equal("gone bag3", Log());
 	}
 
 	[Fact]
