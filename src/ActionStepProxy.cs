@@ -61,7 +61,8 @@ public static class ActionStepProxy
                     _curTickIndex--;
                 }
                 _allStep.RemoveAt(i);
-                _startIndex--;
+                // An entry past _startIndex was added since the last Tick and is counted in _tempCount.
+                if (i > _startIndex) _tempCount--; else _startIndex--;
                 return;
             }
         }
@@ -80,7 +81,8 @@ public static class ActionStepProxy
 
     public static void ClearAll()
     {
-        for (int i = 0; i < _allStep.Count; i++)
+        // Recycle removes the entry from _allStep, so the walk runs from the end.
+        for (int i = _allStep.Count - 1; i >= 0; i--)
         {
             _allStep[i].Recycle();
         }

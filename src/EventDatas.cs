@@ -100,6 +100,7 @@ class EventDatas
         {
             if (!_list[i].IsTrigger && _list[i].Percent <= percent)
             {
+                _list[i].IsTrigger = true;
                 if (ioo.gameMain.uluaMgr != null)
                     ioo.gameMain.uluaMgr.CallLuaFunction("LActionStep.TriggerProcessEvent", stepIndex, _list[i].EventKey);
             }

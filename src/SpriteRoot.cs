@@ -134,6 +134,7 @@ public class SpriteRoot : MonoBehaviour
 
 	public void InitWithBody(int spriteKey,Body startBody, Vector3 startPos, Body endBody, Vector3 endPos,bool referEnemySide)
 	{		
+		this.spriteKey = spriteKey; // so that a broken mount's ForceDestroy tells Lua
 		Transform startUnit = null;
 		if (StartType != Pos_Type.None && startBody != null)
 		{
@@ -145,6 +146,7 @@ public class SpriteRoot : MonoBehaviour
 				{
 					Debug.LogErrorFormat("Body上的引用关系断了,单位{0},位置{1}", startBody.transform.parent.name, StartType);
 					ForceDestroy();
+					return;
 				}
 			}
 		}
@@ -159,6 +161,7 @@ public class SpriteRoot : MonoBehaviour
 				{
 					Debug.LogErrorFormat("Body上的引用关系断了,单位{0},位置{1}", endBody.transform.parent.name, EndType);
 					ForceDestroy();
+					return;
 				}
 			}
 		}
@@ -372,6 +375,7 @@ public class SpriteRoot : MonoBehaviour
 
 	void ForceDestroy()
 	{
+		hasDestroy = true; // the pool's destroy disables the object, and OnDisable must not recycle it again
 		DestroyLuaSprite();
 		CheaperPoolManager.Instance.RecycleAndDestroy(gameObject);
 	}

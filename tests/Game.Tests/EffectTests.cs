@@ -1,6 +1,6 @@
 using System;
+using System.IO;
 using System.Linq;
-using System.Reflection;
 using Assets.Src.Framework.CheapUtil.Pather;
 using LuaInterface;
 using UnityEngine;
@@ -9,26 +9,24 @@ using Xunit;
 [Collection("Engine")]
 public class EffectTests : IDisposable
 {
-	public void Dispose()
+	readonly LuaScriptMgr mgr;
+
+	public EffectTests()
 	{
-		if (LuaScriptMgr.Instance != null)
-			LuaScriptMgr.Instance.Destroy();
+		EngineLoop.Reset();
+		mgr = new LuaScriptMgr();
+		mgr.Start();
 	}
 
-	// A Lua state with the given wraps registered, until LuaBinder joins the build.
-	static LuaScriptMgr Started(params Action<IntPtr>[] wraps)
+	public void Dispose()
 	{
-		LuaScriptMgr mgr = new LuaScriptMgr();
-		mgr.Start();
-		object lua = typeof(LuaScriptMgr).GetField("lua", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mgr);
-		IntPtr L = (IntPtr)lua.GetType().GetProperty("Handle").GetValue(lua);
-		foreach (Action<IntPtr> register in wraps)
-			register(L);
-		return mgr;
+		ActionStepProxy.ClearAll();
+		EngineLoop.Reset();
+		mgr.Destroy();
 	}
 
 	// Runs a Lua chunk with arguments; answers its results, or throws with Lua's error.
-	static object[] Run(LuaScriptMgr mgr, string code, params object[] args)
+	object[] Run(string code, params object[] args)
 	{
 		object chunk = mgr.CallLuaFunction("load", code)[0];
 		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
@@ -53,7 +51,6 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void ActionUnitDescribesItsStepsToLua()
 	{
-		LuaScriptMgr mgr = Started(ActionUnitWrap.Register, ActionStepWrap.Register, StepEventBaseWrap.Register, StepEvent_EffectWrap.Register);
 		GameObject root = new GameObject("Skill_1");
 		ActionUnit unit = root.AddComponent<ActionUnit>();
 		unit.actionUnitId = 7;
@@ -65,7 +62,7 @@ public class EffectTests : IDisposable
 		effect.Id = 3;
 		effect.path = "fx/hit";
 
-		object[] r = Run(mgr, @"
+		object[] r = Run(@"
 			local unit, first, second = ...
 			local events = second:GetStepEvents()
 			return unit:GetActionUnitId(), unit:GetCanMove(), unit:GetRecoverPos(), first:GetStepName(),
@@ -79,7 +76,6 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void EffectObjectHangsOnItsBodyAndReportsItsTrigger()
 	{
-		LuaScriptMgr mgr = Started(EffectObjectWrap.Register, BodyWrap.Register);
 		GameObject unit = new GameObject("unit");
 		unit.SetActive(false);
 		Body body = Child<Body>(unit, "body");
@@ -92,7 +88,7 @@ public class EffectTests : IDisposable
 		target.AddComponent<BoxCollider>();
 		target.transform.position = new Vector3(10, 0, 0);
 
-		object[] r = Run(mgr, @"
+		object[] r = Run(@"
 			local e, body = ...
 			SpriteManager = { GetTriggerByCollider = function(key) Hit = key end }
 			e:SetBody(body)
@@ -102,10 +98,10 @@ public class EffectTests : IDisposable
 		Assert.Same(body.Lefthand, r[0]);
 
 		Frames(1);
-		Assert.Null(Run(mgr, "return Hit")[0]);
+		Assert.Null(Run("return Hit")[0]);
 		target.transform.position = Vector3.zero;
 		Frames(1);
-		Assert.Equal(9.0, Run(mgr, "return Hit")[0]);
+		Assert.Equal(9.0, Run("return Hit")[0]);
 		foreach (GameObject go in new[] { unit, body.Lefthand.gameObject, effect.gameObject, target })
 			UnityEngine.Object.DestroyImmediate(go);
 	}
@@ -113,14 +109,13 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void BlinkClosesThenOpensWithItsCallbacks()
 	{
-		LuaScriptMgr mgr = Started(BlinkEffectWrap.Register);
 		BlinkEffect blink = new GameObject("camera").AddComponent<BlinkEffect>();
 		string said = "";
 		Action closed = () => said += "closed@" + Time.frameCount + " ";
 		Action opened = () => said += "opened@" + Time.frameCount;
 		int start = Time.frameCount;
 
-		Run(mgr, @"
+		Run(@"
 			local b, closed, opened = ...
 			b.time = 0.375
 			b.fadeOutDelay = 0.25
@@ -134,14 +129,13 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void MountPlaysItsTurnWhileTurning()
 	{
-		LuaScriptMgr mgr = Started(RideTurnEffectWrap.Register);
 		GameObject mount = new GameObject("mount");
 		Animator animator = mount.AddComponent<Animator>();
 		animator.runtimeAnimatorController = new RuntimeAnimatorController(
 			new AnimationClip { name = "Run" }, new AnimationClip { name = "RunLeft" }, new AnimationClip { name = "RunRight" });
 		RideTurnEffect turn = mount.AddComponent<RideTurnEffect>();
 
-		Run(mgr, @"
+		Run(@"
 			local t = ...
 			t.runActionName, t.runLeftActionName, t.runRightActionName = 'Run', 'RunLeft', 'RunRight'
 			t.angularResponeseTime = 0
@@ -149,7 +143,7 @@ public class EffectTests : IDisposable
 		Assert.False(animator.IsInTransition(0));
 
 		mount.transform.eulerAngles = new Vector3(0, 10, 0);
-		Run(mgr, "local t = ... t:Tick(0.1)", turn);
+		Run("local t = ... t:Tick(0.1)", turn);
 		Assert.Equal(Animator.StringToHash("RunRight"), animator.GetNextAnimatorStateInfo(0).shortNameHash);
 		UnityEngine.Object.DestroyImmediate(mount);
 	}
@@ -157,12 +151,11 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void PetLineEndsWhenDrawnThroughItsPoints()
 	{
-		LuaScriptMgr mgr = Started(PetDrawLineWrap.Register);
 		PetDrawLine line = new GameObject("game").AddComponent<PetDrawLine>();
 		GameObject points = new GameObject("points");
 		Child<Transform>(points, "a").position = new Vector3(100, 100, 0);
 		Child<Transform>(points, "b").position = new Vector3(200, 100, 0);
-		Run(mgr, @"
+		Run(@"
 			local line, points = ...
 			function PetDrawLine.OnDrawEnd(level) Ended = level end
 			line:InitControlPoint(2, points, points, 2)
@@ -174,11 +167,11 @@ public class EffectTests : IDisposable
 			Input.mousePosition = new Vector3(x, 100, 0);
 			Frames(1);
 			if (x == 100)
-				Assert.Null(Run(mgr, "return Ended")[0]);
+				Assert.Null(Run("return Ended")[0]);
 		}
 		Input.SetMouseButton(0, false);
 
-		Assert.Equal(2.0, Run(mgr, "return Ended")[0]);
+		Assert.Equal(2.0, Run("return Ended")[0]);
 		UnityEngine.Object.DestroyImmediate(line.gameObject);
 		UnityEngine.Object.DestroyImmediate(points);
 	}
@@ -186,11 +179,10 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void ChapterEffectRunsItsMaterialBetweenItsTimes()
 	{
-		LuaScriptMgr mgr = Started(TaskChapterEffectWrap.Register);
 		TaskChapterEffect effect = new GameObject("chapter").AddComponent<TaskChapterEffect>();
 		Material material = new Material(Shader.Find("UI/Chapter"));
 
-		Run(mgr, @"
+		Run(@"
 			local e, m = ...
 			e.EffectMat, e.StartTime, e.EndTime = m, 0.5, 1.5
 			e:Play()", effect, material);
@@ -204,7 +196,6 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void ParticlesTakeTheSizeOfTheirEffect()
 	{
-		LuaScriptMgr mgr = Started(ParticleSizeControlWrap.Register);
 		GameObject mount = new GameObject("mount");
 		mount.transform.localScale = Vector3.one * 2;
 		GameObject fx = new GameObject("fx");
@@ -213,9 +204,9 @@ public class EffectTests : IDisposable
 		ParticleSizeControl size = fx.AddComponent<ParticleSizeControl>();
 		fx.transform.SetParent(mount.transform, false);
 
-		Run(mgr, "local s = ... s:FitSize()", size);
+		Run("local s = ... s:FitSize()", size);
 		Assert.Equal(1f, sparks.startSize);
-		Run(mgr, "local s = ... s:FitByProportion(3)", size);
+		Run("local s = ... s:FitByProportion(3)", size);
 		Assert.Equal(1.5f, sparks.startSize);
 		UnityEngine.Object.DestroyImmediate(mount);
 	}
@@ -223,7 +214,6 @@ public class EffectTests : IDisposable
 	[Fact]
 	public void AssetHelpersCloneInPlaceAndEvenOutUIScale()
 	{
-		LuaScriptMgr mgr = Started(AssetManagerWrap.Register, BoneRotationPatherAdjusterWrap.Register);
 		GameObject canvas = new GameObject("canvas");
 		canvas.transform.localScale = new Vector3(2, 1, 4);
 		GameObject model = new GameObject("model");
@@ -231,7 +221,7 @@ public class EffectTests : IDisposable
 		model.transform.localPosition = new Vector3(1, 2, 3);
 		BoneRotationPatherAdjuster bones = model.AddComponent<BoneRotationPatherAdjuster>();
 
-		object[] r = Run(mgr, @"
+		object[] r = Run(@"
 			local model, bones = ...
 			bones:FixUIModelScale()
 			return AssetManager.Clone(model, true)", model, bones);
@@ -240,7 +230,7 @@ public class EffectTests : IDisposable
 		Assert.Equal(new Vector3(1, 2, 3), copy.transform.localPosition);
 		Assert.Equal(new Vector3(2, 2, 2), model.transform.lossyScale);
 
-		Run(mgr, "local bones = ... bones:ReSetScale(false)", bones);
+		Run("local bones = ... bones:ReSetScale(false)", bones);
 		Assert.Equal(Vector3.one, model.transform.localScale);
 		UnityEngine.Object.DestroyImmediate(canvas);
 	}
@@ -263,5 +253,185 @@ public class EffectTests : IDisposable
 		Frames(3);
 		Assert.Equal(new Vector2(0, 0), particle.m_material.GetTextureOffset("_MainTex"));
 		UnityEngine.Object.DestroyImmediate(go);
+	}
+
+	// GameMain's Update ticks the steps; Lua's step and sprite agents log what C# tells them.
+	void StartGame()
+	{
+		new GameObject("GameMain").AddComponent<GameMain>().uluaMgr = mgr;
+		Run(@"
+			log = {}
+			local function put(f) return function(a, b) log[#log + 1] = f:format(a, b) end end
+			LActionStep = { TriggerProcessEvent = put('event %d %d'), TriggerEndFromCS = put('end %d %d') }
+			SpriteAgent = { SpriteTrigger = put('trigger %d'), SpriteDestroy = put('destroy %d') }");
+	}
+
+	string Log()
+	{
+		return (string)Run("local s = table.concat(log, ';') log = {} return s")[0];
+	}
+
+	static Animator Attacker()
+	{
+		Animator animator = new GameObject("unit").AddComponent<Animator>();
+		animator.runtimeAnimatorController = new RuntimeAnimatorController(new AnimationClip { name = "Attack" });
+		return animator;
+	}
+
+	[Fact]
+	public void StepFiresEachEventOnceThenEndsWhenItsClipLoops()
+	{
+		StartGame();
+		Run(@"
+			local animator = ...
+			ActionStepProxy.PlayActionStep(animator, 0, 5)
+			ActionStepProxy.AddStepEventData(5, 1, 0.25)
+			ActionStepProxy.AddStepEventData(5, 2, 0.5)", Attacker());
+		// The step joins the ticks on the next frame, at clip time 0; each frame is 1/8 of the clip.
+		Frames(9);
+		Assert.Equal("event 5 1;event 5 2", Log());
+		Frames(4);
+		Assert.Equal("end 5 1", Log());
+	}
+
+	[Fact]
+	public void StepEndedBeforeItsFirstTickCostsNoOtherStepItsTick()
+	{
+		StartGame();
+		Animator animator = Attacker();
+		Run("ActionStepProxy.PlayActionStep(..., 0, 5) ActionStepProxy.AddStepEventData(5, 1, 0.25)", animator);
+		Frames(3);
+		Run("ActionStepProxy.PlayActionStep(..., 0, 6) ActionStepProxy.Interrupt(6, 2)", animator);
+		Frames(1);
+		Assert.Equal("end 6 2;event 5 1", Log());
+	}
+
+	[Fact]
+	public void ClearAllReturnsEveryStepToThePool()
+	{
+		Type pool = typeof(GameMain).Assembly.GetType("ActionObjectPool");
+		object steps = pool.GetField("_eventDatasList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.GetValue(pool.GetProperty("Instance").GetValue(null));
+		Func<int> pooled = () => ((System.Collections.ICollection)steps).Count;
+		Animator animator = Attacker();
+		for (int i = 1; i <= 3; i++)
+			ActionStepProxy.PlayActionStep(animator, 0, i);
+		int before = pooled();
+
+		ActionStepProxy.ClearAll();
+		Assert.Equal(before + 3, pooled());
+	}
+
+	// An effect as its prefab holds it: the root's settings are read in Awake.
+	static SpriteRoot Effect(string name, bool moves, SpriteTriggerEventType trigger, SpriteDestroyType destroy, Pos_Type end = Pos_Type.Body_Center)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		SpriteRoot root = go.AddComponent<SpriteRoot>();
+		root.ExistsMove = moves;
+		root.StartType = Pos_Type.Body_Lefthand;
+		root.EndType = end;
+		root.TriggerEventType = trigger;
+		root.DestroyType = destroy;
+		if (moves)
+			go.AddComponent<SpriteMove>().Speed = new AnimationCurve(new Keyframe(0, 4), new Keyframe(1, 4));
+		if (trigger == SpriteTriggerEventType.ReachTarget)
+			go.AddComponent<STE_ReachTarget>();
+		else
+			go.AddComponent<STE_Interval>().FirstDealy = 0;
+		go.AddComponent<SpriteDestroyBase>();
+		go.SetActive(true);
+		return root;
+	}
+
+	static Body Unit(string name, Vector3 at, bool hands = true)
+	{
+		GameObject unit = new GameObject(name);
+		unit.SetActive(false);
+		Body body = Child<Body>(unit, "body");
+		body.Center = Child<Transform>(unit, "center");
+		body.Lefthand = hands ? Child<Transform>(unit, "hand") : null;
+		unit.transform.position = at;
+		unit.SetActive(true);
+		return body;
+	}
+
+	// The pool is made from configs like the start data's (one per quality) when no test has made it yet.
+	void WithPool(Action test)
+	{
+		string dataPath = Application.dataPath, root = Path.Combine(Path.GetTempPath(), "effects-" + Guid.NewGuid().ToString("N"));
+		Application.dataPath = root;
+		string config = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
+		Directory.CreateDirectory(config);
+		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
+		string quality = "{\"InitMaxTimePerFrame\":0.005,\"FinalMaxTimePerFrame\":0.02,\"IncreaseTimePerFrame\":0.001,\"CheckStopCount\":10}";
+		File.WriteAllText(Path.Combine(config, "PoolTaskConfig.txt"),
+			"{" + string.Join(",", Enumerable.Range(0, 4).Select(i => "\"" + i + "\":" + quality)) + "}");
+		try { test(); }
+		finally { Application.dataPath = dataPath; Directory.Delete(root, true); }
+	}
+
+	[Fact]
+	public void ArrowFliesToItsTargetTriggersThereAndIsRecycled() => WithPool(() =>
+	{
+		StartGame();
+		SpriteRoot arrow = Effect("arrow", true, SpriteTriggerEventType.ReachTarget, SpriteDestroyType.ReachTarget);
+		Run("local arrow, from, to = ... arrow:InitWithBody(7, from, nil, to, nil, false)",
+			arrow, Unit("archer", Vector3.zero), Unit("target", new Vector3(8, 0, 0)));
+
+		// Speed 4 over 8 units: 2 s, 16 frames.
+		Frames(8);
+		Assert.Equal(new Vector3(4, 0, 0), arrow.transform.position);
+		Assert.Equal("", Log());
+		Frames(12);
+		Assert.Equal("trigger 7;destroy 7", Log());
+		Assert.True(arrow == null);
+	});
+
+	[Fact]
+	public void EffectFromABrokenMountIsDroppedAtOnce() => WithPool(() =>
+	{
+		StartGame();
+		SpriteRoot hit = Effect("hit", false, SpriteTriggerEventType.Interval, SpriteDestroyType.Time);
+		Run("local hit, from, to = ... hit:InitWithBody(8, from, nil, to, nil, false)",
+			hit, Unit("archer", Vector3.zero, false), Unit("target", new Vector3(8, 0, 0)));
+		Frames(1);
+		Assert.Equal("destroy 8", Log());
+		Assert.True(hit == null);
+	});
+
+	[Fact]
+	public void EffectOnASceneCentreTakesTheSideItIsSeenFrom()
+	{
+		SpriteRoot hit = Effect("hit", false, SpriteTriggerEventType.Interval, SpriteDestroyType.Time, Pos_Type.EnemyCenter);
+		object[] r = Run(@"
+			local hit, whole, our, enemy = ...
+			SceneStaticPoint.SetCenterData(whole, our, enemy)
+			hit:InitForCommon(-1, nil, nil, nil, nil, true)
+			return SceneStaticPoint.GetCenter(2, true).x, SceneStaticPoint.GetCenter(1, true).x",
+			hit, new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(3, 0, 0));
+		Assert.Equal(new Vector3(2, 0, 0), hit.transform.position);
+		Assert.Equal(new object[] { 3.0, 1.0 }, r);
+	}
+
+	[Fact]
+	public void RippleDrawsTheMainCameraThroughItsQuadForASecond()
+	{
+		GameObject main = new GameObject("main");
+		main.SetActive(false);
+		main.tag = "MainCamera";
+		Camera camera = main.AddComponent<Camera>();
+		WaveEffect wave = main.AddComponent<WaveEffect>();
+		wave.shader = Shader.Find("Hidden/Ripple");
+		main.SetActive(true);
+
+		Camera effect = main.GetComponentsInChildren<Camera>().Single(c => c != camera);
+		Assert.Equal(int.MinValue, effect.cullingMask);
+		Assert.NotNull(camera.targetTexture);
+		Assert.Same(camera.targetTexture, main.GetComponentInChildren<MeshRenderer>().material.mainTexture);
+		Frames(9);
+		Assert.False(wave.enabled);
+		Assert.Null(camera.targetTexture);
+		Assert.Equal(new[] { camera }, main.GetComponentsInChildren<Camera>());
 	}
 }
