@@ -229,8 +229,8 @@ namespace RealTimeAnim
 
         /// <summary>
         /// Deactivates the object before calling the callback, so the callback sees it inactive. If
-        /// a QTE is still running, the time scale is restored here because that QTE coroutine will
-        /// not run again.
+        /// a QTE is still running, its UI is hidden and the time scale restored here because that
+        /// QTE coroutine will not run again.
         /// </summary>
         void OnFinish()
         {
@@ -253,6 +253,7 @@ namespace RealTimeAnim
                 {
                     m_QTERunner = null;
                 }
+                RT_Assist.QTEEnd();
                 Time.timeScale = 1f;
             }
 

@@ -56,6 +56,7 @@ namespace RealTimeAnim
 
             if (animPerfabObj == null)
             {
+                Loaded();
                 return;
             }
 
@@ -101,12 +102,12 @@ namespace RealTimeAnim
 
         public void AsyLoaded(GameObject Ret, int index, string _id)
         {
-            // A failed model still decrements the count but never calls AsyLoadEnd; if this was
-            // the last pending item, Loaded is never reached.
+            // A failed model counts as done, so the load still completes without it.
             if (null == Ret)
             {
                 loadCount--;
                 UnityEngine.Debug.LogError("AsyLoaded was wrong, GameObject Ret is null");
+                AsyLoadEnd();
                 return;
             }
             // Duplicate paths get "_c" appended until the key is unique, so repeated resources are
@@ -174,6 +175,8 @@ namespace RealTimeAnim
             {
                 Debugger.LogError(path);
                 UnityEngine.Debug.LogError("AddOneAsyLoaded was wrong, GameObject Ret is null");
+                loadCount--;
+                AsyLoadEnd();
                 return;
             }
 
@@ -191,6 +194,7 @@ namespace RealTimeAnim
             {
                 loadCount--;
                 UnityEngine.Debug.LogError("ACAsyLoaded was wrong, GameObject Ret is null");
+                AsyLoadEnd();
                 return;
             }
 

@@ -158,7 +158,11 @@ namespace RealTimeAnim
                 }
             }
 
-            Transform l_BodyTR=_GO.transform.FindChild("Body");
+            // An empty controller path is allowed here. The copy then keeps the Animator
+            // controller it was cloned with.
+            AddExistGameObject(_GO, m_Anim.m_PlayerRoleID, m_AnimController, m_Anim.m_ResetPos);
+            // The shadow registered is the stage copy's, the one the timeline shows.
+            Transform l_BodyTR = GetCharGO(m_Anim.m_PlayerRoleID).transform.GetChild(0).FindChild("Body");
             if (l_BodyTR!=null)
             {
                 Body l_BodyTS = l_BodyTR.GetComponent<Body>();
@@ -167,9 +171,6 @@ namespace RealTimeAnim
                     RT_Assist.AddModelShadow(m_Anim.m_PlayerRoleID, l_BodyTS.BlackShadow.gameObject);
                 }
             }
-            // An empty controller path is allowed here. The copy then keeps the Animator
-            // controller it was cloned with.
-            AddExistGameObject(_GO, m_Anim.m_PlayerRoleID, m_AnimController, m_Anim.m_ResetPos);
 
         }
         public void AddOtherPlayer(GameObject _GO, int index)

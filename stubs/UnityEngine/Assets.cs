@@ -47,7 +47,7 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type type)
         {
-            string key = path + "|" + type.FullName;
+            string key = Path.Combine(Root, path) + "|" + type.FullName;
             if (cache.TryGetValue(key, out Object cached) && cached) return cached;
             string dir = Path.GetDirectoryName(Path.Combine(Root, path));
             if (!Directory.Exists(dir)) return null;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using LuaInterface;
 using SELSATIX.U3D.IsolateModule.CameraControl;
 using TalnoRa.Proxy;
@@ -43,14 +42,10 @@ public class CameraTests : IDisposable
 		return go.AddComponent<Camera>();
 	}
 
-	static LuaScriptMgr StartLua(params Action<IntPtr>[] wraps)
+	static LuaScriptMgr StartLua()
 	{
 		LuaScriptMgr mgr = new LuaScriptMgr();
 		mgr.Start();
-		object lua = typeof(LuaScriptMgr).GetField("lua", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mgr);
-		IntPtr L = (IntPtr)lua.GetType().GetProperty("Handle").GetValue(lua);
-		foreach (Action<IntPtr> register in wraps)
-			register(L);
 		return mgr;
 	}
 
@@ -149,7 +144,7 @@ public class CameraTests : IDisposable
 	[Fact]
 	public void BattleCameraMovesCallBackLua()
 	{
-		LuaScriptMgr mgr = StartLua(BattleCameraSystemWrap.Register);
+		LuaScriptMgr mgr = StartLua();
 		BattleCameraSystem rig = new GameObject("battle").AddComponent<BattleCameraSystem>();
 		Camera cam = new GameObject("cam").AddComponent<Camera>();
 		cam.transform.SetParent(rig.transform);

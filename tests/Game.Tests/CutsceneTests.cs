@@ -1,0 +1,391 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using RealTimeAnim;
+using TalnoRa;
+using TalnoRa.Cheaper;
+using UnityEngine;
+using WellFired;
+using Xunit;
+
+/// <summary>
+/// The field values the editor saves on the cutscene prefab. The stand-in's text prefab holds
+/// names and components only, so this component, listed on the prefab's root, puts them on each
+/// copy the pool makes.
+/// </summary>
+public class CutsceneFields : MonoBehaviour
+{
+	T On<T>(string path) where T : Component { return transform.Find(path).GetComponent<T>(); }
+
+	void Awake()
+	{
+		bool broken = name.StartsWith("broken");
+		RT_AnimController ctrl = GetComponent<RT_AnimController>();
+		ctrl.m_USSeq = On<USSequencer>("Sequence");
+		ctrl.m_NeedPlayerRole = true;
+		ctrl.m_PlayerAnimPath = new List<RT_AnimController.CharactorACPath>();
+		On<RT_CamerasController>("Cameras").m_Cameras = new List<Camera>();
+		On<RT_ResManager>("Res").m_GOResSettings = broken
+			? new List<RT_ResManager.ResConfig>
+			{
+				new RT_ResManager.ResConfig { m_ID = "nobody", m_ResPath = "Actor/Prefab/Npc/nobody" },
+				new RT_ResManager.ResConfig { m_ID = "guard", m_ResPath = "Actor/Prefab/Npc/guard", m_AddOnes = new List<RT_ResManager.AddOneConfig>
+					{ new RT_ResManager.AddOneConfig { m_ResPath = "Effect/Prefab/none" } } },
+			}
+			: new List<RT_ResManager.ResConfig> { new RT_ResManager.ResConfig { m_ID = "guard", m_ResPath = "Actor/Prefab/Npc/guard" } };
+		On<RT_StageConfig>("Stage").m_InitGOs = new List<RT_StageConfig.InitGOSetting>
+		{
+			new RT_StageConfig.InitGOSetting { m_ID = "guard", m_InitPos = new Vector3(2, 0, 4) },
+			new RT_StageConfig.InitGOSetting { m_ID = "Player", m_InitPos = new Vector3(0, 0, 3) },
+		};
+		On<USSequencer>("Sequence").Duration = 2;
+		On<USTimelineContainer>("Sequence/Track").AffectedObject = transform.Find("Cameras");
+		Transform t = transform.Find("Sequence/Track/Timeline");
+		Event<RT_SoundPlayer>(t, "Sound", 0.1f, 0).m_ID = 7;
+		RT_BubbleEvent bubble = Event<RT_BubbleEvent>(t, "Bubble", 0.2f, 0.3f);
+		bubble.m_CharID = "guard";
+		bubble.m_DialogID = 11;
+		bubble.m_Offset = new Vector3(0, 2, 0);
+		Event<RT_CurtainEvent>(t, "Curtain", 0.3f, 0.1f);
+		RT_DialogEvent dialog = Event<RT_DialogEvent>(t, "Dialog", 0.6f, 0);
+		dialog.m_DialogID = 21;
+		dialog.m_IsClickNext = true;
+		Event<RT_CameraCut>(t, "Cut", 0.7f, 0).m_CameraIndex = 1;
+		RT_QTEEvent qte = Event<RT_QTEEvent>(t, "QTE", 0.8f, 3f);
+		qte.m_ID = 3;
+		qte.m_TimeScale = 0.25f;
+		RT_ShadowEvent shadow = Event<RT_ShadowEvent>(t, "Shadow", 1.0f, 0);
+		shadow.m_CharID = "Player";
+		Event<RT_ShowUIPrefab>(t, "Prefab", 1.2f, 0.2f).m_PrefabID = 5;
+	}
+
+	static T Event<T>(Transform timeline, string name, float at, float duration) where T : USEventBase
+	{
+		T e = timeline.Find(name).GetComponent<T>();
+		e.FireTime = at;
+		e.Duration = duration;
+		return e;
+	}
+}
+
+/// <summary>
+/// Real-time cutscenes and the skill close-up camera, from Lua, on a cutscene prefab and a model
+/// loaded from asset bundles through the pools.
+/// </summary>
+[Collection("Engine")]
+public class CutsceneTests : IDisposable
+{
+	const string Intro = "Actor/Prefab/Cutscene/intro";
+	static readonly string Root = Path.Combine(Path.GetTempPath(), "i8-cutscene-" + Guid.NewGuid().ToString("N"));
+	static bool written;
+
+	const string CutscenePrefab = @"
+CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
+  Res: RealTimeAnim.RT_ResManager
+  Stage: RealTimeAnim.RT_StageManager, RealTimeAnim.RT_StageConfig
+  Cameras: RealTimeAnim.RT_CamerasController
+    CamA: Camera
+    CamB: Camera
+  Sequence: WellFired.USSequencer
+    Track: WellFired.USTimelineContainer
+      Timeline: WellFired.USTimelineEvent
+        Sound: RT_SoundPlayer
+        Bubble: RT_BubbleEvent
+        Curtain: RT_CurtainEvent
+        Dialog: RT_DialogEvent
+        Cut: RT_CameraCut
+        QTE: RT_QTEEvent
+        Shadow: RT_ShadowEvent
+        Prefab: RT_ShowUIPrefab
+";
+
+	readonly string dataPath = Application.dataPath, streamingPath = Application.streamingAssetsPath;
+	readonly object poolManager = PoolStatic("instance").GetValue(null), poolStrategy = PoolStatic("poolStrategy").GetValue(null);
+	readonly List<string> logged = new List<string>();
+	readonly LuaScriptMgr mgr;
+	readonly Camera mainCam;
+	readonly GameObject player, playerShadow;
+
+	public CutsceneTests()
+	{
+		EngineLoop.Reset();
+		Time.timeScale = 1;
+		Application.dataPath = Path.Combine(Root, "Assets");
+		Application.streamingAssetsPath = Path.Combine(Root, "Assets", "StreamingAssets");
+		if (!written)
+		{
+			written = true;
+			WriteData();
+			ResCfgTools.Init();
+		}
+		// The reset above destroyed the pools' copies, which live through scene loads in the game;
+		// each test starts with a new pool manager.
+		PoolStatic("instance").SetValue(null, null);
+		GameMain gameMain = new GameObject("GameMain").AddComponent<GameMain>();
+		gameMain.enabled = false;
+		Application.logMessageReceived += OnLog;
+		new GameObject("CheaperRoot");
+		mgr = new LuaScriptMgr();
+		mgr.Start();
+		gameMain.uluaMgr = mgr;
+		Run(@"
+			Calls = {}
+			local function log(name)
+				return function(...)
+					local args = {}
+					for i, v in ipairs({...}) do
+						args[i] = type(v) == 'number' and string.format('%g', v) or type(v) == 'boolean' and tostring(v) or type(v) == 'string' and v or type(v)
+					end
+					Calls[#Calls + 1] = name .. '(' .. table.concat(args, ',') .. ')'
+				end
+			end
+			RTALuaAssist = {}
+			for _, n in ipairs({'PlaySound', 'HideUI', 'ShowUI', 'ShowDiaBox', 'ShowCurtain', 'ShowBubble', 'HideBubble',
+				'SetCurtainState', 'SetWhitescreenState', 'ShowUIPrefab', 'ShowUITexture', 'ShowCVEffect', 'SetSceneLoaderCtrlCGCamera',
+				'ShowCGDanmus', 'ShowQTE', 'HideQTE', 'ShowPlotSection', 'HidePlotSection'}) do
+				RTALuaAssist[n] = log(n)
+			end
+			Cameras = {}
+			function RTALuaAssist.SetSceneLoaderCtrlCGCamera(cam) Cameras[#Cameras + 1] = cam end
+			function Preloaded(data) Calls[#Calls + 1] = 'Preloaded(' .. data .. ')' end");
+
+		mainCam = new GameObject("Main Camera").AddComponent<Camera>();
+		mainCam.tag = "MainCamera";
+		mainCam.gameObject.AddComponent<AudioListener>();
+		player = new GameObject("1_player");
+		player.AddComponent<NavMeshAgent>();
+		player.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { name = "1_player_normal" };
+		GameObject body = new GameObject("Body");
+		body.transform.SetParent(player.transform);
+		playerShadow = new GameObject("shadow");
+		playerShadow.transform.SetParent(body.transform);
+		playerShadow.AddComponent<MeshRenderer>();
+		body.AddComponent<Body>().BlackShadow = playerShadow.transform;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= OnLog;
+		RT_ResManager.ClearAnimResource();
+		mgr.Destroy();
+		EngineLoop.Reset();
+		Time.timeScale = 1;
+		// The pool manager reads its pool config once; the next class goes on with its own.
+		PoolStatic("instance").SetValue(null, poolManager);
+		PoolStatic("poolStrategy").SetValue(null, poolStrategy);
+		Application.dataPath = dataPath;
+		Application.streamingAssetsPath = streamingPath;
+	}
+
+	static FieldInfo PoolStatic(string name)
+	{
+		return typeof(CheaperPoolManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+	}
+
+	void OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception) logged.Add(condition);
+	}
+
+	object[] Run(string code, params object[] args)
+	{
+		object chunk = mgr.CallLuaFunction("load", code)[0];
+		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
+		if (!(bool)r[0]) throw new Exception((string)r[1]);
+		return r.Skip(1).ToArray();
+	}
+
+	string[] Calls()
+	{
+		return Run("return table.concat(Calls, ';')")[0].ToString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+	}
+
+	// One frame as GameMain runs it: the loader and coroutine ticks, the engine's frame, the pool tick.
+	static void Frames(int n = 1)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			StreamingAssetLoader.Instance.Tick(Time.deltaTime);
+			CoroutineManager.Instance.Tick(Time.deltaTime);
+			EngineLoop.RunFrame();
+			CheaperPoolManager.Instance.Tick(Time.deltaTime);
+		}
+	}
+
+	void FramesUntil(Func<bool> done, int limit = 200)
+	{
+		for (int i = 0; i < limit && !done(); i++) Frames();
+		Assert.True(done(), "timed out; Lua was told: " + string.Join(" ", Calls()));
+	}
+
+	bool Told(string call) { return Calls().Contains(call); }
+
+	static void WriteData()
+	{
+		string config = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
+		var strings = new Dictionary<int, string>
+		{
+			{ 101, "actor/cutscene/intro.ga" }, { 102, "intro" }, { 103, "actor/npc/guard.ga" }, { 104, "guard" },
+			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" },
+		};
+		File.WriteAllBytes(MakeDir(Path.Combine(config, "AssetCfg_id_byte.bytes")),
+			Table(w => Class(w, strings.Select(kv => new KeyValuePair<string, Action<BinaryWriter>>(kv.Key.ToString(), x => Str(x, kv.Value))))));
+		File.WriteAllBytes(Path.Combine(config, "Assetbundle_loadcfg_byte.bytes"), Table(w => List(w, new Action<BinaryWriter>[0])));
+		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => List(w, new[]
+		{
+			Row("actor/prefab/cutscene/intro", 102, 101), Row("actor/prefab/npc/guard", 104, 103), Row("actor/prefab/cutscene/broken", 106, 105),
+		})));
+		File.WriteAllText(Path.Combine(config, "AssetPreLoadCfg.json"), "[]");
+		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
+		File.WriteAllText(Path.Combine(config, "PoolTaskConfig.txt"), "{" + string.Join(",", Enumerable.Range(0, 4).Select(i =>
+			"\"" + i + "\":{\"InitMaxTimePerFrame\":0.02,\"FinalMaxTimePerFrame\":0.03,\"IncreaseTimePerFrame\":0.001,\"CheckStopCount\":4}")) + "}");
+		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro"));
+		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken"));
+		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
+	}
+
+	static string MakeDir(string file) { Directory.CreateDirectory(Path.GetDirectoryName(file)); return file; }
+
+	static void Bundle(string path, string entry, string text)
+	{
+		using (var zip = new ZipArchive(File.Create(MakeDir(Path.Combine(Application.streamingAssetsPath, path))), ZipArchiveMode.Create))
+		using (Stream s = zip.CreateEntry(entry).Open())
+		{
+			byte[] data = Encoding.UTF8.GetBytes(text);
+			s.Write(data, 0, data.Length);
+		}
+	}
+
+	// The asset tables in the SimpleJSON binary form: 1 array, 2 class, 3 string.
+	static byte[] Table(Action<BinaryWriter> root)
+	{
+		var m = new MemoryStream();
+		using (var w = new BinaryWriter(m)) root(w);
+		return m.ToArray();
+	}
+	static void Str(BinaryWriter w, string s) { w.Write((byte)3); w.Write(s); }
+	static void List(BinaryWriter w, IList<Action<BinaryWriter>> items) { w.Write((byte)1); w.Write(items.Count); foreach (var i in items) i(w); }
+	static void Class(BinaryWriter w, IEnumerable<KeyValuePair<string, Action<BinaryWriter>>> pairs)
+	{
+		var list = pairs.ToList();
+		w.Write((byte)2); w.Write(list.Count);
+		foreach (var kv in list) { w.Write(kv.Key); kv.Value(w); }
+	}
+	static Action<BinaryWriter> Row(string key, int asset, int bundle)
+	{
+		string[] names = { "n", "a", "p", "s" }, values = { key, asset.ToString(), bundle.ToString(), "0" };
+		return w => Class(w, names.Select((n, i) => new KeyValuePair<string, Action<BinaryWriter>>(n, x => Str(x, values[i]))));
+	}
+
+	[Fact]
+	public void CutscenePlaysItsTimelineOnTheStageAndTellsLua()
+	{
+		Run("RealTimeAnim.RT_Assist.PlayAnim(...)", Intro, player);
+		FramesUntil(() => Told("ShowBubble(0,11)"));
+		GameObject guard = GameObject.Find("guard");
+		Camera camA = GameObject.Find("CamA").GetComponent<Camera>(), camB = camA.transform.parent.Find("CamB").GetComponent<Camera>();
+		Assert.False(mainCam.enabled || mainCam.GetComponent<AudioListener>().enabled);
+		Assert.Equal(new Vector3(2, 0, 4), guard.transform.position);
+		Assert.Equal(LayerMask.NameToLayer("StoryCharacter"), guard.transform.Find("mesh").gameObject.layer);
+		Assert.Equal(new Vector3(0, 0, 3), GameObject.Find("Player").transform.position);
+
+		// Lua answers the bubble with its transform; the stage keeps it over the guard's head.
+		Transform bubble = new GameObject("bubble").transform;
+		Run("RealTimeAnim.RT_Assist.OnBubbleCreated(0, ...)", bubble);
+		Frames();
+		Vector3 expected = camA.WorldToViewportPoint(new Vector3(2, 2, 4)) - Vector3.one * 0.5f;
+		Assert.Equal(new Vector3(expected.x * 960, expected.y * 640, expected.z), bubble.localPosition);
+
+		// The dialog holds the timeline until Lua closes it.
+		FramesUntil(() => Told("ShowDiaBox(21,1,1,false,true)"));
+		Frames(10);
+		Assert.Equal(1.0, Run("return #Cameras")[0]);
+		Assert.Equal(true, Run("return RealTimeAnim.RT_Assist.OnDialogBoxClose()")[0]);
+
+		// The QTE slows time until Lua reports the tap.
+		FramesUntil(() => Told("ShowQTE(3,table)"));
+		Frames(2);
+		Assert.Equal(0.25f, Time.timeScale);
+		Run("RealTimeAnim.RT_Assist.QTEEnd_UI()");
+		FramesUntil(() => Told("HideQTE()"));
+		Assert.Equal(1f, Time.timeScale);
+
+		FramesUntil(() => Told("ShowUI()"));
+		Frames(2);
+		Assert.Equal(new[]
+		{
+			"HideUI()", "PlaySound(7)", "ShowBubble(0,11)", "SetCurtainState(true,0.1,1)",
+			"SetCurtainState(false,0.1,0)", "HideBubble(0)", "ShowDiaBox(21,1,1,false,true)", "ShowQTE(3,table)", "HideQTE()",
+		}, Calls().Take(9).ToArray());
+		Assert.StartsWith("ShowUIPrefab(5,", Calls()[9]);
+		Assert.Equal(new object[] { camA, camB }, Run("return Cameras[1], Cameras[2]"));
+		Assert.Equal("ShowUI()", Calls().Last());
+
+		// Torn down: the camera is back, the real player stands where its copy ended, the copy is
+		// gone, and the resources went back to the pools.
+		Assert.True(mainCam.enabled && mainCam.GetComponent<AudioListener>().enabled, "camera back");
+		Assert.Equal(new Vector3(0, 0, 3), player.transform.position);
+		Assert.Null(GameObject.Find("Player"));
+		Assert.Null(RT_ResManager.GetAnimResource(Intro));
+		Assert.False(guard.activeSelf);
+		// The shadow event hid the shadow of the player on the stage, not the real player's.
+		Assert.True(playerShadow.activeSelf, "real player shadow");
+		Assert.Empty(logged);
+	}
+
+	[Fact]
+	public void PreloadCallsLuaBackAndSkipEndsTheCutscene()
+	{
+		// A cutscene whose prefab, model or add-on is missing still reports its load as done.
+		Run(@"
+			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/missing', 'Preloaded', 'missing')
+			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/broken', 'Preloaded', 'broken')
+			RealTimeAnim.RT_Assist.PreLoadAnimResource(..., 'Preloaded', 'intro')", Intro);
+		FramesUntil(() => Calls().Length == 3, 40);
+		Assert.Equal(new[] { "Preloaded(broken)", "Preloaded(intro)", "Preloaded(missing)" }, Calls().OrderBy(c => c));
+		Run("Calls = {}");
+		Assert.NotNull(RT_ResManager.GetAnimResource(Intro));
+		Run("RealTimeAnim.RT_Assist.UnloadAnimResource('Actor/Prefab/Cutscene/broken')");
+		Assert.Null(RT_ResManager.GetAnimResource("Actor/Prefab/Cutscene/broken"));
+
+		// Played from the cache; the guard goes away mid-scene, and a skip at the dialog passes on
+		// to the end, where the QTE still running is taken down with the scene.
+		Run("RealTimeAnim.RT_Assist.PlayAnim(...)", Intro, player);
+		FramesUntil(() => Told("ShowDiaBox(21,1,1,false,true)"));
+		UnityEngine.Object.Destroy(GameObject.Find("guard"));
+		Run("RealTimeAnim.RT_Assist.SkipAnim()");
+		FramesUntil(() => Told("ShowUI()"), 10);
+		Assert.Equal(new[] { "ShowQTE(3,table)", "HideQTE()" }, Calls().Where(c => c.Contains("QTE")));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(mainCam.enabled);
+		Assert.Empty(logged);
+
+		Run("RealTimeAnim.RT_Assist.ClearAnimResource()");
+		Assert.Empty(RT_ResManager.loadAnimResouces);
+	}
+
+	[Fact]
+	public void CloseUpShowOrbitsTheTargetThenRestoresTheCameraAndCallsLua()
+	{
+		Run("SkillCloseUpLib = { OverShowCall = function() Calls[#Calls + 1] = 'OverShowCall' end }");
+		GameObject cam = new GameObject("closeup cam");
+		cam.transform.position = new Vector3(0, 10, -10);
+		cam.AddComponent<Camera>();
+		var show = cam.AddComponent<CameraAnimation.CameraAnimManager>();
+		Transform target = new GameObject("target").transform;
+		target.position = new Vector3(5, 0, 5);
+
+		Run("local show, target = ... show:SetCameraData(1, 0.5, 0.5, target, nil) show:Show()", show, target);
+		Frames(5);
+		Assert.Equal(5f, (cam.transform.position - target.position).magnitude, 3);
+		Assert.Empty(Calls());
+		Frames(15);
+		Assert.Equal(new[] { "OverShowCall" }, Calls());
+		Assert.Equal(new Vector3(0, 10, -10), cam.transform.position);
+	}
+}
