@@ -106,7 +106,7 @@ public class AnnouncementGetter
                         "OnAnnouncementGetterDownloadProcess",
                         "OnAnnouncementGetterDownLoadMD5Handler",
                        TalnoRa.PathTools.GetPersistentDataPath() + "/notifyMD5",
-                        path
+                        path + "MD5"
                     });
                 });
             }

@@ -788,6 +788,7 @@ public class AssetsUpdater :MonoBehaviour
                 System.IO.File.Copy(backUpDLLFile, installed_assemblyFile, true);
                 System.IO.File.Delete(backUpDLLFile);
                 call_stateChangeHandler(NeedRestartToLoadDll);
+                return true;
             }else
             {
                 if(File.Exists("/data/data/" + Application.bundleIdentifier + "/files/temp.dll") || !File.Exists("/data/data/" + Application.bundleIdentifier + "/files/Assembly-CSharp.dll"))

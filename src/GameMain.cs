@@ -449,7 +449,7 @@ public class GameMain : MonoBehaviour {
                 // Measured like the pause time, from the last focus loss to this regain.
                 TimeSpan ts = m_LoginFocusTime - m_LogoutFocusTime;
                 double time = ts.TotalSeconds;
-                LuaScriptMgr.Instance.CallLuaFunction("GameMain.OnApplicationPause", isFocus, time);
+                LuaScriptMgr.Instance.CallLuaFunction("GameMain.OnApplicationFocus", isFocus, time);
             }
         }
     }

@@ -229,7 +229,6 @@ public class SeparaterDownloader : MonoBehaviour
 	{
 		
 		bool isSuccess = (successStr!=null && successStr.Equals("true"));
-		if(!isSuccess) return ;
 		
 		if(isSuccess && System.IO.File.Exists(SEP_PATH+ "/" + "spgcfg_tmp" ))
 

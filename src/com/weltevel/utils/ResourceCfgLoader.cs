@@ -329,14 +329,16 @@ public class ServerlistGetter {
         _handler(success);
     }
     /// <summary>
-    /// On success the full list is downloaded again and finishes through
-    /// OnServerlistGetterComplete. On failure the handler gets false directly.
+    /// On success a matching MD5 reports true at once; a differing one downloads the full list
+    /// again, which finishes through OnServerlistGetterComplete. On failure the handler gets false
+    /// directly.
     /// </summary>
     public static void downLoadMD5Handler(bool success){
         if(success)
         {
             string cloudMD5 = Encoding.UTF8.GetString(File.ReadAllBytes(PathTools.GetPersistentDataPath() + "/serverlistMD5"));
             string localMD5 = com.weltevel.utils.MD5Creater.Md5Hash(File.ReadAllBytes(PathTools.GetPersistentDataPath() + "/serverlist"));
+            if (cloudMD5 == localMD5) _handler(true); else
             Loom.DispatchToMainThread(() =>
             {
                 AndroidUtil.Current().Call("HttpDownload", new object[]{
