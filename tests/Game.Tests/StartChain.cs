@@ -40,6 +40,7 @@ public abstract class StartChain : IDisposable
         GameStatics.Reset();
         Application.internetReachability = NetworkReachability.NotReachable;
         server.Dispose();
+        try { Directory.Delete(work, true); } catch (IOException) { }
     }
 
     void Collect(string text, string stack, LogType type) { lock (logs) logs.Add(text); }
