@@ -357,7 +357,7 @@ namespace TalnoRa
 
         public void StopChangeBgmTask()
         {
-            if (curBgAs)
+            if (curBgAs && mChangeBgmTask != null)
             {
                 CoroutineManager.Instance.StopCoroutine(mChangeBgmTask);
                 // Marking the task done releases any ChangeASVolumn fade waiting on it.
@@ -544,8 +544,8 @@ namespace TalnoRa
             if (changeAS != null)
             {
                 // Every fade, including effect-sound fades, waits until the current background
-                // change is marked done.
-                while (!mChangeBgmTask.IsDone)
+                // change, if one was started, is marked done.
+                while (mChangeBgmTask != null && !mChangeBgmTask.IsDone)
                 {
                     yield return null;
                 }

@@ -13,11 +13,7 @@ namespace TalnoRa
             LuaScriptMgr.Instance.CallLuaFunction("ColliderTriggerAgent.OnColliderEnter");
         }
 
-        /// <summary>
-        /// Unity's exit message is OnTriggerExit, so this method is not called by the engine under
-        /// this name.
-        /// </summary>
-        private void OnTriggerLeave(Collider other)
+        private void OnTriggerExit(Collider other)
         {            
             LuaScriptMgr.Instance.CallLuaFunction("ColliderTriggerAgent.OnColliderLeave");
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using TalnoRa;
 using TalnoRa.Cheaper;
@@ -14,14 +15,16 @@ using Object = UnityEngine.Object;
 /// <summary>
 /// The resource loaders, pools and sounds of src/TalnoRa on a small data set made here: the three
 /// SimpleJSON asset tables, the JSON configs the start chain reads, and asset bundles (zips of
-/// files in the Resources formats) under a StreamingAssets folder. The singletons are built once
-/// for the whole class, as the game builds them once.
+/// files in the Resources formats) under a StreamingAssets folder. Each test starts from an empty
+/// scene holding the start scene's objects and the real GameMain, whose Update and LateUpdate tick
+/// the loaders, and from fresh loader singletons.
 /// </summary>
 [Collection("Engine")]
-public class ResourcesAudioTests
+public class ResourcesAudioTests : IDisposable
 {
 	static readonly string Root = Path.Combine(Path.GetTempPath(), "i5-res-" + Guid.NewGuid().ToString("N"));
-	static bool ready;
+	static bool written;
+	LuaScriptMgr lua;
 
 	// String ids of the asset tables: bundle paths and asset names.
 	static readonly Dictionary<int, string> Strings = new Dictionary<int, string>
@@ -33,14 +36,46 @@ public class ResourcesAudioTests
 	static readonly byte[] Png = Convert.FromBase64String(
 		"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
-	static void Setup()
+	// The singletons the game builds once; each test builds them again on its own scene.
+	static readonly Type[] Singletons =
 	{
-		if (ready) return;
-		ready = true;
+		typeof(StreamingAssetLoader), typeof(BundleLoaderManager), typeof(UnBundledLoadManager), typeof(ImageSetLoadManager),
+		typeof(CheaperPoolManager), typeof(CheapAudioManager), typeof(CheapAudioPoolManager), typeof(CoroutineManager),
+		typeof(StepDetecter).Assembly.GetType("TalnoRa.PosTrackManager"),
+	};
+
+	public ResourcesAudioTests()
+	{
 		EngineLoop.Reset();
+		foreach (Type t in Singletons)
+			t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		ResTaskManager.tasks.Clear();
+		ResTaskManager.wwwLoadingCount = 0;
 		Application.dataPath = Path.Combine(Root, "Assets");
 		Application.streamingAssetsPath = Path.Combine(Root, "Assets", "StreamingAssets");
 		Application.persistentDataPath = Path.Combine(Root, "persistent");
+		Application.internetReachability = NetworkReachability.NotReachable;
+		if (!written)
+		{
+			written = true;
+			WriteData();
+			ResCfgTools.Init();
+		}
+		// The start scene's objects that the code finds by name.
+		new GameObject("GameMain").AddComponent<GameMain>();
+		new GameObject("BGMA").AddComponent<AudioSource>();
+		new GameObject("BGM");
+		new GameObject("CheaperRoot");
+	}
+
+	public void Dispose()
+	{
+		if (lua != null) lua.Destroy();
+		EngineLoop.Reset();
+	}
+
+	static void WriteData()
+	{
 		string config = Path.Combine(Application.dataPath, "Resources", "Config");
 		Write(Path.Combine(config, "Music", "ui.json"), "{\"data\":{\"click\":\"click.wav\"}}");
 		Write(Path.Combine(config, "Music", "poolCfg.json"),
@@ -60,8 +95,8 @@ public class ResourcesAudioTests
 			Row("click", 8, 7, "2"), Row("ui/prefab/missing", 10, 1, null),
 		})));
 		// Resources: an unbundled texture and a sound.
-		File.WriteAllBytes(Path.Combine(Application.dataPath, "Resources", "ui", "tex", "bg.png").Also(MakeDir), Png);
-		File.WriteAllBytes(Path.Combine(Application.dataPath, "Resources", "sfx", "beep.wav").Also(MakeDir), new byte[16]);
+		File.WriteAllBytes(MakeDir(Path.Combine(Application.dataPath, "Resources", "ui", "tex", "bg.png")), Png);
+		File.WriteAllBytes(MakeDir(Path.Combine(Application.dataPath, "Resources", "sfx", "beep.wav")), new byte[16]);
 		// Bundles.
 		Bundle("ui/panel.ga", "Panel.prefab", "Panel\n  Title: Transform\n");
 		Bundle("effect/hit.ga", "Hit.prefab", "Hit\n");
@@ -70,12 +105,20 @@ public class ResourcesAudioTests
 		Bundle("music/sound/click.ga", "click.wav", new byte[16]);
 		File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "bgm_a.mp3"), new byte[16]);
 		File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "bgm_b.mp3"), new byte[16]);
-		ResCfgTools.Init();
-		// The start scene's objects that the code finds by name.
-		new GameObject("GameMain").AddComponent<GameMain>();
-		new GameObject("BGMA").AddComponent<AudioSource>();
-		new GameObject("BGM");
-		new GameObject("CheaperRoot");
+	}
+
+	// Runs a chunk in the game's Lua state, with every wrap registered by LuaScriptMgr.Start.
+	object[] Lua(string code, params object[] args)
+	{
+		if (lua == null)
+		{
+			lua = new LuaScriptMgr();
+			lua.Start();
+		}
+		object chunk = lua.CallLuaFunction("load", code)[0];
+		object[] r = lua.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
+		Assert.True((bool)r[0], r.Length > 1 ? r[1] as string : null);
+		return r.Skip(1).ToArray();
 	}
 
 	static string MakeDir(string file) { Directory.CreateDirectory(Path.GetDirectoryName(file)); return file; }
@@ -120,46 +163,32 @@ public class ResourcesAudioTests
 		return w => Class(w, pairs);
 	}
 
-	// One frame as GameMain runs it: Update's ticks, the engine's frame, LateUpdate's pool tick.
+	// GameMain's Update and LateUpdate tick the loaders, sounds, position listeners and pools.
 	static void Frames(int n = 1, float dt = 1f / 30f)
 	{
-		for (int i = 0; i < n; i++)
-		{
-			StreamingAssetLoader.Instance.Tick(dt);
-			CoroutineManager.Instance.Tick(dt);
-			CheapAudioManager.Instance.Tick(dt);
-			ImageSetLoadManager.Instance.Tick(dt);
-			PosTrackTick.Invoke(PosTrackInstance.GetValue(null, null), new object[] { dt });
-			EngineLoop.RunFrame(dt);
-			CheaperPoolManager.Instance.Tick(dt);
-		}
+		for (int i = 0; i < n; i++) EngineLoop.RunFrame(dt);
 	}
-
-	// GameMain.Update also ticks PosTrackManager, which is internal to the game assembly.
-	static readonly Type PosTrack = typeof(StepDetecter).Assembly.GetType("TalnoRa.PosTrackManager");
-	static readonly System.Reflection.PropertyInfo PosTrackInstance = PosTrack.GetProperty("Instance");
-	static readonly System.Reflection.MethodInfo PosTrackTick = PosTrack.GetMethod("Tick");
 
 	static long ResId(string key) { return ResCfgTools.GetResIdByKey(key); }
 
-	public ResourcesAudioTests() { Setup(); }
-
 	[Fact]
-	public void BundledAssetLoadsWithItsDependencyAndIsUnloadedWhenReleased()
+	public void LuaLoadsABundledAssetWithItsDependencyAndReleasesItByRecycle()
 	{
-		Object got = null;
-		int calls = 0;
-		StreamingAssetLoader.Instance.GetAsync("ui/prefab/panel", o => { got = o; calls++; });
-		Assert.Null(got);
+		Lua(@"Loaded = {}
+			function OnLoaded(key, asset, assetType) Loaded[#Loaded + 1] = { key, asset, assetType } end
+			CheapUtil.Cheaper.BundleLoaderManager.Instance:GetAsync('ui/prefab/panel.ga', 'OnLoaded', 7, 4)");
+		Assert.Equal(0.0, Lua("return #Loaded")[0]);
 		Frames(3);
 
-		Assert.Equal(1, calls);
-		Assert.Equal("Panel", got.name);
-		Assert.NotNull(((GameObject)got).transform.Find("Title"));
+		object[] got = Lua("return #Loaded, Loaded[1][1], Loaded[1][2], Loaded[1][3]");
+		Assert.Equal(new object[] { 1.0, 7.0 }, got.Take(2));
+		Assert.Equal("Panel", ((GameObject)got[2]).name);
+		Assert.NotNull(((GameObject)got[2]).transform.Find("Title"));
+		Assert.Equal(4.0, got[3]);
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(1));
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(9));
 
-		Assert.True(StreamingAssetLoader.Instance.Recycle("ui/prefab/panel"));
+		Lua("CheapUtil.Cheaper.BundleLoaderManager.Instance:Recycle(Loaded[1][2])");
 		Frames();
 		Assert.False(StreamingAssetLoader.Instance.ExistCachedAsset(ResId("ui/prefab/panel")));
 		Assert.False(StreamingAssetLoader.Instance.ExistCachedAB(1));
@@ -180,55 +209,75 @@ public class ResourcesAudioTests
 	[Fact]
 	public void SyncLoadOfAFreshBundleAnswersAtOnce()
 	{
-		Object got = BundleLoaderManager.Instance.GetSync("effect/prefab/hit");
-		Assert.NotNull(got);
-		Assert.Equal("Hit", got.name);
-		BundleLoaderManager.Instance.Recycle(got);
+		object got = Lua("return CheapUtil.Cheaper.BundleLoaderManager.Instance:GetSync('effect/prefab/hit')")[0];
+		Assert.Equal("Hit", ((Object)got).name);
+		Lua("CheapUtil.Cheaper.BundleLoaderManager.Instance:Recycle(...)", got);
 		Frames();
 		Assert.False(StreamingAssetLoader.Instance.ExistCachedAsset(ResId("effect/prefab/hit")));
 	}
 
 	[Fact]
-	public void FacadeCallsBackOnceWithNullForAMissingAsset()
+	public void FacadeCallsBackOnceWithNullForAMissingAssetInBothPackageModes()
 	{
-		int calls = 0;
-		BundleLoaderManager.Instance.GetAsync("ui/prefab/missing", o => { calls++; Assert.Null(o); });
-		Frames(3);
-		Assert.Equal(1, calls);
+		try
+		{
+			foreach (bool separate in new[] { true, false })
+			{
+				GameMain.UseSepPakage = separate;
+				int calls = 0;
+				BundleLoaderManager.Instance.GetAsync("ui/prefab/missing", o => { calls++; Assert.Null(o); });
+				Frames(3);
+				Assert.Equal(1, calls);
+			}
+		}
+		finally
+		{
+			GameMain.UseSepPakage = true;
+		}
 	}
 
 	[Fact]
-	public void UnbundledTextPrefersTheOverrideFolder()
+	public void UnbundledTextPrefersTheOverrideFolderAndLuaGetsATexture()
 	{
 		Write(Path.Combine(Application.dataPath, "Resources", "Config", "t", "a.json"), "packaged a");
 		Write(Path.Combine(Application.dataPath, "Resources", "Config", "t", "b.json"), "packaged b");
 		Write(PathTools.ExportResourceAssetPath + "Config/t/b.json", "updated b");
-		Assert.Equal("packaged a", ResourcesProxy.SynLoadText("Config/t/a.json"));
-		Assert.Equal("updated b", ResourcesProxy.SynLoadText("Config/t/b.json"));
+		Assert.Equal("packaged a", Lua("return CheapUtil.Proxy.ResourcesProxy.SynLoadText('Config/t/a.json')")[0]);
+		Assert.Equal("updated b", Lua("return CheapUtil.Proxy.ResourcesProxy.SynLoadText('Config/t/b.json')")[0]);
+		Write(PathTools.ExportResourceAssetPath + "config/t/c.json", "updated c");
+		string async = null;
+		UnBundledLoadManager.Instance.GetTextAsync("config/t/c.json", t => async = t);
 
-		Texture2D tex = UnBundledLoadManager.Instance.GetAsset<Texture2D>("ui/tex/bg.png");
-		Assert.NotNull(tex);
-		UnBundledLoadManager.Instance.Recycle(tex);
+		Lua(@"function OnTexture(key, tex) Key, Tex = key, tex end
+			CheapUtil.Proxy.ResourcesProxy.LoadSingleTexture('ui/tex/bg.png', 'OnTexture', 5)");
+		Frames(2);
+		object[] got = Lua("return Key, Tex");
+		Assert.Equal("updated c", async);
+		Assert.Equal(5.0, got[0]);
+		Assert.Equal(1, ((Texture2D)got[1]).width);
+		Lua("CheapUtil.Proxy.ResourcesProxy.UnBundledRecycle(Tex)");
 		Frames(2);
 	}
 
 	[Fact]
-	public void PooledInstancesAreHandedOutOnTheNextTickAndReused()
+	public void LuaGetsPooledInstancesOnTheNextTickAndTheyAreReused()
 	{
-		Object got = null;
-		CheaperPoolManager.Instance.Get("effect/prefab/hit.ga", o => got = o, GameAssetType.EFFECT);
+		Lua(@"Pool = CheapUtil.Cheaper.CheaperPoolManager.Instance
+			function OnPooled(key, go, assetType) Key, Pooled = key, go end
+			Pool:Get('effect/prefab/hit.ga', 'OnPooled', 2, 3)");
 		Frames(4);
-		Assert.NotNull(got);
-		Assert.Equal("Hit", got.name);
-		CheaperPoolManager.Instance.Recycle(got);
-		Assert.False(((GameObject)got).activeSelf);
+		object[] got = Lua("return Key, Pooled");
+		Assert.Equal(2.0, got[0]);
+		GameObject hit = (GameObject)got[1];
+		Assert.Equal("Hit", hit.name);
+		Lua("Pool:Recycle(Pooled)");
+		Assert.False(hit.activeSelf);
 
-		Object again = CheaperPoolManager.Instance.SynGet("effect/prefab/hit", (int)GameAssetType.EFFECT);
-		Assert.Same(got, again);
-		Assert.True(((GameObject)again).activeSelf);
-		CheaperPoolManager.Instance.RecycleAndDestroy(again);
+		Assert.Same(hit, Lua("return Pool:SynGet('effect/prefab/hit', 3)")[0]);
+		Assert.True(hit.activeSelf);
+		Lua("Pool:RecycleAndDestroy(Pooled)");
 		Frames();
-		Assert.True(again == null);
+		Assert.True(hit == null);
 	}
 
 	[Fact]
@@ -255,43 +304,53 @@ public class ResourcesAudioTests
 	[Fact]
 	public void AtlasSetIsReleasedTenSecondsAfterItsLastSpriteIsRecycled()
 	{
-		Object star = null, moon = null;
-		ImageSetLoadManager.Instance.Get("ui/atlas/icons", "star.png", o => star = o);
+		Lua(@"Atlas = CheapUtil.Cheaper.ImageSetLoadManager.Instance
+			Sprites = {}
+			function OnSprite(sprite, loaderKey, name) Sprites[loaderKey] = sprite end
+			Atlas:Get('ui/atlas/icons', 'star.png', 'a', 'OnSprite')");
 		Frames(4);
-		Assert.Equal("star.png", star.name);
-		ImageSetLoadManager.Instance.Get("ui/atlas/icons", "moon.png", o => moon = o);
+		Lua("Atlas:Get('ui/atlas/icons', 'moon.png', 'b', 'OnSprite')");
 		Frames(2);
-		Assert.Equal("moon.png", moon.name);
+		object[] got = Lua("return Sprites.a, Sprites.b");
+		Assert.Equal("star.png", ((Object)got[0]).name);
+		Assert.Equal("moon.png", ((Object)got[1]).name);
 
-		ImageSetLoadManager.Instance.Recycle(star);
-		ImageSetLoadManager.Instance.Recycle(moon);
+		Lua("Atlas:Recycle(Sprites.a) Atlas:Recycle(Sprites.b)");
 		Frames(40, 0.5f);
 		Assert.False(StreamingAssetLoader.Instance.ExistCachedAsset(ResId("ui/atlas/icons")));
 	}
 
 	[Fact]
-	public void MusicCrossFadesAndSoundsEndAndAreSwept()
+	public void LuaMusicCrossFadesAndSoundsEndCallBackAndAreSwept()
 	{
 		AudioSource bgm = GameObject.Find("BGMA").GetComponent<AudioSource>();
-		AudioProxy.PlayBG("bgm_a");
+		Lua("Audio = CheapUtil.Proxy.AudioProxy Audio.PlayBG('bgm_a')");
 		Frames(3);
-		Assert.Equal("bgm_a", AudioProxy.GetCurBgmFilePath());
+		Assert.Equal("bgm_a", Lua("return Audio.GetCurBgmFilePath()")[0]);
 		Assert.True(bgm.isPlaying);
-		AudioProxy.PlayBG("bgm_b.mp3");
+		Lua("Audio.PlayBG('bgm_b.mp3')");
 		Frames(3);
 		Assert.True(bgm.volume < 1f);
 		Frames(12);
-		Assert.Equal("bgm_b", AudioProxy.GetCurBgmFilePath());
+		Assert.Equal("bgm_b", Lua("return Audio.GetCurBgmFilePath()")[0]);
 		Assert.Equal(1f, bgm.volume);
 
-		AudioProxy.PlayUI("click");
-		Transform root = GameObject.Find("BGM").transform;
-		AudioSource sound = root.GetComponentsInChildren<AudioSource>().Single(a => a.isPlaying);
-		Assert.Equal("click", sound.clip.name.Split('.')[0].Split('/').Last());
+		Lua(@"function Ended(name) EndedName = name end
+			Audio.PlayUI('click') Audio.PlayObjCallBack('click', 'Ended')");
+		AudioSource[] sounds = GameObject.Find("BGM").transform.GetComponentsInChildren<AudioSource>().Where(a => a.isPlaying).ToArray();
+		Assert.Equal(2, sounds.Length);
+		Assert.All(sounds, a => Assert.Equal("click", a.clip.name.Split('.')[0].Split('/').Last()));
 		Frames(70);
-		Assert.False(sound.isPlaying);
-		Assert.Null(sound.clip);
-		Assert.False(sound.gameObject.activeSelf);
+		Assert.Equal("click", Lua("return EndedName")[0]);
+		Assert.All(sounds, a => Assert.False(a.isPlaying || a.clip != null || a.gameObject.activeSelf));
+	}
+
+	[Fact]
+	public void BackgroundVolumeFadesBeforeAnyMusicHasPlayed()
+	{
+		Lua("CheapUtil.Proxy.AudioProxy.StopChangeBgmTask(true) CheapUtil.Proxy.AudioProxy.SetBGVolumnGradual(0.5)");
+		Frames(30);
+		Assert.Equal(0.5f, GameObject.Find("BGMA").GetComponent<AudioSource>().volume);
 	}
 
 	[Fact]
@@ -304,6 +363,8 @@ public class ResourcesAudioTests
 		cache.add("b", b);
 		Assert.Same(a, cache.get("a"));
 		Assert.Empty(unloaded);
+		cache.ChangeCapacity(0);
+		Assert.Same(b, cache.get("b"));
 	}
 
 	[Fact]
@@ -325,17 +386,34 @@ public class ResourcesAudioTests
 	}
 
 	[Fact]
+	public void LuaReadsTheDeviceAndGetsAScreenCapture()
+	{
+		Lua("");
+		ioo.gameMain.uluaMgr = lua;
+		Lua(@"function Captured(tex) Shot = tex end
+			Info, Reach = CheapUtil.Proxy.SystemInfoProxy.GetDeviceInfo(), CheapUtil.Proxy.SystemInfoProxy.GetNetworkReachability()");
+		// The share proxy's wrap registers none of its members, so only C# can start a capture.
+		ShareProxy.Capture("Captured");
+		Frames(2);
+		object[] got = Lua("return Info, Reach, Shot");
+		Assert.Matches("^{\"DeviceName\":\"Android\",\"Memory\":[1-9][0-9]*,\"CPUNumCores\":[1-9][0-9]*,\"CPUFreq\":[0-9]+}$", (string)got[0]);
+		Assert.Equal(0.0, got[1]);
+		Assert.Equal(Screen.width, ((Texture2D)got[2]).width);
+		ShareProxy.ClearTexture();
+	}
+
+	[Fact]
 	public void StepListenersFireOnceTheObjectMoves()
 	{
 		GameObject walker = new GameObject("walker");
-		StepDetectProxy.Regist(walker);
+		Lua("CheapUtil.Proxy.StepDetectProxy.Regist(...)", walker);
 		StepDetecter detecter = walker.GetComponent<StepDetecter>();
 		Frames(3);
 		Assert.Equal(0, detecter.steps);
 		walker.transform.position = new Vector3(2, 0, 1);
 		Frames(3);
 		Assert.Equal(1, detecter.steps);
-		StepDetectProxy.UnRegist(walker);
+		Lua("CheapUtil.Proxy.StepDetectProxy.UnRegist(...)", walker);
 		walker.transform.position = new Vector3(9, 0, 9);
 		Frames(3);
 		Assert.Equal(1, detecter.steps);
@@ -348,9 +426,50 @@ public class ResourcesAudioTests
 		Assert.Equal(new Color32(1, 2, 3, 4), (Color32)CommonPalette.StringToColor("01020304"));
 		Assert.Equal("town_01", Util.GetPathName("scene/level/town_01.unity"));
 	}
-}
 
-static class TestPathExtensions
-{
-	public static string Also(this string s, Func<string, string> f) { return f(s); }
+	[Fact]
+	public void ALoadPausedAndResumedByOneRequesterIsNotStoppedByAnotherPausingItsShare()
+	{
+		Object a = null;
+		bool b = false;
+		StreamingAssetLoader.Instance.GetAsync("ui/prefab/panel", o => a = o);
+		StreamingAssetLoader.Instance.GetAsync("ui/prefab/missing", o => b = true);
+		Assert.True(StreamingAssetLoader.Instance.Pause("ui/prefab/panel"));
+		Assert.True(StreamingAssetLoader.Instance.Resume("ui/prefab/panel"));
+		Assert.True(StreamingAssetLoader.Instance.Pause("ui/prefab/missing"));
+		Frames(5);
+		Assert.NotNull(a);
+		Assert.False(b);
+	}
+
+	static Type Game(string name) { return typeof(StepDetecter).Assembly.GetType(name); }
+
+	[Fact]
+	public void TriggerTellsLuaOfEnterAndLeaveAndOneWayWallFollowsTheFacing()
+	{
+		Lua(@"Log = ''
+			ColliderTriggerAgent = { OnColliderEnter = function() Log = Log .. 'enter;' end, OnColliderLeave = function() Log = Log .. 'leave;' end }");
+		GameObject zone = new GameObject("zone");
+		zone.AddComponent<BoxCollider>().isTrigger = true;
+		zone.AddComponent(Game("TalnoRa.ColliderTrigger"));
+		Component wall = zone.AddComponent(Game("TalnoRa.SwitchWall"));
+		GameObject real = new GameObject("wall");
+		wall.GetType().GetField("isSingleSide").SetValue(wall, true);
+		wall.GetType().GetField("realCollider").SetValue(wall, real);
+		GameObject walker = new GameObject("walker");
+		walker.AddComponent<BoxCollider>();
+		walker.AddComponent<Rigidbody>();
+		walker.transform.position = new Vector3(50, 0, 0);
+		Frames();
+		foreach (float yaw in new[] { 180f, 0f })
+		{
+			walker.transform.rotation = Quaternion.Euler(0, yaw, 0);
+			walker.transform.position = Vector3.zero;
+			Frames();
+			Assert.Equal(yaw == 0f, real.activeSelf);
+			walker.transform.position = new Vector3(50, 0, 0);
+			Frames();
+		}
+		Assert.Equal("enter;leave;enter;leave;", Lua("return Log")[0]);
+	}
 }

@@ -113,6 +113,7 @@ namespace TalnoRa.Cheaper
                         if (!GameMain.UseSepPakage)
                         {
                             callback(null);
+                            return;
                         }
                         if (resKey.ToLower().Contains("actor/prefab") || resKey.ToLower().Contains("actor/animcontroller"))
                         {

@@ -41,9 +41,9 @@ namespace TalnoRa.Cheaper
             else if (rubbish.TryGetValue(key, out item))
             {
                 res = item.value;
-                // Reviving an entry from rubbish always evicts the least recently used entry, even
+                // Reviving an entry from rubbish evicts the least recently used entry, if any, even
                 // when the cache is below capacity.
-                RemoveFirst();
+                if (lruList.Count > 0) RemoveFirst();
                 lruList.AddLast(item);
                 cacheMap.Add(key, item);
                 item.AddRefCount();

@@ -235,12 +235,13 @@ namespace TalnoRa.Cheaper
 
         /// <summary>
         /// The saved state comes back only when the last paused requester resumes. A task that is
-        /// not paused counts as resumed.
+        /// not paused counts as resumed, and the requester's earlier pause is dropped.
         /// </summary>
         public bool Resume(long resId)
         {
             if (loadState != LoadTaskState.Pause)
             {
+                pausedResIds.Remove(resId);
                 return true;
             }
             if (!pausedResIds.Contains(resId))

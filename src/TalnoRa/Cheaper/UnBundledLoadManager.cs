@@ -95,6 +95,9 @@ namespace TalnoRa.Cheaper
         /// </summary>
         public void GetTextAsync(string resKey, Action<string> callback)
         {
+            ResCfg resInfo;
+            ResCfgTools.GetUnbundleResInfo(resKey, out resInfo);
+            resInfo.entryInfo.assetType = AssetType.Text;
             ResourcesLoader.LoadAsync(resKey, delegate (object asset)
             {
                 string text = string.Empty;
