@@ -6,6 +6,7 @@ using TalnoRa.Proxy;
 using UnityEngine;
 using WellFired;
 using Xunit;
+using static TestData;
 
 public class SignalCounter : MonoBehaviour
 {
@@ -49,14 +50,6 @@ public class CameraTests : IDisposable
 		return mgr;
 	}
 
-	static object[] Run(LuaScriptMgr mgr, string code, params object[] args)
-	{
-		object chunk = mgr.CallLuaFunction("load", code)[0];
-		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
-		if (!(bool)r[0])
-			throw new Exception((string)r[1]);
-		return r.Skip(1).ToArray();
-	}
 
 	static void Near(Vector3 expected, Vector3 actual, float within = 0.05f)
 	{

@@ -12,6 +12,7 @@ using TalnoRa.Cheaper;
 using UnityEngine;
 using WellFired;
 using Xunit;
+using static TestData;
 
 /// <summary>
 /// The field values the editor saves on the cutscene prefab. The stand-in's text prefab holds
@@ -194,10 +195,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 
 	object[] Run(string code, params object[] args)
 	{
-		object chunk = mgr.CallLuaFunction("load", code)[0];
-		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
-		if (!(bool)r[0]) throw new Exception((string)r[1]);
-		return r.Skip(1).ToArray();
+		return TestData.Run(mgr, code, args);
 	}
 
 	string[] Calls()
@@ -235,8 +233,8 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		};
 		File.WriteAllBytes(MakeDir(Path.Combine(config, "AssetCfg_id_byte.bytes")),
 			Table(w => Class(w, strings.Select(kv => new KeyValuePair<string, Action<BinaryWriter>>(kv.Key.ToString(), x => Str(x, kv.Value))))));
-		File.WriteAllBytes(Path.Combine(config, "Assetbundle_loadcfg_byte.bytes"), Table(w => List(w, new Action<BinaryWriter>[0])));
-		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => List(w, new[]
+		File.WriteAllBytes(Path.Combine(config, "Assetbundle_loadcfg_byte.bytes"), Table(w => Array(w, new Action<BinaryWriter>[0])));
+		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => Array(w, new[]
 		{
 			Row("actor/prefab/cutscene/intro", 102, 101), Row("actor/prefab/npc/guard", 104, 103), Row("actor/prefab/cutscene/broken", 106, 105),
 		})));
@@ -249,33 +247,6 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
 	}
 
-	static string MakeDir(string file) { Directory.CreateDirectory(Path.GetDirectoryName(file)); return file; }
-
-	static void Bundle(string path, string entry, string text)
-	{
-		using (var zip = new ZipArchive(File.Create(MakeDir(Path.Combine(Application.streamingAssetsPath, path))), ZipArchiveMode.Create))
-		using (Stream s = zip.CreateEntry(entry).Open())
-		{
-			byte[] data = Encoding.UTF8.GetBytes(text);
-			s.Write(data, 0, data.Length);
-		}
-	}
-
-	// The asset tables in the SimpleJSON binary form: 1 array, 2 class, 3 string.
-	static byte[] Table(Action<BinaryWriter> root)
-	{
-		var m = new MemoryStream();
-		using (var w = new BinaryWriter(m)) root(w);
-		return m.ToArray();
-	}
-	static void Str(BinaryWriter w, string s) { w.Write((byte)3); w.Write(s); }
-	static void List(BinaryWriter w, IList<Action<BinaryWriter>> items) { w.Write((byte)1); w.Write(items.Count); foreach (var i in items) i(w); }
-	static void Class(BinaryWriter w, IEnumerable<KeyValuePair<string, Action<BinaryWriter>>> pairs)
-	{
-		var list = pairs.ToList();
-		w.Write((byte)2); w.Write(list.Count);
-		foreach (var kv in list) { w.Write(kv.Key); kv.Value(w); }
-	}
 	static Action<BinaryWriter> Row(string key, int asset, int bundle)
 	{
 		string[] names = { "n", "a", "p", "s" }, values = { key, asset.ToString(), bundle.ToString(), "0" };

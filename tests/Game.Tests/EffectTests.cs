@@ -28,11 +28,7 @@ public class EffectTests : IDisposable
 	// Runs a Lua chunk with arguments; answers its results, or throws with Lua's error.
 	object[] Run(string code, params object[] args)
 	{
-		object chunk = mgr.CallLuaFunction("load", code)[0];
-		object[] r = mgr.CallLuaFunction("pcall", new[] { chunk }.Concat(args).ToArray());
-		if (!(bool)r[0])
-			throw new Exception((string)r[1]);
-		return r.Skip(1).ToArray();
+		return TestData.Run(mgr, code, args);
 	}
 
 	static void Frames(int count)

@@ -11,6 +11,7 @@ using TalnoRa.Proxy;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static TestData;
 
 /// <summary>
 /// The resource loaders, pools and sounds of src/TalnoRa on a small data set made here: the three
@@ -121,34 +122,8 @@ public class ResourcesAudioTests : IDisposable
 		return r.Skip(1).ToArray();
 	}
 
-	static string MakeDir(string file) { Directory.CreateDirectory(Path.GetDirectoryName(file)); return file; }
 	static void Write(string file, string text) { File.WriteAllText(MakeDir(file), text); }
 
-	static void Bundle(string path, params object[] entries)
-	{
-		using (var zip = new ZipArchive(File.Create(MakeDir(Path.Combine(Application.streamingAssetsPath, path))), ZipArchiveMode.Create))
-			for (int i = 0; i < entries.Length; i += 2)
-			{
-				byte[] data = entries[i + 1] as byte[] ?? Encoding.UTF8.GetBytes((string)entries[i + 1]);
-				using (Stream s = zip.CreateEntry((string)entries[i]).Open()) s.Write(data, 0, data.Length);
-			}
-	}
-
-	// The SimpleJSON binary form: 1 array, 2 class, 3 string.
-	static byte[] Table(Action<BinaryWriter> root)
-	{
-		var m = new MemoryStream();
-		using (var w = new BinaryWriter(m)) root(w);
-		return m.ToArray();
-	}
-	static void Str(BinaryWriter w, string s) { w.Write((byte)3); w.Write(s); }
-	static void Array(BinaryWriter w, IList<Action<BinaryWriter>> items) { w.Write((byte)1); w.Write(items.Count); foreach (var i in items) i(w); }
-	static void Class(BinaryWriter w, IEnumerable<KeyValuePair<string, Action<BinaryWriter>>> pairs)
-	{
-		var list = pairs.ToList();
-		w.Write((byte)2); w.Write(list.Count);
-		foreach (var kv in list) { w.Write(kv.Key); kv.Value(w); }
-	}
 	static Action<BinaryWriter> Row(string n, int a, int p, string t, params string[] d)
 	{
 		var pairs = new List<KeyValuePair<string, Action<BinaryWriter>>>

@@ -10,6 +10,7 @@ using LuaInterface;
 using TalnoRa.Cheaper;
 using UnityEngine;
 using Xunit;
+using static TestData;
 
 /// <summary>
 /// Scenes and their art through the game's own loaders, on a small data set made here: the
@@ -61,18 +62,7 @@ public class SceneTests : IDisposable
 
 	// ---- data ----
 
-	static string MakeDir(string file) { Directory.CreateDirectory(Path.GetDirectoryName(file)); return file; }
 	static string Res(string path) { return MakeDir(Path.Combine(Application.dataPath, "Resources", path)); }
-
-	static void Bundle(string path, string entry, string text)
-	{
-		using (var zip = new ZipArchive(File.Create(MakeDir(Path.Combine(Application.streamingAssetsPath, path))), ZipArchiveMode.Create))
-		using (Stream s = zip.CreateEntry(entry).Open())
-		{
-			byte[] data = Encoding.UTF8.GetBytes(text);
-			s.Write(data, 0, data.Length);
-		}
-	}
 
 	static void Binary(string resource, object data)
 	{
@@ -81,7 +71,6 @@ public class SceneTests : IDisposable
 	}
 
 	// The SimpleJSON binary form: 1 array, 2 class, 3 string.
-	static void Str(BinaryWriter w, string s) { w.Write((byte)3); w.Write(s); }
 	static void Table(string resource, Action<BinaryWriter> root)
 	{
 		using (var w = new BinaryWriter(File.Create(Res(resource)))) root(w);
