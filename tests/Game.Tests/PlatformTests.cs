@@ -36,10 +36,8 @@ public class PlatformTests : IDisposable
 
 	object Lua(string code)
 	{
-		object chunk = lua.CallLuaFunction("load", code)[0];
-		object[] r = lua.CallLuaFunction("pcall", chunk);
-		Assert.Equal(true, r[0]);
-		return r.Length > 1 ? r[1] : null;
+		object[] r = TestData.Run(lua, code);
+		return r.Length > 0 ? r[0] : null;
 	}
 
 	string Seen() { return (string)Lua("return table.concat(Seen, ';')"); }

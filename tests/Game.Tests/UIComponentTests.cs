@@ -40,10 +40,8 @@ public class UIComponentTests : IDisposable
 
 	object Lua(string code)
 	{
-		object chunk = lua.CallLuaFunction("load", code)[0];
-		object[] r = lua.CallLuaFunction("pcall", chunk);
-		Assert.True((bool)r[0], r.Length > 1 ? r[1] as string : null);
-		return r.Length > 1 ? r[1] : null;
+		object[] r = TestData.Run(lua, code);
+		return r.Length > 0 ? r[0] : null;
 	}
 
 	string Log() { return (string)lua.CallLuaFunction("Log")[0]; }
