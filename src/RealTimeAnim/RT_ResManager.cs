@@ -225,11 +225,10 @@ namespace RealTimeAnim
         {
 
             GameObject tmpObj = null;
-            // Only nulls the parent of buffered objects that Unity already reports as destroyed;
-            // live objects keep their place in the stage.
+            // Takes the buffered objects that still live off the stage.
             foreach (GameObject prefab in m_ObjectBuffer)
             {
-                if (prefab == null)
+                if (prefab != null)
                 {
                     prefab.transform.SetParent(null);
                 }

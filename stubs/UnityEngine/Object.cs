@@ -12,6 +12,11 @@ namespace UnityEngine
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
+
     public partial class Object
     {
         static int nextId;
@@ -51,6 +56,12 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target) { }
 
         internal virtual void DestroyNow() { destroyed = true; }
+
+        /// <summary>Unity's answer to a script that reaches into a destroyed object.</summary>
+        internal void Alive()
+        {
+            if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+        }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
@@ -124,7 +135,7 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-        public Transform transform { get { return (Transform)components[0]; } }
+        public Transform transform { get { Alive(); return (Transform)components[0]; } }
         public bool activeSelf { get { return activeFlag; } }
         public bool activeInHierarchy { get { return activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
@@ -277,8 +288,8 @@ namespace UnityEngine
     public partial class Component : Object
     {
         internal GameObject go;
-        public GameObject gameObject { get { return go; } }
-        public Transform transform { get { return go?.transform; } }
+        public GameObject gameObject { get { Alive(); return go; } }
+        public Transform transform { get { Alive(); return go?.transform; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
         public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
 

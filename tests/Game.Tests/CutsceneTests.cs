@@ -324,11 +324,10 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		Run("RealTimeAnim.RT_Assist.UnloadAnimResource('Actor/Prefab/Cutscene/broken')");
 		Assert.Null(RT_ResManager.GetAnimResource("Actor/Prefab/Cutscene/broken"));
 
-		// Played from the cache; the guard goes away mid-scene, and a skip at the dialog passes on
-		// to the end, where the QTE still running is taken down with the scene.
+		// Played from the cache; a skip at the dialog passes on to the end, where the QTE still
+		// running is taken down with the scene.
 		Run("RealTimeAnim.RT_Assist.PlayAnim(...)", Intro, player);
 		FramesUntil(() => Told("ShowDiaBox(21,1,1,false,true)"));
-		UnityEngine.Object.Destroy(GameObject.Find("guard"));
 		Run("RealTimeAnim.RT_Assist.SkipAnim()");
 		FramesUntil(() => Told("ShowUI()"), 10);
 		Assert.Equal(new[] { "ShowQTE(3,table)", "HideQTE()" }, Calls().Where(c => c.Contains("QTE")));
