@@ -383,11 +383,10 @@ namespace UnityEngine
                 float ex, ey, ez;
                 if (Mathf.Abs(sinX) >= 0.99999f)
                 {
+                    // Looking straight up or down: the turn about Z folds into Y.
                     ex = Mathf.Sign(sinX) * 90f;
-                    ey = Mathf.Atan2(2f * (q.w * q.y - q.x * q.z), 1f - 2f * (q.y * q.y + q.z * q.z)) * Mathf.Rad2Deg;
+                    ey = Mathf.Atan2(-2f * (q.x * q.z - q.w * q.y), 1f - 2f * (q.y * q.y + q.z * q.z)) * Mathf.Rad2Deg;
                     ez = 0f;
-                    if (sinX < 0f) ey = -ey;
-                    ey = Mathf.Atan2(-2f * (q.x * q.z - q.w * q.y), 1f - 2f * (q.x * q.x + q.y * q.y)) * Mathf.Rad2Deg;
                 }
                 else
                 {
