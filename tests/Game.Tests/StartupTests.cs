@@ -2,6 +2,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -36,9 +37,10 @@ public class StartupTests : StartChain
     }
 
     [Fact]
-    public void NewVersionIsDownloadedUnpackedAndInstalledBeforeLuaStarts()
+    public void AFailedUpdateIsRetriedAndOnMobileDataDownloadedFromThePromptBeforeLuaStarts()
     {
         ShipVersion();
+        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
         string online = Version("1.0.1", server.Root + "version");
         var zip = new MemoryStream();
         using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
@@ -49,13 +51,27 @@ public class StartupTests : StartChain
         byte[] pg = zip.ToArray();
         server.Put("versionMD5", Md5(Encoding.UTF8.GetBytes(online)));
         server.Put("version", online);
-        server.Put("versionPgcfg", "{\"1.0.1\":{\"size\":\"" + pg.Length + "\",\"md5\":\"" + Md5(pg) + "\"}}");
         server.Put("cdn1/1.0.1/pg", pg);
+        new GameObject("GameMain").AddComponent<GameMain>();
+        RunUntil(() => Logged("GameUpdateView GetUpdateFail"));
 
-        Boot();
+        // a declared size above noWifiDownSize, so mobile data asks first
+        server.Put("versionPgcfg", "{\"1.0.1\":{\"size\":\"60000000\",\"md5\":\"" + Md5(pg) + "\"}}");
+        Tap("Group_Btn_L_b_hyper_02");
+        RunUntil(() => GameObject.Find("Group_Btn_L_b_hyper_01") != null);
+        Assert.Equal("确定", Tap("Group_Btn_L_b_hyper_02"));
+        RunUntil(LuaTicked);
 
         Assert.True(Logged("GameUpdateView UpdateSuccess"));
         Assert.Equal("hello", File.ReadAllText(Path.Combine(TalnoRa.PathTools.ExportResourceAssetPath, "Config", "hello.txt")));
         Assert.Equal(online, File.ReadAllText(Path.Combine(TalnoRa.PathTools.ExportAssetsRoot, "version")));
+    }
+
+    /// <summary>Taps the update window's message button of that name; answers its words.</summary>
+    static string Tap(string name)
+    {
+        Transform button = GameObject.Find(name).transform.FindChild("ebtn");
+        button.GetComponent<Button>().OnSubmit(null);
+        return button.FindChild("et_text").GetComponent<Text>().text;
     }
 }

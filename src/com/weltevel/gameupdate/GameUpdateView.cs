@@ -639,6 +639,7 @@ namespace com.weltevel.gameupdate
         void ClickReTryBtn()
         {
             AssetsUpdater.Reload();
+            assetsGetter = GameObject.Find("GameMain").GetComponent<AssetsUpdater>();
             msgBox.Close();
         }
 
