@@ -646,6 +646,7 @@ public class SeparaterDownloader : MonoBehaviour
 		
 		WeltevelLogger.info("StartDownloadNextStage");
 		
+		RefreshCompletedStage();
 		if (!HasNextSpg())
 		{
 			StopDownload();
@@ -653,7 +654,6 @@ public class SeparaterDownloader : MonoBehaviour
 		}
 		
 		
-		RefreshCompletedStage();
 		
 		int cs = GetCurrentCompletedStage();
 		

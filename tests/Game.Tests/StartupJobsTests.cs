@@ -84,9 +84,10 @@ public class StartupJobsTests : StartChain
         BootNoUpdate();
 
         LuaRun("SeparaterDownloader.StartDownloadCfg(false)");
-        RunUntil(() => File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spgcfg")) && !File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spg_1"))
-            && Lua("SeparaterDownloader.IsAllSpgDownloadFinished()") is true);
+        RunUntil(() => File.Exists(Path.Combine(PathTools.SeparateStreamingAssetsPath, "extra.txt")) && !File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spg_1"))
+            && Lua("SeparaterDownloader.IsDownloading()") is false);
 
+        Assert.Equal(true, Lua("SeparaterDownloader.IsAllSpgDownloadFinished()"));
         Assert.Equal("extra", File.ReadAllText(Path.Combine(PathTools.SeparateStreamingAssetsPath, "extra.txt")));
         Assert.Equal(1, server.Count("GET", "spg/spg_1"));
     }
