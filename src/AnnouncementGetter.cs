@@ -33,8 +33,8 @@ public class AnnouncementGetter
         get
         {
             string notifyDataStr = string.Empty;
-            // A missing file leaves the string empty, which the parse below rejects, so the reader
-            // falls back to the single placeholder entry.
+            // A missing file leaves the string empty, which the parse below reads as null, so the
+            // reader falls back to the single placeholder entry.
             if (File.Exists(TalnoRa.PathTools.GetPersistentDataPath() + "/notify"))
             {
                 byte[] bytes = File.ReadAllBytes(TalnoRa.PathTools.GetPersistentDataPath() + "/notify");
@@ -46,7 +46,7 @@ public class AnnouncementGetter
             try
             {
                 returnData = LitJson.JsonMapper.ToObject<AnnouncementData[]>(notifyDataStr);
-                return returnData;
+                if (returnData != null) return returnData;
             }
             catch (System.Exception ex)
             {
