@@ -5,6 +5,7 @@ public class ComponentWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("GetComponent", GetComponent),
 		new LuaMethod("New", _CreateComponent),
 		new LuaMethod("GetClassType", GetClassType),
 		new LuaMethod("__eq", Lua_Eq),
@@ -12,6 +13,8 @@ public class ComponentWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("gameObject", get_gameObject, null),
+		new LuaField("transform", get_transform, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +34,67 @@ public class ComponentWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.Component", typeof(UnityEngine.Component), regs, fields, typeof(UnityEngine.Object));
+	}
+
+	static UnityEngine.Component Self(IntPtr L, string name)
+	{
+		UnityEngine.Component obj = (UnityEngine.Component)LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name " + name);
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
+			}
+		}
+
+		return obj;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_gameObject(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "gameObject").gameObject);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_transform(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "transform").transform);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetComponent(IntPtr L)
+	{
+		int count = LuaDLL.lua_gettop(L);
+
+		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UnityEngine.Component), typeof(string)))
+		{
+			UnityEngine.Component obj = LuaScriptMgr.GetUnityObject<UnityEngine.Component>(L, 1);
+			string arg0 = LuaScriptMgr.GetString(L, 2);
+			UnityEngine.Component o = obj.GetComponent(arg0);
+			LuaScriptMgr.Push(L, o);
+			return 1;
+		}
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UnityEngine.Component), typeof(Type)))
+		{
+			UnityEngine.Component obj = LuaScriptMgr.GetUnityObject<UnityEngine.Component>(L, 1);
+			Type arg0 = LuaScriptMgr.GetNetObject<Type>(L, 2);
+			UnityEngine.Component o = obj.GetComponent(arg0);
+			LuaScriptMgr.Push(L, o);
+			return 1;
+		}
+
+		LuaDLL.luaL_error(L, "invalid arguments to method: Component.GetComponent");
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -5,6 +5,7 @@ public class WWWFormWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("AddField", AddField),
 		new LuaMethod("New", _CreateWWWForm),
 		new LuaMethod("GetClassType", GetClassType),
 	};
@@ -39,5 +40,16 @@ public class WWWFormWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.WWWForm", typeof(UnityEngine.WWWForm), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddField(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		UnityEngine.WWWForm obj = LuaScriptMgr.GetNetObject<UnityEngine.WWWForm>(L, 1);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 3);
+		obj.AddField(arg0, arg1);
+		return 0;
 	}
 }
