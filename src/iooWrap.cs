@@ -9,6 +9,13 @@ public class iooWrap
 		new LuaMethod("GetClassType", GetClassType),
 	};
 
+	static LuaField[] fields = new LuaField[]
+	{
+		new LuaField("gameMain", get_gameMain, null),
+		new LuaField("guiCamera", get_guiCamera, null),
+		new LuaField("platformAdapter", get_platformAdapter, null),
+	};
+
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int _Createioo(IntPtr L)
 	{
@@ -25,6 +32,27 @@ public class iooWrap
 
 	public static void Register(IntPtr L)
 	{
-		LuaScriptMgr.RegisterLib(L, "ioo", regs);
+		LuaScriptMgr.RegisterLib(L, "ioo", typeof(ioo), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_gameMain(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, ioo.gameMain);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_guiCamera(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, ioo.guiCamera);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_platformAdapter(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, ioo.platformAdapter);
+		return 1;
 	}
 }
