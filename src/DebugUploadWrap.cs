@@ -5,6 +5,9 @@ public class DebugUploadWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("UpLoadFile", UpLoadFile),
+		new LuaMethod("UpLoadFileTwo", UpLoadFileTwo),
+		new LuaMethod("GetPersistentDataPath", GetPersistentDataPath),
 		new LuaMethod("New", _CreateDebugUpload),
 		new LuaMethod("GetClassType", GetClassType),
 	};
@@ -39,5 +42,36 @@ public class DebugUploadWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "DebugUpload", typeof(DebugUpload), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int UpLoadFile(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		string arg2 = LuaScriptMgr.GetLuaString(L, 3);
+		DebugUpload.UpLoadFile(arg0, arg1, arg2);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int UpLoadFileTwo(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		string arg2 = LuaScriptMgr.GetLuaString(L, 3);
+		DebugUpload.UpLoadFileTwo(arg0, arg1, arg2);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetPersistentDataPath(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 0);
+		string o = DebugUpload.GetPersistentDataPath();
+		LuaScriptMgr.Push(L, o);
+		return 1;
 	}
 }
