@@ -11,6 +11,14 @@ public class AnnouncementDataWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("id", get_id, null),
+		new LuaField("title", get_title, null),
+		new LuaField("content", get_content, null),
+		new LuaField("tag", get_tag, null),
+		new LuaField("title2", get_title2, null),
+		new LuaField("titlefont2", get_titlefont2, null),
+		new LuaField("titlesize2", get_titlesize2, null),
+		new LuaField("contentsize", get_contentsize, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -39,5 +47,82 @@ public class AnnouncementDataWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "AnnouncementData", typeof(AnnouncementData), regs, fields, typeof(object));
+	}
+
+	static AnnouncementData Self(IntPtr L, string name)
+	{
+		AnnouncementData obj = (AnnouncementData)LuaScriptMgr.GetLuaObject(L, 1);
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name " + name);
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
+			}
+		}
+
+		return obj;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_id(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "id").id);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_title(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "title").title);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_content(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "content").content);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_tag(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "tag").tag);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_title2(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "title2").title2);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_titlefont2(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "titlefont2").titlefont2);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_titlesize2(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "titlesize2").titlesize2);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_contentsize(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self(L, "contentsize").contentsize);
+		return 1;
 	}
 }
