@@ -12,6 +12,16 @@ public class UIScriptWrap
 
 	static LuaField[] fields = new LuaField[]
 	{
+		new LuaField("Prefab", get_Prefab, null),
+		new LuaField("PrefabScriptName", get_PrefabScriptName, null),
+		new LuaField("Element", get_Element, null),
+	};
+
+	// Element reaches Lua as an array whose items answer key and value.
+	static LuaField[] itemFields = new LuaField[]
+	{
+		new LuaField("key", get_key, null),
+		new LuaField("value", get_value, null),
 	};
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -31,6 +41,63 @@ public class UIScriptWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "UIScript", typeof(UIScript), regs, fields, typeof(UnityEngine.MonoBehaviour));
+		LuaScriptMgr.RegisterLib(L, "UIScript.ElementItem", typeof(ElementItem), new LuaMethod[0], itemFields, typeof(object));
+	}
+
+	static T Self<T>(IntPtr L, string name) where T : class
+	{
+		T obj = LuaScriptMgr.GetLuaObject(L, 1) as T;
+
+		if (obj == null || (obj is UnityEngine.Object && (obj as UnityEngine.Object) == null))
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name " + name);
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
+			}
+		}
+
+		return obj;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_Prefab(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self<UIScript>(L, "Prefab").Prefab);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_PrefabScriptName(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self<UIScript>(L, "PrefabScriptName").PrefabScriptName);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_Element(IntPtr L)
+	{
+		LuaScriptMgr.PushArray(L, Self<UIScript>(L, "Element").Element.ToArray());
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_key(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self<ElementItem>(L, "key").key);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_value(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, Self<ElementItem>(L, "value").value);
+		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
