@@ -366,15 +366,14 @@ public class ResourcesAudioTests : IDisposable
 		Lua("");
 		ioo.gameMain.uluaMgr = lua;
 		Lua(@"function Captured(tex) Shot = tex end
-			Info, Reach = CheapUtil.Proxy.SystemInfoProxy.GetDeviceInfo(), CheapUtil.Proxy.SystemInfoProxy.GetNetworkReachability()");
-		// The share proxy's wrap registers none of its members, so only C# can start a capture.
-		ShareProxy.Capture("Captured");
+			Info, Reach = CheapUtil.Proxy.SystemInfoProxy.GetDeviceInfo(), CheapUtil.Proxy.SystemInfoProxy.GetNetworkReachability()
+			CheapUtil.Proxy.ShareProxy.Capture('Captured')");
 		Frames(2);
 		object[] got = Lua("return Info, Reach, Shot");
 		Assert.Matches("^{\"DeviceName\":\"Android\",\"Memory\":[1-9][0-9]*,\"CPUNumCores\":[1-9][0-9]*,\"CPUFreq\":[0-9]+}$", (string)got[0]);
 		Assert.Equal(0.0, got[1]);
 		Assert.Equal(Screen.width, ((Texture2D)got[2]).width);
-		ShareProxy.ClearTexture();
+		Lua("CheapUtil.Proxy.ShareProxy.ClearTexture()");
 	}
 
 	[Fact]

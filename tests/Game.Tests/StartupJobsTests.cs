@@ -112,13 +112,12 @@ public class StartupJobsTests : StartChain
         server.Put("notify", notify);
         server.Put("notifyMD5", Md5(Encoding.UTF8.GetBytes(notify)));
 
-        AnnouncementGetter.loadAnnuncement();
+        LuaRun("AnnouncementGetter.loadAnnuncement()");
         RunUntil(() => Lua("SystemSettingManager.updates") is double n && n == 1);
-        Assert.Equal("News", AnnouncementGetter.announcementData[0].title);
-        Assert.True(AnnouncementGetter.firstShowAnnouncement);
+        Assert.Equal("News", Lua("AnnouncementGetter.announcementData[0].title"));
+        Assert.Equal(true, Lua("AnnouncementGetter.firstShowAnnouncement"));
 
-        AnnouncementGetter.firstShowAnnouncement = false;
-        AnnouncementGetter.loadAnnuncement();
+        LuaRun("AnnouncementGetter.firstShowAnnouncement = false AnnouncementGetter.loadAnnuncement()");
         RunUntil(() => Lua("SystemSettingManager.updates") is double n && n == 2);
 
         Assert.Equal(1, server.Count("GET", "notify"));
@@ -183,12 +182,14 @@ public class StartupJobsTests : StartChain
     [Fact]
     public void DebugFilesAreUploadedToTheBucketAddress()
     {
-        string log = Path.Combine(DebugUpload.GetPersistentDataPath(), "outLog.txt");
+        Boot();
+        string log = Path.Combine(DebugUpload.GetPersistentDataPath(), "debug.txt");
         File.WriteAllText(log, "log lines");
         UFileCSharpSDK.Config.UCLOUD_PROXY_SUFFIX = ":" + new System.Uri(server.Root).Port;
 
-        DebugUpload.UpLoadFile(log, "one.txt", "127.0.0.1");
-        DebugUpload.UpLoadFileTwo(log, "two.txt", "127.0.0.1");
+        LuaRun(@"local log = DebugUpload.GetPersistentDataPath() .. '/debug.txt'
+            DebugUpload.UpLoadFile(log, 'one.txt', '127.0.0.1')
+            DebugUpload.UpLoadFileTwo(log, 'two.txt', '127.0.0.1')");
         for (int i = 0; i < 500 && server.Count("PUT", "two.txt") + server.Count("PUT", "one.txt") < 2; i++) Thread.Sleep(10);
 
         lock (server.Requests)
