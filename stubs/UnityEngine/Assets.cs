@@ -1,11 +1,29 @@
 // Stands in for the Unity engine: Resources, TextAsset and AssetBundle. Resources read the files
 // under Application.dataPath/Resources; an asset bundle is a zip of such files. Text files become
-// TextAssets; a ".prefab" file is a plain text description of a GameObject hierarchy (below).
+// TextAssets; a ".prefab" file is a plain text description of a GameObject hierarchy:
+//
+//   Name #Tag: Component(field=value; field=value), Component
+//     Child: Component
+//
+// One line per GameObject, indented two spaces per level. The tag, the components and their
+// values may be left out. A name starting with "-" is inactive; "RectTransform" in the list makes
+// its transform a RectTransform. Lines starting with "#" are comments.
+// The values are the ones Unity serializes: a script's public and [SerializeField] fields, and an
+// engine component's properties (BoxCollider(isTrigger=true)). Each is written as its field's
+// type asks: numbers, true/false, enum names, strings (in "quotes" when they hold ; , ( ) [ ]);
+// vectors, quaternions, colours, rects and curve keys as comma lists (1, 0, 2.5); an object or
+// component of the same prefab by its path below the root, as Transform.Find takes it ("." is the
+// root, null is none), the component being the field's type on that object; an AnimationCurve as
+// the list of its keys (time, value[, inTangent, outTangent]); a serializable class as
+// (field=value; ...); arrays and lists as [item; item]. Values are set once all the lines are
+// built, so a path may name a later line.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -208,42 +226,123 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// A prefab is text: one line per GameObject, indented two spaces per level, "Name" or
-    /// "Name: Component, Component". A name starting with "-" is inactive; "RectTransform" in the
-    /// list makes its transform a RectTransform. Lines starting with "#" are comments.
-    /// </summary>
+    /// <summary>Builds a prefab from its text (the format: at the top of this file).</summary>
     static class Prefab
     {
         internal static GameObject Build(string name, string text)
         {
             GameObject root = null;
             var stack = new List<GameObject>();
+            var values = new List<KeyValuePair<Component, string>>();
             foreach (string raw in text.Replace("\r", "").Split('\n'))
             {
                 if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) continue;
                 int depth = (raw.Length - raw.TrimStart(' ').Length) / 2;
                 string line = raw.Trim();
                 int colon = line.IndexOf(':');
-                string goName = (colon < 0 ? line : line.Substring(0, colon)).Trim();
-                string[] comps = colon < 0 ? new string[0] : line.Substring(colon + 1).Split(',').Select(c => c.Trim()).Where(c => c.Length > 0).ToArray();
+                string head = colon < 0 ? line : line.Substring(0, colon);
+                string[] comps = colon < 0 ? new string[0] : Split(line.Substring(colon + 1), ',').ToArray();
+                int hash = head.IndexOf('#');
+                string goName = (hash < 0 ? head : head.Substring(0, hash)).Trim();
                 bool inactive = goName.StartsWith("-");
                 if (inactive) goName = goName.Substring(1);
                 var go = new GameObject(goName, comps.Contains("RectTransform") ? new[] { typeof(RectTransform) } : new Type[0]);
+                if (hash >= 0) go.tag = head.Substring(hash + 1).Trim();
                 go.MarkAsset();
                 go.SetActiveSilently(!inactive);
-                foreach (string c in comps.Where(c => c != "RectTransform" && c != "Transform"))
+                foreach (string c in comps)
                 {
-                    Type t = FindType(c);
+                    int open = c.IndexOf('(');
+                    Type t = FindType(open < 0 ? c : c.Substring(0, open).Trim());
                     if (t == null) throw new InvalidDataException("Prefab " + name + ": unknown component " + c);
-                    go.AddComponent(t);
+                    Component added = go.AddComponent(t);
+                    if (open >= 0) values.Add(new KeyValuePair<Component, string>(added, Inner(c)));
                 }
                 if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
                 if (depth == 0) { root = go; go.name = name; }
                 else go.transform.SetParent(stack[depth - 1].transform, false);
                 stack.Add(go);
             }
+            foreach (var v in values) Assign(v.Key, v.Value, root.transform);
             return root;
+        }
+
+        static void Assign(object target, string fields, Transform root)
+        {
+            foreach (string pair in Split(fields, ';'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq < 0) throw new InvalidDataException("Prefab value without '=': " + pair);
+                Set(target, pair.Substring(0, eq).Trim(), pair.Substring(eq + 1), root);
+            }
+        }
+
+        static void Set(object target, string member, string text, Transform root)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(member, flags);
+                if (f != null && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))) { f.SetValue(target, Value(text, f.FieldType, root)); return; }
+                PropertyInfo p = t.Assembly == typeof(Object).Assembly ? t.GetProperty(member, flags & ~BindingFlags.NonPublic) : null;
+                if (p != null && p.CanWrite) { p.SetValue(target, Value(text, p.PropertyType, root), null); return; }
+            }
+            throw new InvalidDataException("Prefab: " + target.GetType().Name + " has no serialized " + member);
+        }
+
+        static object Value(string text, Type type, Transform root)
+        {
+            text = text.Trim();
+            if (type == typeof(string)) return text.Length > 1 && text[0] == '"' && text[text.Length - 1] == '"' ? text.Substring(1, text.Length - 2) : text;
+            if (type.IsEnum) return Enum.Parse(type, text);
+            if (type.IsPrimitive) return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                if (text == "null") return null;
+                Transform found = text == "." ? root : root.Find(text);
+                if (found == null) throw new InvalidDataException("Prefab " + root.name + ": no object " + text);
+                return type == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(type);
+            }
+            if (type == typeof(AnimationCurve)) return new AnimationCurve((Keyframe[])Value(text, typeof(Keyframe[]), root));
+            Type item = type.IsArray ? type.GetElementType()
+                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (item != null)
+            {
+                string[] parts = Split(Inner(text), ';').ToArray();
+                Array items = Array.CreateInstance(item, parts.Length);
+                for (int i = 0; i < parts.Length; i++) items.SetValue(Value(parts[i], item, root), i);
+                return type.IsArray ? items : Activator.CreateInstance(type, items);
+            }
+            if (type.IsValueType) return Activator.CreateInstance(type, text.Split(',').Select(n => (object)float.Parse(n, CultureInfo.InvariantCulture)).ToArray());
+            object value = Activator.CreateInstance(type, true);
+            Assign(value, Inner(text), root);
+            return value;
+        }
+
+        /// <summary>The trimmed parts of text between the separators outside brackets and quotes.</summary>
+        static IEnumerable<string> Split(string text, char separator)
+        {
+            var parts = new List<string>();
+            int depth = 0, start = 0;
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (c == '"') quoted = !quoted;
+                else if (quoted) continue;
+                else if (c == '(' || c == '[') depth++;
+                else if (c == ')' || c == ']') depth--;
+                else if (c == separator && depth == 0) { parts.Add(text.Substring(start, i - start)); start = i + 1; }
+            }
+            parts.Add(text.Substring(start));
+            return parts.Select(p => p.Trim()).Where(p => p.Length > 0);
+        }
+
+        /// <summary>What stands between the first opening bracket and the last closing one.</summary>
+        static string Inner(string text)
+        {
+            int open = text.IndexOfAny(new[] { '(', '[' });
+            return text.Substring(open + 1, text.LastIndexOfAny(new[] { ')', ']' }) - open - 1);
         }
 
         static Type FindType(string name)

@@ -10,69 +10,8 @@ using RealTimeAnim;
 using TalnoRa;
 using TalnoRa.Cheaper;
 using UnityEngine;
-using WellFired;
 using Xunit;
 using static TestData;
-
-/// <summary>
-/// The field values the editor saves on the cutscene prefab. The stand-in's text prefab holds
-/// names and components only, so this component, listed on the prefab's root, puts them on each
-/// copy the pool makes.
-/// </summary>
-public class CutsceneFields : MonoBehaviour
-{
-	T On<T>(string path) where T : Component { return transform.Find(path).GetComponent<T>(); }
-
-	void Awake()
-	{
-		bool broken = name.StartsWith("broken");
-		RT_AnimController ctrl = GetComponent<RT_AnimController>();
-		ctrl.m_USSeq = On<USSequencer>("Sequence");
-		ctrl.m_NeedPlayerRole = true;
-		ctrl.m_PlayerAnimPath = new List<RT_AnimController.CharactorACPath>();
-		On<RT_CamerasController>("Cameras").m_Cameras = new List<Camera>();
-		On<RT_ResManager>("Res").m_GOResSettings = broken
-			? new List<RT_ResManager.ResConfig>
-			{
-				new RT_ResManager.ResConfig { m_ID = "nobody", m_ResPath = "Actor/Prefab/Npc/nobody" },
-				new RT_ResManager.ResConfig { m_ID = "guard", m_ResPath = "Actor/Prefab/Npc/guard", m_AddOnes = new List<RT_ResManager.AddOneConfig>
-					{ new RT_ResManager.AddOneConfig { m_ResPath = "Effect/Prefab/none" } } },
-			}
-			: new List<RT_ResManager.ResConfig> { new RT_ResManager.ResConfig { m_ID = "guard", m_ResPath = "Actor/Prefab/Npc/guard" } };
-		On<RT_StageConfig>("Stage").m_InitGOs = new List<RT_StageConfig.InitGOSetting>
-		{
-			new RT_StageConfig.InitGOSetting { m_ID = "guard", m_InitPos = new Vector3(2, 0, 4) },
-			new RT_StageConfig.InitGOSetting { m_ID = "Player", m_InitPos = new Vector3(0, 0, 3) },
-		};
-		On<USSequencer>("Sequence").Duration = 2;
-		On<USTimelineContainer>("Sequence/Track").AffectedObject = transform.Find("Cameras");
-		Transform t = transform.Find("Sequence/Track/Timeline");
-		Event<RT_SoundPlayer>(t, "Sound", 0.1f, 0).m_ID = 7;
-		RT_BubbleEvent bubble = Event<RT_BubbleEvent>(t, "Bubble", 0.2f, 0.3f);
-		bubble.m_CharID = "guard";
-		bubble.m_DialogID = 11;
-		bubble.m_Offset = new Vector3(0, 2, 0);
-		Event<RT_CurtainEvent>(t, "Curtain", 0.3f, 0.1f);
-		RT_DialogEvent dialog = Event<RT_DialogEvent>(t, "Dialog", 0.6f, 0);
-		dialog.m_DialogID = 21;
-		dialog.m_IsClickNext = true;
-		Event<RT_CameraCut>(t, "Cut", 0.7f, 0).m_CameraIndex = 1;
-		RT_QTEEvent qte = Event<RT_QTEEvent>(t, "QTE", 0.8f, 3f);
-		qte.m_ID = 3;
-		qte.m_TimeScale = 0.25f;
-		RT_ShadowEvent shadow = Event<RT_ShadowEvent>(t, "Shadow", 1.0f, 0);
-		shadow.m_CharID = "Player";
-		Event<RT_ShowUIPrefab>(t, "Prefab", 1.2f, 0.2f).m_PrefabID = 5;
-	}
-
-	static T Event<T>(Transform timeline, string name, float at, float duration) where T : USEventBase
-	{
-		T e = timeline.Find(name).GetComponent<T>();
-		e.FireTime = at;
-		e.Duration = duration;
-		return e;
-	}
-}
 
 /// <summary>
 /// Real-time cutscenes and the skill close-up camera, from Lua, on a cutscene prefab and a model
@@ -85,25 +24,27 @@ public class CutsceneTests : IDisposable
 	static readonly string Root = Path.Combine(Path.GetTempPath(), "i8-cutscene-" + Guid.NewGuid().ToString("N"));
 	static bool written;
 
+	// The cutscene prefab with the field values the editor saves; RESOURCES stands for its models.
 	const string CutscenePrefab = @"
-CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
-  Res: RealTimeAnim.RT_ResManager
-  Stage: RealTimeAnim.RT_StageManager, RealTimeAnim.RT_StageConfig
-  Cameras: RealTimeAnim.RT_CamerasController
+CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true; m_PlayerAnimPath=[])
+  Res: RealTimeAnim.RT_ResManager(m_GOResSettings=[RESOURCES])
+  Stage: RealTimeAnim.RT_StageManager, RealTimeAnim.RT_StageConfig(m_InitGOs=[(m_ID=guard; m_InitPos=2, 0, 4); (m_ID=Player; m_InitPos=0, 0, 3)])
+  Cameras: RealTimeAnim.RT_CamerasController(m_Cameras=[])
     CamA: Camera
     CamB: Camera
-  Sequence: WellFired.USSequencer
-    Track: WellFired.USTimelineContainer
+  Sequence: WellFired.USSequencer(duration=2)
+    Track: WellFired.USTimelineContainer(affectedObject=Cameras)
       Timeline: WellFired.USTimelineEvent
-        Sound: RT_SoundPlayer
-        Bubble: RT_BubbleEvent
-        Curtain: RT_CurtainEvent
-        Dialog: RT_DialogEvent
-        Cut: RT_CameraCut
-        QTE: RT_QTEEvent
-        Shadow: RT_ShadowEvent
-        Prefab: RT_ShowUIPrefab
+        Sound: RT_SoundPlayer(firingTime=0.1; m_ID=7)
+        Bubble: RT_BubbleEvent(firingTime=0.2; duration=0.3; m_CharID=guard; m_DialogID=11; m_Offset=0, 2, 0)
+        Curtain: RT_CurtainEvent(firingTime=0.3; duration=0.1)
+        Dialog: RT_DialogEvent(firingTime=0.6; m_DialogID=21; m_IsClickNext=true)
+        Cut: RT_CameraCut(firingTime=0.7; m_CameraIndex=1)
+        QTE: RT_QTEEvent(firingTime=0.8; duration=3; m_ID=3; m_TimeScale=0.25)
+        Shadow: RT_ShadowEvent(firingTime=1; m_CharID=Player)
+        Prefab: RT_ShowUIPrefab(firingTime=1.2; duration=0.2; m_PrefabID=5)
 ";
+	const string Guard = "(m_ID=guard; m_ResPath=Actor/Prefab/Npc/guard";
 
 	readonly string dataPath = Application.dataPath, streamingPath = Application.streamingAssetsPath;
 	readonly object poolManager = PoolStatic("instance").GetValue(null), poolStrategy = PoolStatic("poolStrategy").GetValue(null);
@@ -242,8 +183,9 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
 		File.WriteAllText(Path.Combine(config, "PoolTaskConfig.txt"), "{" + string.Join(",", Enumerable.Range(0, 4).Select(i =>
 			"\"" + i + "\":{\"InitMaxTimePerFrame\":0.02,\"FinalMaxTimePerFrame\":0.03,\"IncreaseTimePerFrame\":0.001,\"CheckStopCount\":4}")) + "}");
-		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro"));
-		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken"));
+		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro").Replace("RESOURCES", Guard + ")"));
+		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken").Replace("RESOURCES",
+			"(m_ID=nobody; m_ResPath=Actor/Prefab/Npc/nobody); " + Guard + "; m_AddOnes=[(m_ResPath=Effect/Prefab/none)])"));
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
 	}
 
