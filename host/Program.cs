@@ -1,14 +1,17 @@
 // The host example: plays Unity's part for the game scripts and no more. It points the player's
-// folders at Assets/ and a work folder, sets the network as reachable by LAN, creates the
-// GameMain object with its component, and runs frames.
+// folders at Assets/ and a work folder, sets the network as reachable by LAN, loads the start
+// scene (the objects the scripts find by name or tag, then the GameMain object with its
+// component), and runs frames.
 // Arguments: [work folder] [number of frames].
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
-static class Program
+public static class Program
 {
     static int Main(string[] args)
     {
@@ -23,6 +26,7 @@ static class Program
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Directory.CreateDirectory(Application.persistentDataPath);
 
+        StartScene();
         new GameObject("GameMain").AddComponent<GameMain>();
 
         var clock = Stopwatch.StartNew();
@@ -36,6 +40,24 @@ static class Program
         Console.WriteLine("Host: ran " + frames + " frames");
         Environment.Exit(0);
         return 0;
+    }
+
+    /// <summary>
+    /// The objects of the start scene that the scripts find by name or tag and that no script or
+    /// data creates, with the components the scripts get from them.
+    /// </summary>
+    public static void StartScene()
+    {
+        new GameObject("CheaperRoot");
+        new GameObject("GUICamera").AddComponent<Camera>();
+        new GameObject("Main Camera", typeof(Camera), typeof(AudioListener), typeof(BloomOptimized), typeof(BlurOptimized),
+            typeof(CutImage), typeof(EnvironmentParticle)) { tag = "MainCamera" };
+        new GameObject("BGM");
+        new GameObject("BGMA").AddComponent<AudioSource>();
+        new GameObject("UIBgBlur").AddComponent<UIBgBlur>();
+        new GameObject("UIBgNone").AddComponent<UIBgNone>();
+        new GameObject("UIBgAlpha").AddComponent<UIBgAlpha>();
+        new GameObject("storylayer_bubble").AddComponent<CanvasScaler>().referenceResolution = new Vector2(960, 640);
     }
 
     static string FindAssets(string from)

@@ -62,11 +62,9 @@ public class ResourcesAudioTests : IDisposable
 			WriteData();
 			ResCfgTools.Init();
 		}
-		// The start scene's objects that the code finds by name.
+		// The start scene as the host loads it.
+		Program.StartScene();
 		new GameObject("GameMain").AddComponent<GameMain>();
-		new GameObject("BGMA").AddComponent<AudioSource>();
-		new GameObject("BGM");
-		new GameObject("CheaperRoot");
 	}
 
 	public void Dispose()
@@ -345,8 +343,6 @@ public class ResourcesAudioTests : IDisposable
 	[Fact]
 	public void DialogBackgroundsFollowTheProxy()
 	{
-		foreach (string name in new[] { "UIBgBlur", "UIBgAlpha", "UIBgNone" })
-			if (GameObject.Find(name) == null) new GameObject(name).AddComponent(Type.GetType(name + ", Game"));
 		Camera cam = new GameObject("UICamera").AddComponent<Camera>();
 		UIBgProxy.Init(cam, 5, 10f, new Vector2(1280, 720));
 		UIBgProxy.Set(UIDialogBgType.Black, 7, 20f);

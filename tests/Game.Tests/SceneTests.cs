@@ -87,7 +87,7 @@ public class SceneTests : IDisposable
 		};
 	}
 
-	/// <summary>Asset tables, pool configs, bundles; then the start scene's GameMain.</summary>
+	/// <summary>Asset tables, pool configs, bundles; then the start scene as the host loads it.</summary>
 	void Data()
 	{
 		File.WriteAllText(Res("Config/Assets/AssetPool_mark.json"), "{}");
@@ -112,8 +112,8 @@ public class SceneTests : IDisposable
 		Bundle("scene/level/town_01.ga", "town_01.unity", "level");
 		Bundle("effect/snow.ga", "snow.prefab", "snow\n  flakes: ParticleSystem\n");
 		ResCfgTools.Init();
+		Program.StartScene();
 		new GameObject("GameMain").AddComponent<GameMain>();
-		new GameObject("CheaperRoot");
 	}
 
 	void StartLua()
@@ -135,13 +135,6 @@ public class SceneTests : IDisposable
 	{
 		for (int i = 0; i < n; i++)
 			EngineLoop.RunFrame(dt);
-	}
-
-	static Camera MainCamera()
-	{
-		GameObject go = new GameObject("Main Camera");
-		go.tag = "MainCamera";
-		return go.AddComponent<Camera>();
 	}
 
 	static NodeChild Child(int index, int lightmap, bool offset)
@@ -263,7 +256,6 @@ public class SceneTests : IDisposable
 	{
 		Data();
 		StartLua();
-		MainCamera();
 		File.WriteAllBytes(Res("scene/lm/art_0_far.png"), Png);
 		File.WriteAllBytes(Res("scene/lm/art_1_far.png"), Png);
 		File.WriteAllBytes(Res("scene/lm/art_1_near.png"), Png);
@@ -311,7 +303,7 @@ public class SceneTests : IDisposable
 	{
 		Data();
 		StartLua();
-		Camera cam = MainCamera();
+		Camera cam = Camera.main;
 		ParticleSystem fountain = new GameObject("fountain").AddComponent<ParticleSystem>();
 		GameObject effects = new GameObject("effects") { tag = "SceneEffect" };
 		fountain.transform.SetParent(effects.transform);
@@ -338,8 +330,8 @@ public class SceneTests : IDisposable
 	{
 		Data();
 		StartLua();
-		Camera cam = MainCamera();
-		EnvironmentParticle env = cam.gameObject.AddComponent<EnvironmentParticle>();
+		Camera cam = Camera.main;
+		EnvironmentParticle env = cam.GetComponent<EnvironmentParticle>();
 		DateTime today = DateTime.Today;
 		string Day(int d) { return today.AddDays(d).ToString("yyyy-MM-dd"); }
 
