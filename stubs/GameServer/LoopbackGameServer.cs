@@ -29,13 +29,13 @@ namespace GameServer
 		private int openSessions;
 
 		/// <summary>
-		/// Listens on 127.0.0.1 at a free port; any username logs in with this token.
+		/// Listens on 127.0.0.1 at the port given, or a free one; any username logs in with this token.
 		/// </summary>
-		public LoopbackGameServer(byte[] token, ServerAttr attr)
+		public LoopbackGameServer(byte[] token, ServerAttr attr, int port = 0)
 		{
 			this.token = token;
 			this.attr = attr;
-			listener = new TcpListener(IPAddress.Loopback, 0);
+			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Thread t = new Thread(Accept);
 			t.IsBackground = true;
