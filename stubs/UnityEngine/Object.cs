@@ -342,9 +342,11 @@ namespace UnityEngine
             set
             {
                 if (isEnabled == value) return;
-                var before = go != null ? EngineLoop.ActiveBehaviours(go) : new HashSet<Behaviour>();
+                // A prefab asset's components (enabled=false in its text) run no lifecycle.
+                bool live = go != null && !go.isAsset;
+                var before = live ? EngineLoop.ActiveBehaviours(go) : new HashSet<Behaviour>();
                 isEnabled = value;
-                if (go != null) EngineLoop.ActivationChanged(go, before);
+                if (live) EngineLoop.ActivationChanged(go, before);
             }
         }
         public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
