@@ -74,6 +74,7 @@ namespace RealTimeAnim
             if (null == m_Res)
             {
                 UnityEngine.Debug.LogError("LoadCache was wrong, m_Res is null");
+                Loaded();
                 return;
             }
             if (m_Res.m_GOResSettings != null && m_Res.m_GOResSettings.Count > 0)

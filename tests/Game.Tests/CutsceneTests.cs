@@ -229,7 +229,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		var strings = new Dictionary<int, string>
 		{
 			{ 101, "actor/cutscene/intro.ga" }, { 102, "intro" }, { 103, "actor/npc/guard.ga" }, { 104, "guard" },
-			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" },
+			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" }, { 107, "actor/cutscene/nores.ga" }, { 108, "nores" },
 		};
 		File.WriteAllBytes(MakeDir(Path.Combine(config, "AssetCfg_id_byte.bytes")),
 			Table(w => Class(w, strings.Select(kv => new KeyValuePair<string, Action<BinaryWriter>>(kv.Key.ToString(), x => Str(x, kv.Value))))));
@@ -237,6 +237,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => Array(w, new[]
 		{
 			Row("actor/prefab/cutscene/intro", 102, 101), Row("actor/prefab/npc/guard", 104, 103), Row("actor/prefab/cutscene/broken", 106, 105),
+			Row("actor/prefab/cutscene/nores", 108, 107),
 		})));
 		File.WriteAllText(Path.Combine(config, "AssetPreLoadCfg.json"), "[]");
 		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
@@ -244,6 +245,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 			"\"" + i + "\":{\"InitMaxTimePerFrame\":0.02,\"FinalMaxTimePerFrame\":0.03,\"IncreaseTimePerFrame\":0.001,\"CheckStopCount\":4}")) + "}");
 		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro"));
 		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken"));
+		Bundle("actor/cutscene/nores.ga", "nores.prefab", "nores: RealTimeAnim.RT_AnimController\n");
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
 	}
 
@@ -312,13 +314,15 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 	[Fact]
 	public void PreloadCallsLuaBackAndSkipEndsTheCutscene()
 	{
-		// A cutscene whose prefab, model or add-on is missing still reports its load as done.
+		// A cutscene whose prefab, resource manager, model or add-on is missing still reports its
+		// load as done.
 		Run(@"
 			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/missing', 'Preloaded', 'missing')
+			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/nores', 'Preloaded', 'nores')
 			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/broken', 'Preloaded', 'broken')
 			RealTimeAnim.RT_Assist.PreLoadAnimResource(..., 'Preloaded', 'intro')", Intro);
-		FramesUntil(() => Calls().Length == 3, 40);
-		Assert.Equal(new[] { "Preloaded(broken)", "Preloaded(intro)", "Preloaded(missing)" }, Calls().OrderBy(c => c));
+		FramesUntil(() => Calls().Length == 4, 40);
+		Assert.Equal(new[] { "Preloaded(broken)", "Preloaded(intro)", "Preloaded(missing)", "Preloaded(nores)" }, Calls().OrderBy(c => c));
 		Run("Calls = {}");
 		Assert.NotNull(RT_ResManager.GetAnimResource(Intro));
 		Run("RealTimeAnim.RT_Assist.UnloadAnimResource('Actor/Prefab/Cutscene/broken')");
