@@ -57,6 +57,7 @@ public class CutsceneFields : MonoBehaviour
 		dialog.m_DialogID = 21;
 		dialog.m_IsClickNext = true;
 		Event<RT_CameraCut>(t, "Cut", 0.7f, 0).m_CameraIndex = 1;
+		Event<RT_CameraShakeEvent>(t, "Shake", 0.75f, 0);
 		RT_QTEEvent qte = Event<RT_QTEEvent>(t, "QTE", 0.8f, 3f);
 		qte.m_ID = 3;
 		qte.m_TimeScale = 0.25f;
@@ -100,6 +101,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
         Curtain: RT_CurtainEvent
         Dialog: RT_DialogEvent
         Cut: RT_CameraCut
+        Shake: RT_CameraShakeEvent
         QTE: RT_QTEEvent
         Shadow: RT_ShadowEvent
         Prefab: RT_ShowUIPrefab
@@ -258,6 +260,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 	[Fact]
 	public void CutscenePlaysItsTimelineOnTheStageAndTellsLua()
 	{
+		Camera uiCam = new GameObject("GUICamera").AddComponent<Camera>();
 		Run("RealTimeAnim.RT_Assist.PlayAnim(...)", Intro, player);
 		FramesUntil(() => Told("ShowBubble(0,11)"));
 		GameObject guard = GameObject.Find("guard");
@@ -280,8 +283,9 @@ CUTSCENE: RealTimeAnim.RT_AnimController, CutsceneFields
 		Assert.Equal(1.0, Run("return #Cameras")[0]);
 		Assert.Equal(true, Run("return RealTimeAnim.RT_Assist.OnDialogBoxClose()")[0]);
 
-		// The QTE slows time until Lua reports the tap.
+		// The shake after the cut shakes the cutscene's camera; the QTE slows time until Lua reports the tap.
 		FramesUntil(() => Told("ShowQTE(3,table)"));
+		Assert.True(camB.GetComponent<CameraShake>() != null && uiCam.GetComponent<CameraShake>() == null);
 		Frames(2);
 		Assert.Equal(0.25f, Time.timeScale);
 		Run("RealTimeAnim.RT_Assist.QTEEnd_UI()");
