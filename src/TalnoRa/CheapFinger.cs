@@ -49,8 +49,6 @@ namespace TalnoRa
 
         public List<Snapshot> Snapshots = new List<Snapshot>();
 
-        private GameObject curUIGameObject;
-
         private GameObject cur3DGameObject;
 
         public bool IsActive { get { return CheapTouch.Fingers.Contains(this); } }
@@ -99,20 +97,19 @@ namespace TalnoRa
         /// <summary>Whether a UI element is under the finger now.</summary>
         public bool IsOverGui { get { return RaycastUI(ScreenPosition) != null; } }
 
-        /// <summary>Whether GetHitInfo found a UI element under the finger.</summary>
-        public bool IsOverUI { get { return curUIGameObject != null; } }
+        public bool IsOverUI { get { return IsOverGui; } }
 
-        public GameObject CurUIGameObject { get { return curUIGameObject; } }
+        /// <summary>The topmost UI element under the finger now.</summary>
+        public GameObject CurUIGameObject { get { return RaycastUI(ScreenPosition); } }
 
         public GameObject Cur3DGameObject { get { return cur3DGameObject; } }
 
         /// <summary>
-        /// Finds what is under the finger: the topmost UI element, and the nearest collider within
-        /// distance along the camera's ray (the CheapTouch camera when none is given).
+        /// Finds the nearest collider under the finger within distance along the camera's ray (the
+        /// CheapTouch camera when none is given).
         /// </summary>
         public void GetHitInfo(float distance, Camera camera)
         {
-            curUIGameObject = RaycastUI(ScreenPosition);
             cur3DGameObject = null;
             camera = CheapTouch.GetCamera(camera);
             RaycastHit hit;

@@ -82,9 +82,19 @@ public class UITests : IDisposable
 		new GameObject("GameMain").AddComponent<CheapTouch>();
 		var downs = new List<Vector2>();
 		CheapTouch.OnFingerDown = f => downs.Add(f.ScreenPosition);
+		new GameObject("EventSystem").AddComponent<EventSystem>();
+		var canvas = new GameObject("canvas").AddComponent<Canvas>();
+		canvas.gameObject.AddComponent<GraphicRaycaster>();
+		var button = Control<Image>("button");
+		button.transform.SetParent(canvas.transform);
+		button.rectTransform.sizeDelta = new Vector2(50, 50);
+		button.rectTransform.position = new Vector3(100, 100, 0);
+		Lua("function CheapTouch.OnFingerDown(f) Over = { f.IsOverUI, f.CurUIGameObject } end");
 
-		// Two quick taps: a tap each, the second also a multi-tap.
+		// Two quick taps: a tap each, the second also a multi-tap. They land on the button, which
+		// Lua reads from the finger.
 		Mouse(100, 100, true);
+		Assert.Equal(new object[] { true, button.gameObject }, TestData.Run(lua, "return Over[1], Over[2]"));
 		Mouse(100, 100, false);
 		Mouse(100, 100, true);
 		Mouse(100, 100, false);
