@@ -424,7 +424,9 @@ public class GameMain : MonoBehaviour {
         if (LuaScriptMgr.Instance != null) {
             if (isPause) {
                 LuaScriptMgr.Instance.CallLuaFunction("GameMain.OnApplicationPause", isPause, 0);
+                CheapSystemInfoManager.Instance.OnAppPause();
             } else {
+                CheapSystemInfoManager.Instance.OnAppAwake();
                 // Seconds from the last pause to this resume; a 45 s pause gives 45.0. With no
                 // earlier pause, m_LogoutTime is DateTime.MinValue and the value is very large.
                 // DateTime.Now is local time, so clock changes shift it.

@@ -208,8 +208,17 @@ public class StartupJobsTests : StartChain
         Assert.Equal(true, Lua("GameMain.focused"));
         Assert.Null(Lua("GameMain.paused"));
 
+        // The tasks Lua registered for pause and wake run with them.
+        LuaRun(@"Ran = ''
+            function OnPause() Ran = Ran .. 'pause ' end
+            function OnWake() Ran = Ran .. 'wake' end
+            CheapUtil.Proxy.SystemInfoProxy.SetMobileDeviceAppPauseTask('OnPause')
+            CheapUtil.Proxy.SystemInfoProxy.SetMobileDeviceAppAwakeTask('OnWake')");
         main.gameObject.SendMessage("OnApplicationPause", true);
         Assert.Equal(true, Lua("GameMain.paused"));
+        Assert.Equal("pause ", Lua("Ran"));
+        main.gameObject.SendMessage("OnApplicationPause", false);
+        Assert.Equal("pause wake", Lua("Ran"));
     }
 
     [Fact]
