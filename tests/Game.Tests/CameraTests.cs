@@ -79,10 +79,18 @@ public class CameraTests : IDisposable
 		Near(new Vector3(14, 8, -1), cam.transform.position);
 		Assert.Equal(cam.transform.rotation, bar.transform.rotation);
 
-		// A limit area clamps the fixed zone; leaving it lets the camera go on.
-		CameraZoneLimit area = new GameObject("area").AddComponent<CameraZoneLimit>();
+		// The hero enters a scene collider: its limit area clamps the fixed zone; leaving the area
+		// lets the camera go on.
+		GameObject scene = new GameObject("area");
+		CameraZoneLimit area = scene.AddComponent<CameraZoneLimit>();
 		area.LimitRectSet(20, 20);
-		CameraProxy.ChangeLimitArea(area);
+		BoxCollider trigger = scene.AddComponent<BoxCollider>();
+		trigger.isTrigger = true;
+		trigger.size = new Vector3(40, 10, 40);
+		scene.AddComponent<SceneCollider>().area = area;
+		hero.gameObject.layer = LayerMask.NameToLayer("Hero");
+		hero.gameObject.AddComponent<BoxCollider>();
+		hero.gameObject.AddComponent<Rigidbody>();
 		Frames(90);
 		Near(new Vector3(10, 8, -1), cam.transform.position);
 		CameraProxy.LeaveLimitArea();
