@@ -337,6 +337,7 @@ public class SpriteRoot : MonoBehaviour
 
 		EndType = defaultEndType;
 		hasDestroy = true;
+		if (sdc != null) { UnityEngine.Object.Destroy(sdc); sdc = null; } // one use's turn leaves with it
 
 		//恢复渐进数据
 		if (!IsUIEffect)
