@@ -320,6 +320,7 @@ public class SpriteRoot : MonoBehaviour
 	{
 		if (sdc == null)
 			sdc = gameObject.AddComponent<SpriteDirControl>();
+		sdc.enabled = true;
 	}
 
 	public void RefreshPosAndResetDestroyTime(Vector3 pos)
@@ -337,7 +338,7 @@ public class SpriteRoot : MonoBehaviour
 
 		EndType = defaultEndType;
 		hasDestroy = true;
-		if (sdc != null) { UnityEngine.Object.Destroy(sdc); sdc = null; } // one use's turn leaves with it
+		if (sdc != null) sdc.enabled = false; // the turn is one use's: SetDesPos/SetDesTransform turn it on again
 
 		//恢复渐进数据
 		if (!IsUIEffect)

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Src.Framework.CheapUtil.Pather;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
+using static TestData;
 
 [Collection("Engine")]
 public class EffectTests : IDisposable
@@ -429,5 +431,43 @@ public class EffectTests : IDisposable
 		Assert.False(wave.enabled);
 		Assert.Null(camera.targetTexture);
 		Assert.Equal(new[] { camera }, main.GetComponentsInChildren<Camera>());
+	}
+}
+
+/// <summary>A sprite effect from the pool, used twice from Lua on the booted client.</summary>
+[Collection("Engine")]
+public class PooledEffectTests : StartChain
+{
+	static Action<BinaryWriter> Strings(params string[] pairs)
+	{
+		return w => Class(w, Enumerable.Range(0, pairs.Length / 2).Select(i =>
+			new KeyValuePair<string, Action<BinaryWriter>>(pairs[2 * i], x => Str(x, pairs[2 * i + 1]))));
+	}
+
+	[Fact]
+	public void ReusedEffectNoLongerTurnsToItsLastTarget()
+	{
+		string tables = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
+		File.WriteAllBytes(Path.Combine(tables, "AssetCfg_id_byte.bytes"), Table(Strings("1", "effect/hit.ga", "2", "Hit")));
+		File.WriteAllBytes(Path.Combine(tables, "AssetCfg_map_byte.bytes"),
+			Table(w => TestData.Array(w, new[] { Strings("n", "effect/prefab/hit", "a", "2", "p", "1", "s", "0") })));
+		Bundle("effect/hit.ga", "Hit.prefab", "Hit: SpriteRoot, SpriteDestroyBase\n");
+		Boot();
+
+		// Turned to a target in its first use, and placed elsewhere in its next.
+		object[] r = Run(LuaScriptMgr.Instance, @"
+			local pool, at = CheapUtil.Cheaper.CheaperPoolManager.Instance, { x = 0, y = 0, z = 0 }
+			local first = pool:SynGet('effect/prefab/hit', 3):GetComponent('SpriteRoot')
+			first:InitForCommon(1, nil, at, nil, at, false)
+			first:SetDesPos({ x = 1, y = 0, z = 0 })
+			first:LifeOver()
+			at = { x = 0, y = 0, z = 10 }
+			local again = pool:SynGet('effect/prefab/hit', 3):GetComponent('SpriteRoot')
+			again:InitForCommon(2, nil, at, nil, at, false)
+			return first, again");
+		Assert.Same(r[0], r[1]);
+		EngineLoop.RunFrame(1f / 30f);
+		Vector3 facing = ((SpriteRoot)r[1]).transform.forward;
+		Assert.True(facing == Vector3.right, "facing " + facing);
 	}
 }
