@@ -40,6 +40,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
         Curtain: RT_CurtainEvent(firingTime=0.3; duration=0.1)
         Dialog: RT_DialogEvent(firingTime=0.6; m_DialogID=21; m_IsClickNext=true)
         Cut: RT_CameraCut(firingTime=0.7; m_CameraIndex=1)
+        Shake: RT_CameraShakeEvent(firingTime=0.75)
         QTE: RT_QTEEvent(firingTime=0.8; duration=3; m_ID=3; m_TimeScale=0.25)
         Shadow: RT_ShadowEvent(firingTime=1; m_CharID=Player)
         Prefab: RT_ShowUIPrefab(firingTime=1.2; duration=0.2; m_PrefabID=5)
@@ -170,7 +171,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		var strings = new Dictionary<int, string>
 		{
 			{ 101, "actor/cutscene/intro.ga" }, { 102, "intro" }, { 103, "actor/npc/guard.ga" }, { 104, "guard" },
-			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" },
+			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" }, { 107, "actor/cutscene/nores.ga" }, { 108, "nores" },
 		};
 		File.WriteAllBytes(MakeDir(Path.Combine(config, "AssetCfg_id_byte.bytes")),
 			Table(w => Class(w, strings.Select(kv => new KeyValuePair<string, Action<BinaryWriter>>(kv.Key.ToString(), x => Str(x, kv.Value))))));
@@ -178,6 +179,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => Array(w, new[]
 		{
 			Row("actor/prefab/cutscene/intro", 102, 101), Row("actor/prefab/npc/guard", 104, 103), Row("actor/prefab/cutscene/broken", 106, 105),
+			Row("actor/prefab/cutscene/nores", 108, 107),
 		})));
 		File.WriteAllText(Path.Combine(config, "AssetPreLoadCfg.json"), "[]");
 		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
@@ -186,6 +188,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro").Replace("RESOURCES", Guard + ")"));
 		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken").Replace("RESOURCES",
 			"(m_ID=nobody; m_ResPath=Actor/Prefab/Npc/nobody); " + Guard + "; m_AddOnes=[(m_ResPath=Effect/Prefab/none)])"));
+		Bundle("actor/cutscene/nores.ga", "nores.prefab", "nores: RealTimeAnim.RT_AnimController\n");
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
 	}
 
@@ -198,6 +201,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 	[Fact]
 	public void CutscenePlaysItsTimelineOnTheStageAndTellsLua()
 	{
+		Camera uiCam = new GameObject("GUICamera").AddComponent<Camera>();
 		Run("RealTimeAnim.RT_Assist.PlayAnim(...)", Intro, player);
 		FramesUntil(() => Told("ShowBubble(0,11)"));
 		GameObject guard = GameObject.Find("guard");
@@ -220,8 +224,9 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Assert.Equal(1.0, Run("return #Cameras")[0]);
 		Assert.Equal(true, Run("return RealTimeAnim.RT_Assist.OnDialogBoxClose()")[0]);
 
-		// The QTE slows time until Lua reports the tap.
+		// The shake after the cut shakes the cutscene's camera; the QTE slows time until Lua reports the tap.
 		FramesUntil(() => Told("ShowQTE(3,table)"));
+		Assert.True(camB.GetComponent<CameraShake>() != null && uiCam.GetComponent<CameraShake>() == null);
 		Frames(2);
 		Assert.Equal(0.25f, Time.timeScale);
 		Run("RealTimeAnim.RT_Assist.QTEEnd_UI()");
@@ -254,13 +259,15 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 	[Fact]
 	public void PreloadCallsLuaBackAndSkipEndsTheCutscene()
 	{
-		// A cutscene whose prefab, model or add-on is missing still reports its load as done.
+		// A cutscene whose prefab, resource manager, model or add-on is missing still reports its
+		// load as done.
 		Run(@"
 			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/missing', 'Preloaded', 'missing')
+			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/nores', 'Preloaded', 'nores')
 			RealTimeAnim.RT_Assist.PreLoadAnimResource('Actor/Prefab/Cutscene/broken', 'Preloaded', 'broken')
 			RealTimeAnim.RT_Assist.PreLoadAnimResource(..., 'Preloaded', 'intro')", Intro);
-		FramesUntil(() => Calls().Length == 3, 40);
-		Assert.Equal(new[] { "Preloaded(broken)", "Preloaded(intro)", "Preloaded(missing)" }, Calls().OrderBy(c => c));
+		FramesUntil(() => Calls().Length == 4, 40);
+		Assert.Equal(new[] { "Preloaded(broken)", "Preloaded(intro)", "Preloaded(missing)", "Preloaded(nores)" }, Calls().OrderBy(c => c));
 		Run("Calls = {}");
 		Assert.NotNull(RT_ResManager.GetAnimResource(Intro));
 		Run("RealTimeAnim.RT_Assist.UnloadAnimResource('Actor/Prefab/Cutscene/broken')");
