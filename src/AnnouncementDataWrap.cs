@@ -51,23 +51,7 @@ public class AnnouncementDataWrap
 
 	static AnnouncementData Self(IntPtr L, string name)
 	{
-		AnnouncementData obj = (AnnouncementData)LuaScriptMgr.GetLuaObject(L, 1);
-
-		if (obj == null)
-		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
-
-			if (types == LuaTypes.LUA_TTABLE)
-			{
-				LuaDLL.luaL_error(L, "unknown member name " + name);
-			}
-			else
-			{
-				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
-			}
-		}
-
-		return obj;
+		return LuaWrapSelf.Get<AnnouncementData>(L, name);
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -38,23 +38,7 @@ public class ComponentWrap
 
 	static UnityEngine.Component Self(IntPtr L, string name)
 	{
-		UnityEngine.Component obj = (UnityEngine.Component)LuaScriptMgr.GetLuaObject(L, 1);
-
-		if (obj == null)
-		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
-
-			if (types == LuaTypes.LUA_TTABLE)
-			{
-				LuaDLL.luaL_error(L, "unknown member name " + name);
-			}
-			else
-			{
-				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
-			}
-		}
-
-		return obj;
+		return LuaWrapSelf.Get<UnityEngine.Component>(L, name);
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

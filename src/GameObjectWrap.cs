@@ -50,23 +50,7 @@ public class GameObjectWrap
 
 	static UnityEngine.GameObject Self(IntPtr L, string name)
 	{
-		UnityEngine.GameObject obj = (UnityEngine.GameObject)LuaScriptMgr.GetLuaObject(L, 1);
-
-		if (obj == null)
-		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
-
-			if (types == LuaTypes.LUA_TTABLE)
-			{
-				LuaDLL.luaL_error(L, "unknown member name " + name);
-			}
-			else
-			{
-				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
-			}
-		}
-
-		return obj;
+		return LuaWrapSelf.Get<UnityEngine.GameObject>(L, name);
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

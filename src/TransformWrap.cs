@@ -40,23 +40,7 @@ public class TransformWrap
 
 	static UnityEngine.Transform Self(IntPtr L, string name)
 	{
-		UnityEngine.Transform obj = (UnityEngine.Transform)LuaScriptMgr.GetLuaObject(L, 1);
-
-		if (obj == null)
-		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
-
-			if (types == LuaTypes.LUA_TTABLE)
-			{
-				LuaDLL.luaL_error(L, "unknown member name " + name);
-			}
-			else
-			{
-				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
-			}
-		}
-
-		return obj;
+		return LuaWrapSelf.Get<UnityEngine.Transform>(L, name);
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -44,59 +44,38 @@ public class UIScriptWrap
 		LuaScriptMgr.RegisterLib(L, "UIScript.ElementItem", typeof(ElementItem), new LuaMethod[0], itemFields, typeof(object));
 	}
 
-	static T Self<T>(IntPtr L, string name) where T : class
-	{
-		T obj = LuaScriptMgr.GetLuaObject(L, 1) as T;
-
-		if (obj == null || (obj is UnityEngine.Object && (obj as UnityEngine.Object) == null))
-		{
-			LuaTypes types = LuaDLL.lua_type(L, 1);
-
-			if (types == LuaTypes.LUA_TTABLE)
-			{
-				LuaDLL.luaL_error(L, "unknown member name " + name);
-			}
-			else
-			{
-				LuaDLL.luaL_error(L, "attempt to index " + name + " on a nil value");
-			}
-		}
-
-		return obj;
-	}
-
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Prefab(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, Self<UIScript>(L, "Prefab").Prefab);
+		LuaScriptMgr.Push(L, LuaWrapSelf.Get<UIScript>(L, "Prefab").Prefab);
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_PrefabScriptName(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, Self<UIScript>(L, "PrefabScriptName").PrefabScriptName);
+		LuaScriptMgr.Push(L, LuaWrapSelf.Get<UIScript>(L, "PrefabScriptName").PrefabScriptName);
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Element(IntPtr L)
 	{
-		LuaScriptMgr.PushArray(L, Self<UIScript>(L, "Element").Element.ToArray());
+		LuaScriptMgr.PushArray(L, LuaWrapSelf.Get<UIScript>(L, "Element").Element.ToArray());
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_key(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, Self<ElementItem>(L, "key").key);
+		LuaScriptMgr.Push(L, LuaWrapSelf.Get<ElementItem>(L, "key").key);
 		return 1;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_value(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, Self<ElementItem>(L, "value").value);
+		LuaScriptMgr.Push(L, LuaWrapSelf.Get<ElementItem>(L, "value").value);
 		return 1;
 	}
 
