@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Src.Framework.CheapUtil.Pather;
@@ -438,19 +437,10 @@ public class EffectTests : IDisposable
 [Collection("Engine")]
 public class PooledEffectTests : StartChain
 {
-	static Action<BinaryWriter> Strings(params string[] pairs)
-	{
-		return w => Class(w, Enumerable.Range(0, pairs.Length / 2).Select(i =>
-			new KeyValuePair<string, Action<BinaryWriter>>(pairs[2 * i], x => Str(x, pairs[2 * i + 1]))));
-	}
-
 	[Fact]
 	public void ReusedEffectNoLongerTurnsToItsLastTarget()
 	{
-		string tables = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
-		File.WriteAllBytes(Path.Combine(tables, "AssetCfg_id_byte.bytes"), Table(Strings("1", "effect/hit.ga", "2", "Hit")));
-		File.WriteAllBytes(Path.Combine(tables, "AssetCfg_map_byte.bytes"),
-			Table(w => TestData.Array(w, new[] { Strings("n", "effect/prefab/hit", "a", "2", "p", "1", "s", "0") })));
+		AssetTables("effect/prefab/hit", "effect/hit.ga", "Hit");
 		Bundle("effect/hit.ga", "Hit.prefab", "Hit: SpriteRoot, SpriteDestroyBase\n");
 		Boot();
 

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static TestData;
@@ -12,18 +9,10 @@ using static TestData;
 [Collection("Engine")]
 public class LuaReachTests : StartChain
 {
-    static KeyValuePair<string, Action<BinaryWriter>> Pair(string key, string value)
-    {
-        return new KeyValuePair<string, Action<BinaryWriter>>(key, w => Str(w, value));
-    }
-
     [Fact]
     public void LuaPlaysAPooledEffectThroughItsComponent()
     {
-        string tables = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
-        File.WriteAllBytes(Path.Combine(tables, "AssetCfg_id_byte.bytes"), Table(w => Class(w, new[] { Pair("1", "effect/hit.ga"), Pair("2", "Hit") })));
-        File.WriteAllBytes(Path.Combine(tables, "AssetCfg_map_byte.bytes"), Table(w => TestData.Array(w, new Action<BinaryWriter>[]
-            { x => Class(x, new[] { Pair("n", "effect/prefab/hit"), Pair("a", "2"), Pair("p", "1"), Pair("s", "0") }) })));
+        AssetTables("effect/prefab/hit", "effect/hit.ga", "Hit");
         Bundle("effect/hit.ga", "Hit.prefab", "Hit: SpriteRoot, SpriteDestroyBase\n");
         Boot();
 

@@ -20,11 +20,7 @@ public class StartSceneTests : StartChain
         // A level in a bundle that the asset tables name: its root tagged for the light maps, one
         // part with its own offset switched off; the art config and the light map it names.
         string res = Path.Combine(Application.dataPath, "Resources");
-        string[] row = { "n", "scene/level/dock", "a", "2", "p", "1", "s", "0" };
-        File.WriteAllBytes(Path.Combine(res, "Config", "Assets", "AssetCfg_id_byte.bytes"),
-            Table(w => Class(w, new Dictionary<string, Action<BinaryWriter>> { { "1", x => Str(x, "scene/level/dock.ga") }, { "2", x => Str(x, "dock") } })));
-        File.WriteAllBytes(Path.Combine(res, "Config", "Assets", "AssetCfg_map_byte.bytes"), Table(w => Array(w, new Action<BinaryWriter>[]
-            { x => Class(x, Enumerable.Range(0, 4).Select(i => new KeyValuePair<string, Action<BinaryWriter>>(row[2 * i], y => Str(y, row[2 * i + 1])))) })));
+        AssetTables("scene/level/dock", "scene/level/dock.ga", "dock");
         Bundle("scene/level/dock.ga", "dock.prefab",
             "dock #LightmapRootObj\n  rock: MeshRenderer\n  pier: MeshRenderer, SceneOffsetEnable(enabled=false)\n  bridge: MeshRenderer, SceneOffsetEnable\n");
         File.WriteAllBytes(MakeDir(Path.Combine(res, "scene", "lm", "dock_far.png")), new Texture2D(1, 1).EncodeToPNG());

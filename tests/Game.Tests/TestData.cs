@@ -54,6 +54,21 @@ static class TestData
         foreach (var kv in list) { w.Write(kv.Key); kv.Value(w); }
     }
 
+    /// <summary>A class of string values: key, value, key, value, ...</summary>
+    public static Action<BinaryWriter> Strings(params string[] pairs)
+    {
+        return w => Class(w, Enumerable.Range(0, pairs.Length / 2).Select(i =>
+            new KeyValuePair<string, Action<BinaryWriter>>(pairs[2 * i], x => Str(x, pairs[2 * i + 1]))));
+    }
+
+    /// <summary>The asset tables naming one pooled path, its bundle under StreamingAssets and its asset in the bundle.</summary>
+    public static void AssetTables(string path, string bundle, string asset)
+    {
+        string tables = Path.Combine(Application.dataPath, "Resources", "Config", "Assets");
+        File.WriteAllBytes(Path.Combine(tables, "AssetCfg_id_byte.bytes"), Table(Strings("1", bundle, "2", asset)));
+        File.WriteAllBytes(Path.Combine(tables, "AssetCfg_map_byte.bytes"), Table(w => Array(w, new[] { Strings("n", path, "a", "2", "p", "1", "s", "0") })));
+    }
+
     /// <summary>Runs a Lua chunk with arguments under pcall; answers its results, or throws with Lua's error.</summary>
     public static object[] Run(LuaScriptMgr mgr, string code, params object[] args)
     {
