@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: Resources, TextAsset and AssetBundle. Resources read the files
 // under Application.dataPath/Resources; an asset bundle is a zip of such files. Text files become
-// TextAssets; a ".prefab" file is a plain text description of a GameObject hierarchy:
+// TextAssets; a ".controller" file, whatever it holds, a RuntimeAnimatorController named after it;
+// a ".prefab" file is a plain text description of a GameObject hierarchy:
 //
 //   Name #Tag: Component(field=value; field=value), Component
 //     Child: Component
@@ -13,10 +14,13 @@
 // type asks: numbers, true/false, enum names, strings (in "quotes" when they hold ; , ( ) [ ]);
 // vectors, quaternions, colours, rects and curve keys as comma lists (1, 0, 2.5); an object or
 // component of the same prefab by its path below the root, as Transform.Find takes it ("." is the
-// root, null is none), the component being the field's type on that object; an AnimationCurve as
-// the list of its keys (time, value[, inTangent, outTangent]); a serializable class as
-// (field=value; ...); arrays and lists as [item; item]. Values are set once all the lines are
-// built, so a path may name a later line.
+// root, null is none), the component being the field's type on that object; an engine asset
+// (texture, sprite, animator controller) that names no object of the prefab by its Resources path
+// (RawImage(texture=UI/card)); an AnimationCurve as the list of its keys (time, value[, inTangent,
+// outTangent]); a UnityEvent as the list of its persistent calls, each a public method without
+// arguments on a component of the prefab, path>Component.Method (Button(onClick=[.>UIBg.ShowBg]));
+// a serializable class as (field=value; ...); arrays and lists as [item; item]. Values are set once
+// all the lines are built, so a path may name a later line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +29,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -209,6 +214,7 @@ namespace UnityEngine
             ext = ext.ToLowerInvariant();
             Object asset = null;
             if (ext == ".prefab") asset = Prefab.Build(name, AssetFiles.Decode(data));
+            else if (ext == ".controller") asset = new RuntimeAnimatorController { name = name };
             else if (textExtensions.Contains(ext)) asset = new TextAsset(name, data);
             else asset = ConvertMedia(name, ext, data, type, false);
             if (asset == null) return null;
@@ -300,8 +306,21 @@ namespace UnityEngine
             {
                 if (text == "null") return null;
                 Transform found = text == "." ? root : root.Find(text);
+                if (found == null && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Resources.Load(text, type)
+                    ?? throw new InvalidDataException("Prefab " + root.name + ": no object or asset " + text);
                 if (found == null) throw new InvalidDataException("Prefab " + root.name + ": no object " + text);
                 return type == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(type);
+            }
+            if (typeof(UnityEventBase).IsAssignableFrom(type))
+            {
+                var e = (UnityEventBase)Activator.CreateInstance(type);
+                foreach (string call in Split(Inner(text), ';'))
+                {
+                    int to = call.IndexOf('>'), dot = call.LastIndexOf('.');
+                    object target = Value(call.Substring(0, to), FindType(call.Substring(to + 1, dot - to - 1)), root);
+                    e.persistentCalls.Add((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, call.Substring(dot + 1)));
+                }
+                return e;
             }
             if (type == typeof(AnimationCurve)) return new AnimationCurve((Keyframe[])Value(text, typeof(Keyframe[]), root));
             Type item = type.IsArray ? type.GetElementType()

@@ -1,5 +1,5 @@
-// Stands in for the Unity engine: UnityAction and UnityEvent. Listeners added from code are kept
-// in order and really called by Invoke.
+// Stands in for the Unity engine: UnityAction and UnityEvent. Invoke really calls the persistent
+// calls a prefab lists, then the listeners added from code, in order.
 using System;
 using System.Collections.Generic;
 
@@ -14,11 +14,13 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         readonly List<Delegate> listeners = new List<Delegate>();
+        internal readonly List<UnityAction> persistentCalls = new List<UnityAction>();
 
         protected void Add(Delegate call) { if (call != null) listeners.Add(call); }
         protected void Remove(Delegate call) { listeners.Remove(call); }
         /// <summary>A copy, so a listener may add or remove listeners while the event runs.</summary>
         protected Delegate[] Listeners() { return listeners.ToArray(); }
+        protected void InvokePersistent() { foreach (UnityAction a in persistentCalls) a(); }
         public void RemoveAllListeners() { listeners.Clear(); }
     }
 
@@ -27,7 +29,7 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction call) { Add(call); }
         public void RemoveListener(UnityAction call) { Remove(call); }
-        public void Invoke() { foreach (UnityAction a in Listeners()) a(); }
+        public void Invoke() { InvokePersistent(); foreach (UnityAction a in Listeners()) a(); }
     }
 
     [Serializable]
@@ -35,6 +37,6 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) { Add(call); }
         public void RemoveListener(UnityAction<T0> call) { Remove(call); }
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in Listeners()) a(arg0); }
+        public void Invoke(T0 arg0) { InvokePersistent(); foreach (UnityAction<T0> a in Listeners()) a(arg0); }
     }
 }

@@ -433,8 +433,8 @@ namespace UnityEngine
 
         /// <summary>
         /// The fields Instantiate copies: all of an engine type's state; of a script, as Unity
-        /// serializes them, the public or [SerializeField] fields of serializable types (the
-        /// others keep the values the new instance's initializers give).
+        /// serializes them, the public or [SerializeField] fields of serializable types and
+        /// UnityEvents (the others keep the values the new instance's initializers give).
         /// </summary>
         static bool Serialized(FieldInfo f)
         {
@@ -445,14 +445,22 @@ namespace UnityEngine
             if (type.IsArray) type = type.GetElementType();
             else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) type = type.GetGenericArguments()[0];
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || type.IsValueType
-                || typeof(Object).IsAssignableFrom(type) || (type.IsClass && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && !type.IsGenericType);
+                || typeof(Object).IsAssignableFrom(type) || typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(type)
+                || (type.IsClass && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && !type.IsGenericType);
         }
 
         static object CopyValue(object value, Dictionary<Object, Object> map, int depth = 0)
         {
             if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : value;
-            // Listeners added at run time are not serialized, so a copy starts with none.
-            if (value is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(value.GetType());
+            // Listeners added at run time are not serialized, so a copy starts with none; its
+            // persistent calls go to the copy's components.
+            if (value is UnityEngine.Events.UnityEventBase e)
+            {
+                var copy = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(value.GetType());
+                foreach (var a in e.persistentCalls)
+                    copy.persistentCalls.Add((UnityEngine.Events.UnityAction)Delegate.CreateDelegate(a.GetType(), CopyValue(a.Target, map), a.Method));
+                return copy;
+            }
             if (value != null && depth < 8 && value.GetType().IsClass && !(value is string) && value.GetType().IsSerializable
                 && !value.GetType().IsGenericType && !(value is Array) && !(value is Delegate) && value.GetType().Assembly != typeof(Object).Assembly)
             {
