@@ -100,15 +100,8 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		mainCam = new GameObject("Main Camera").AddComponent<Camera>();
 		mainCam.tag = "MainCamera";
 		mainCam.gameObject.AddComponent<AudioListener>();
-		player = new GameObject("1_player");
-		player.AddComponent<NavMeshAgent>();
-		player.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { name = "1_player_normal" };
-		GameObject body = new GameObject("Body");
-		body.transform.SetParent(player.transform);
-		playerShadow = new GameObject("shadow");
-		playerShadow.transform.SetParent(body.transform);
-		playerShadow.AddComponent<MeshRenderer>();
-		body.AddComponent<Body>().BlackShadow = playerShadow.transform;
+		player = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Actor/Prefab/Player/1_player"));
+		playerShadow = player.transform.Find("Body/shadow").gameObject;
 	}
 
 	public void Dispose()
@@ -190,6 +183,11 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 			"(m_ID=nobody; m_ResPath=Actor/Prefab/Npc/nobody); " + Guard + "; m_AddOnes=[(m_ResPath=Effect/Prefab/none)])"));
 		Bundle("actor/cutscene/nores.ga", "nores.prefab", "nores: RealTimeAnim.RT_AnimController\n");
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
+		// The player's Animator holds its controller asset, by its Resources path.
+		string actor = Path.Combine(Application.dataPath, "Resources", "Actor");
+		File.WriteAllText(MakeDir(Path.Combine(actor, "Anim", "1_player_normal.controller")), "");
+		File.WriteAllText(MakeDir(Path.Combine(actor, "Prefab", "Player", "1_player.prefab")),
+			"1_player: NavMeshAgent, Animator(runtimeAnimatorController=Actor/Anim/1_player_normal)\n  Body: Body(BlackShadow=Body/shadow)\n    shadow: MeshRenderer\n");
 	}
 
 	static Action<BinaryWriter> Row(string key, int asset, int bundle)

@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 using static TestData;
 
@@ -25,6 +27,25 @@ public class LuaReachTests : StartChain
             CheapUtil.Cheaper.CheaperPoolManager.Instance:Get('effect/prefab/hit.ga', 'OnPooled', 7, 3)");
 
         RunUntil(() => Lua("Ended") is double key && key == 7);
+    }
+
+    [Fact]
+    public void ClickOnAPooledButtonShakesThePanelItsPrefabNames()
+    {
+        AssetTables("ui/prefab/panel", "ui/panel.ga", "Panel");
+        Bundle("ui/panel.ga", "Panel.prefab", "Panel: RectTransform, UIShakeScript(m_ShakePfb=.; m_Number=3)\n" +
+            "  ok: RectTransform, Image, Button(onClick=[.>UIShakeScript.PfbShake])\n");
+        Boot();
+
+        Run(LuaScriptMgr.Instance, @"
+            function OnPooled(key, go) Ok = go.transform:Find('ok'):GetComponent('Button') end
+            CheapUtil.Cheaper.CheaperPoolManager.Instance:Get('ui/prefab/panel.ga', 'OnPooled', 1, 3)");
+        RunUntil(() => Lua("Ok") is Button);
+
+        var ok = (Button)Lua("Ok");
+        ok.OnPointerClick(new PointerEventData(null));
+        Assert.NotEqual(Vector2.zero, ((RectTransform)ok.transform.parent).anchoredPosition);
+        RunUntil(() => ((RectTransform)ok.transform.parent).anchoredPosition == Vector2.zero, 3);
     }
 
     [Fact]
