@@ -145,13 +145,13 @@ namespace RealTimeAnim
         {
             #region 加载
 
-            if (m_Res.State == (int)RT_ResManager.LoadState.Non)
+            if (m_Res != null && m_Res.State == (int)RT_ResManager.LoadState.Non)
             {
                 m_Res.Load(this);
             }
             // Waits while the state is at or below Loading, so it relies on the LoadState values
             // being ordered.
-            while (m_Res.State <= (int)RT_ResManager.LoadState.Loading)
+            while (m_Res != null && m_Res.State <= (int)RT_ResManager.LoadState.Loading)
             {
                 yield return null;
             }
@@ -220,7 +220,10 @@ namespace RealTimeAnim
 
             yield return null;
 
-            m_Res.OnAnimaFinish();
+            if (m_Res != null)
+            {
+                m_Res.OnAnimaFinish();
+            }
 
             yield return null;
 
