@@ -322,14 +322,13 @@ public class PhotoHeaderControl : MonoBehaviour
     /// <param name="ID">图片命名(字典查找key)</param>
     public bool UpLoadCutPhotoByID(string ID, string roleID, string callbackFun)
     {
-        // The ID and callback go into static fields before the lookup. A later call overwrites
-        // them, so SetImageByUrl reports under the latest ID. A missing ID returns false and
-        // reports result 0 at once.
-        SetUploadID(ID);
-        SetUploadCallBackFun(callbackFun);
-
+        // The ID and callback go into static fields once the ID is found. A later upload
+        // overwrites them, so SetImageByUrl reports under the latest upload's ID. A missing ID
+        // returns false and reports result 0 at once.
         if (PhotoCutDict.ContainsKey(ID))
         {
+            SetUploadID(ID);
+            SetUploadCallBackFun(callbackFun);
             byte[] photoBytes = PhotoCutDict[ID];
             SetUploadPhotoBytes(photoBytes);
             SetUploadRoleID(roleID);

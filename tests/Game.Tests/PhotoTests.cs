@@ -90,6 +90,26 @@ public class PhotoTests : IDisposable
 	}
 
 	[Fact]
+	public void RefusedCallDuringAnUploadLeavesTheUploadsKey()
+	{
+		server.Put("upload", server.Root + "pics/b.jpg");
+		AndroidChannel.picture = Picture(2, 2);
+		TestData.Run(lua, @"Header, Up = UnityEngine.GameObject.Find('GameMain'):GetComponent('PhotoHeaderControl'), {}
+			function PhotoShown(sprite, h, w, key) Key = key end
+			function Uploaded(id, result, url) Up[#Up + 1] = id .. ',' .. result end
+			Header:SetUploadInfo(..., 'app1', 'key1')
+			Header:GetPhotoAndCutByType(1, false, 300, 300, 80, 'PhotoShown')", server.Root + "upload");
+		EngineLoop.RunFrame();
+
+		// The server answers only after the refused call.
+		lock (server.Requests)
+			Lua("Header:UpLoadCutPhotoByID(Key, 'role9', 'Uploaded') Header:UpLoadCutPhotoByID('', 'role9', 'Uploaded')");
+		RunFramesUntil(() => (double)Lua("return #Up") == 2);
+
+		Assert.Equal(Lua("return ',0;' .. Key .. ',2'"), Lua("return table.concat(Up, ';')"));
+	}
+
+	[Fact]
 	public void CloudPhotoIsCachedUnderItsFileName()
 	{
 		server.Put("x/c.jpg", Picture(2, 2));
