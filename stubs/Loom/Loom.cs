@@ -18,16 +18,15 @@ public static class Loom
 
     public static Thread StartSingleThread(ThreadStart targetMethod, System.Threading.ThreadPriority priority = System.Threading.ThreadPriority.Normal, bool autoStartThread = true)
     {
-        MainThreadDispatcher.Init();
-        var thread = new Thread(targetMethod) { Priority = priority, IsBackground = true };
-        if (autoStartThread) thread.Start();
-        return thread;
+        return StartSingleThread(o => targetMethod(), null, priority, autoStartThread);
     }
 
+    /// <summary>An exception that ends the thread is logged, as a Unity player does, and the program goes on.</summary>
     public static Thread StartSingleThread(ParameterizedThreadStart targetMethod, object argument, System.Threading.ThreadPriority priority = System.Threading.ThreadPriority.Normal, bool autoStartThread = true)
     {
         MainThreadDispatcher.Init();
-        var thread = new Thread(targetMethod) { Priority = priority, IsBackground = true };
+        var thread = new Thread(o => { try { targetMethod(o); } catch (Exception e) when (!(e is ThreadAbortException)) { Debug.LogException(e); } })
+            { Priority = priority, IsBackground = true };
         if (autoStartThread) thread.Start(argument);
         return thread;
     }
