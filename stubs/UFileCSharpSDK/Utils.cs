@@ -24,13 +24,13 @@ namespace UFileCSharpSDK
             req.ContentLength = new FileInfo(file).Length;
         }
 
-        /// <summary>Writes the file into the request's body.</summary>
+        /// <summary>Writes the file into the request's body, as many bytes as the request declares.</summary>
         public static void CopyFile(HttpWebRequest req, string file)
         {
             using (FileStream fs = File.OpenRead(file))
             using (Stream body = req.GetRequestStream())
             {
-                CopyNBit(body, fs, fs.Length);
+                CopyNBit(body, fs, req.ContentLength);
             }
         }
 
