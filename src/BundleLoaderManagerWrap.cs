@@ -10,6 +10,8 @@ public class BundleLoaderManagerWrap
         new LuaMethod("GetSync", new LuaCSFunction(GetSync)),
         new LuaMethod("Recycle", new LuaCSFunction(Recycle)),
         new LuaMethod("Cancel", new LuaCSFunction(Cancel)),
+        new LuaMethod("Pause", new LuaCSFunction(Pause)),
+        new LuaMethod("Resume", new LuaCSFunction(Resume)),
         new LuaMethod("New", new LuaCSFunction(_CreateBundleLoaderManager)),
         new LuaMethod("GetClassType", new LuaCSFunction(GetClassType)),
     };
@@ -128,6 +130,24 @@ public class BundleLoaderManagerWrap
         BundleLoaderManager manager = LuaScriptMgr.GetNetObject<BundleLoaderManager>(L, 1);
         string bundle = LuaScriptMgr.GetLuaString(L, 2);
         manager.Cancel(bundle);
+        return 0;
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int Pause(IntPtr L)
+    {
+        LuaScriptMgr.CheckArgsCount(L, 2);
+        BundleLoaderManager manager = LuaScriptMgr.GetNetObject<BundleLoaderManager>(L, 1);
+        manager.Pause(LuaScriptMgr.GetLuaString(L, 2));
+        return 0;
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int Resume(IntPtr L)
+    {
+        LuaScriptMgr.CheckArgsCount(L, 2);
+        BundleLoaderManager manager = LuaScriptMgr.GetNetObject<BundleLoaderManager>(L, 1);
+        manager.Resume(LuaScriptMgr.GetLuaString(L, 2));
         return 0;
     }
 }

@@ -62,8 +62,7 @@ public class UIObjectWrap
 			}
 		}
 
-		// The list is pushed with PushObject, not PushArray.
-		LuaScriptMgr.PushObject(L, obj.ObjList);
+		LuaScriptMgr.PushArray(L, obj.ObjList.ToArray());
 		return 1;
 	}
 

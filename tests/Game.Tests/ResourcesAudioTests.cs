@@ -97,7 +97,7 @@ public class ResourcesAudioTests : IDisposable
 		File.WriteAllBytes(MakeDir(Path.Combine(Application.dataPath, "Resources", "ui", "tex", "bg.png")), Png);
 		File.WriteAllBytes(MakeDir(Path.Combine(Application.dataPath, "Resources", "sfx", "beep.wav")), new byte[16]);
 		// Bundles.
-		Bundle("ui/panel.ga", "Panel.prefab", "Panel\n  Title: Transform\n");
+		Bundle("ui/panel.ga", "Panel.prefab", "Panel: UIObject(ObjList=[Title; .])\n  Title: Transform\n");
 		Bundle("effect/hit.ga", "Hit.prefab", "Hit\n");
 		Bundle("common/shared.ga", "shared.txt", "shared");
 		Bundle("ui/atlas/icons.ga", "icons.png", Png, "star.png", Png, "moon.png", Png);
@@ -149,14 +149,18 @@ public class ResourcesAudioTests : IDisposable
 	{
 		Lua(@"Loaded = {}
 			function OnLoaded(key, asset, assetType) Loaded[#Loaded + 1] = { key, asset, assetType } end
-			CheapUtil.Cheaper.BundleLoaderManager.Instance:GetAsync('ui/prefab/panel.ga', 'OnLoaded', 7, 4)");
+			CheapUtil.Cheaper.BundleLoaderManager.Instance:GetAsync('ui/prefab/panel.ga', 'OnLoaded', 7, 4)
+			CheapUtil.Cheaper.BundleLoaderManager.Instance:Pause('ui/prefab/panel')");
+		Frames(3);
 		Assert.Equal(0.0, Lua("return #Loaded")[0]);
+		Lua("CheapUtil.Cheaper.BundleLoaderManager.Instance:Resume('ui/prefab/panel')");
 		Frames(3);
 
 		object[] got = Lua("return #Loaded, Loaded[1][1], Loaded[1][2], Loaded[1][3]");
 		Assert.Equal(new object[] { 1.0, 7.0 }, got.Take(2));
 		Assert.Equal("Panel", ((GameObject)got[2]).name);
 		Assert.NotNull(((GameObject)got[2]).transform.Find("Title"));
+		Assert.Equal(new object[] { "Title", 2.0 }, Lua("local list = Loaded[1][2]:GetComponent('UIObject').ObjList return list[0].gameObject.name, list.Length"));
 		Assert.Equal(4.0, got[3]);
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(1));
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(9));
