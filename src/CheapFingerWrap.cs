@@ -16,6 +16,7 @@ public class CheapFingerWrap
 		new LuaMethod("GetWorldPosition", GetWorldPosition),
 		new LuaMethod("GetLastWorldPosition", GetLastWorldPosition),
 		new LuaMethod("Show", Show),
+		new LuaMethod("GetHitInfo", GetHitInfo),
 		new LuaMethod("New", _CreateCheapFinger),
 		new LuaMethod("GetClassType", GetClassType),
 	};

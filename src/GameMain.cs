@@ -175,6 +175,13 @@ public class GameMain : MonoBehaviour {
     }
 
     public void InitShareSDKEx(string wbAppkey, string wbAppsecret, string wxAppid, string wxAppsecret) {
+        if (ssdk == null) {
+            ssdk = gameObject.AddComponent<ShareSDK>();
+            ssdk.weiboAppKey = wbAppkey;
+            ssdk.weiboAppSecret = wbAppsecret;
+            ssdk.wechatAppId = wxAppid;
+            ssdk.wechatAppSecret = wxAppsecret;
+        }
     }
 
 

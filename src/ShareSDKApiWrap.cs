@@ -5,6 +5,7 @@ public class ShareSDKApiWrap
 {
 	public static LuaMethod[] regs = new LuaMethod[]
 	{
+		new LuaMethod("InitShareSDK", InitShareSDK),
 		new LuaMethod("New", _CreateShareSDKApi),
 		new LuaMethod("GetClassType", GetClassType),
 		new LuaMethod("__eq", Lua_Eq),
@@ -31,6 +32,18 @@ public class ShareSDKApiWrap
 	public static void Register(IntPtr L)
 	{
 		LuaScriptMgr.RegisterLib(L, "ShareSDKApi", typeof(ShareSDKApi), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int InitShareSDK(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 4);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		string arg2 = LuaScriptMgr.GetLuaString(L, 3);
+		string arg3 = LuaScriptMgr.GetLuaString(L, 4);
+		ShareSDKApi.InitShareSDK(arg0, arg1, arg2, arg3);
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

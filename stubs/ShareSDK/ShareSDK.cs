@@ -6,6 +6,8 @@ namespace cn.sharesdk.unity3d
 {
     public class ShareSDK : MonoBehaviour
     {
+        /// <summary>The app keys of the Weibo and WeChat platforms it shares to.</summary>
+        public string weiboAppKey, weiboAppSecret, wechatAppId, wechatAppSecret;
     }
 
     public enum ResponseState
