@@ -77,6 +77,7 @@ public class GameMain : MonoBehaviour {
     #endregion
 
     protected void Awake() {
+        Application.lowMemory += OnLowMemory;
         // GetNetWorkState returns 0 for NotReachable and for any state it does not list, so only
         // carrier data or LAN runs Init; otherwise the check window opens, and ReInit is the way
         // back in.
@@ -376,6 +377,7 @@ public class GameMain : MonoBehaviour {
 
 
     protected void OnDestroy() {
+        Application.lowMemory -= OnLowMemory;
         if (this.uluaMgr != null) {
             this.uluaMgr.Destroy();
             this.uluaMgr = null;
@@ -442,6 +444,10 @@ public class GameMain : MonoBehaviour {
                 LuaScriptMgr.Instance.CallLuaFunction("GameMain.OnApplicationPause", isPause, time);
             }
         }
+    }
+
+    private void OnLowMemory() {
+        CheapSystemInfoManager.Instance.OnReceivedMemoryWarning();
     }
 
     private void OnApplicationFocus(bool isFocus){

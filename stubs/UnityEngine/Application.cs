@@ -55,6 +55,10 @@ namespace UnityEngine
         public static readonly List<string> openedUrls = new List<string>();
 
         public static void Quit() { isQuitting = true; quitting?.Invoke(); }
+        public delegate void LowMemoryCallback();
+        public static event LowMemoryCallback lowMemory;
+        /// <summary>The device reports low memory, as a test or launcher tells it to.</summary>
+        public static void ReportLowMemory() { lowMemory?.Invoke(); }
         public static void OpenURL(string url) { openedUrls.Add(url); }
         /// <summary>The scenes built into the player, by name; none unless a host or test adds them.</summary>
         public static readonly List<string> levelsInBuild = new List<string>();

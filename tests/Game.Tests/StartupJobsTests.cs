@@ -224,6 +224,18 @@ public class StartupJobsTests : StartChain
     }
 
     [Fact]
+    public void ALowMemoryReportRunsTheLuaTask()
+    {
+        Boot();
+        LuaRun(@"function OnLowMemory() Warned = true end
+            CheapUtil.Proxy.SystemInfoProxy.SetMobileDeviceMemoryWarningTask('OnLowMemory')");
+
+        Application.ReportLowMemory();
+
+        Assert.Equal(true, Lua("Warned"));
+    }
+
+    [Fact]
     public void AnUpdateCarryingTheGameLibraryAsksForARestartAndDoesNotStartLua()
     {
         string device = Path.Combine(work, "device");
