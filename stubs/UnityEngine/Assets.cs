@@ -14,7 +14,7 @@
 // type asks: numbers, true/false, enum names, strings (in "quotes" when they hold ; , ( ) [ ]);
 // vectors, quaternions, colours, rects and curve keys as comma lists (1, 0, 2.5); an object or
 // component of the same prefab by its path below the root, as Transform.Find takes it ("." is the
-// root, null is none), the component being the field's type on that object; an engine asset
+// root, null is none), the object itself for a GameObject or Object field, else its component of the field's type; an engine asset
 // (texture, sprite, animator controller) that names no object of the prefab by its Resources path
 // (RawImage(texture=UI/card)); an AnimationCurve as the list of its keys (time, value[, inTangent,
 // outTangent]); a UnityEvent as the list of its persistent calls, each a public method without
@@ -309,7 +309,7 @@ namespace UnityEngine
                 if (found == null && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Resources.Load(text, type)
                     ?? throw new InvalidDataException("Prefab " + root.name + ": no object or asset " + text);
                 if (found == null) throw new InvalidDataException("Prefab " + root.name + ": no object " + text);
-                return type == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(type);
+                return type == typeof(GameObject) || type == typeof(Object) ? (object)found.gameObject : found.GetComponent(type);
             }
             if (typeof(UnityEventBase).IsAssignableFrom(type))
             {

@@ -160,7 +160,7 @@ public class ResourcesAudioTests : IDisposable
 		Assert.Equal(new object[] { 1.0, 7.0 }, got.Take(2));
 		Assert.Equal("Panel", ((GameObject)got[2]).name);
 		Assert.NotNull(((GameObject)got[2]).transform.Find("Title"));
-		Assert.Equal(new object[] { "Title", 2.0 }, Lua("local list = Loaded[1][2]:GetComponent('UIObject').ObjList return list[0].gameObject.name, list.Length"));
+		Assert.Equal(new object[] { "Title", 2.0 }, Lua("local list = Loaded[1][2]:GetComponent('UIObject').ObjList return list[0].name, list.Length"));
 		Assert.Equal(4.0, got[3]);
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(1));
 		Assert.True(StreamingAssetLoader.Instance.ExistCachedAB(9));
