@@ -14,9 +14,9 @@
 // type asks: numbers, true/false, enum names, strings (in "quotes" when they hold ; , ( ) [ ]);
 // vectors, quaternions, colours, rects and curve keys as comma lists (1, 0, 2.5); an object or
 // component of the same prefab by its path below the root, as Transform.Find takes it ("." is the
-// root, null is none), the object itself for a GameObject or Object field, else its component of the field's type; an engine asset
-// (texture, sprite, animator controller) that names no object of the prefab by its Resources path
-// (RawImage(texture=UI/card)); an AnimationCurve as the list of its keys (time, value[, inTangent,
+// root, null is none), the object itself for a GameObject or Object field, else its component of
+// the field's type; an engine asset (texture, sprite, animator controller) that names no object of
+// the prefab by its Resources path (RawImage(texture=UI/card)); an AnimationCurve as the list of its keys (time, value[, inTangent,
 // outTangent]); a UnityEvent as the list of its persistent calls, each a public method without
 // arguments on a component of the prefab, path>Component.Method (Button(onClick=[.>UIBg.ShowBg]));
 // a serializable class as (field=value; ...); arrays and lists as [item; item]. Values are set once
