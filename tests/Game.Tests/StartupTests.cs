@@ -42,13 +42,7 @@ public class StartupTests : StartChain
         ShipVersion();
         Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
         string online = Version("1.0.1", server.Root + "version");
-        var zip = new MemoryStream();
-        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-        {
-            foreach (var entry in new[] { new[] { "pgcfg", "{\"delete\":[]}" }, new[] { "Resources/Config/hello.txt", "hello" } })
-                using (var writer = new StreamWriter(archive.CreateEntry(entry[0]).Open())) writer.Write(entry[1]);
-        }
-        byte[] pg = zip.ToArray();
+        byte[] pg = Package();
         server.Put("versionMD5", Md5(Encoding.UTF8.GetBytes(online)));
         server.Put("version", online);
         server.Put("cdn1/1.0.1/pg", pg);
@@ -65,6 +59,47 @@ public class StartupTests : StartChain
         Assert.True(Logged("GameUpdateView UpdateSuccess"));
         Assert.Equal("hello", File.ReadAllText(Path.Combine(TalnoRa.PathTools.ExportResourceAssetPath, "Config", "hello.txt")));
         Assert.Equal(online, File.ReadAllText(Path.Combine(TalnoRa.PathTools.ExportAssetsRoot, "version")));
+    }
+
+    [Fact]
+    public void AfterTheVersionAddressMovesTheFurtherUpdateIsDownloadedFromThePromptAndShown()
+    {
+        ShipVersion();
+        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+        string moved = Version("1.0.1", server.Root + "new/version"), further = Version("1.0.2", server.Root + "new/version");
+        byte[] pg = Package();
+        server.Put("versionMD5", Md5(Encoding.UTF8.GetBytes(moved)));
+        server.Put("version", moved);
+        server.Put("versionPgcfg", "{\"1.0.1\":{\"size\":\"60000000\",\"md5\":\"" + Md5(pg) + "\"}}");
+        server.Put("new/cdn1/1.0.1/pg", pg);
+        server.Put("new/versionMD5", Md5(Encoding.UTF8.GetBytes(further)));
+        server.Put("new/version", further);
+        server.Put("new/versionPgcfg", "{\"1.0.2\":{\"size\":\"60000000\",\"md5\":\"" + Md5(pg) + "\"}}");
+        server.Put("new/cdn1/1.0.2/pg", pg);
+        new GameObject("GameMain").AddComponent<GameMain>();
+        RunUntil(() => GameObject.Find("Group_Btn_L_b_hyper_01") != null);
+        Tap("Group_Btn_L_b_hyper_02");
+
+        // installed from the old address, the updater checks the new one and asks again
+        RunUntil(() => server.Count("GET", "new/versionPgcfg") == 1 && GameObject.Find("Group_Btn_L_b_hyper_01") != null);
+        Tap("Group_Btn_L_b_hyper_02");
+        RunUntil(LuaTicked);
+
+        Assert.Equal(1, server.Count("GET", "new/cdn1/1.0.2/pg"));
+        Assert.Equal(further, File.ReadAllText(Path.Combine(TalnoRa.PathTools.ExportAssetsRoot, "version")));
+        Assert.Equal("最新版本：1.0.2\n当前版本：1.0.1", GameObject.Find("et_versionNum").GetComponent<Text>().text);
+    }
+
+    /// <summary>An update package: its pgcfg and one file.</summary>
+    static byte[] Package()
+    {
+        var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+        {
+            foreach (var entry in new[] { new[] { "pgcfg", "{\"delete\":[]}" }, new[] { "Resources/Config/hello.txt", "hello" } })
+                using (var writer = new StreamWriter(archive.CreateEntry(entry[0]).Open())) writer.Write(entry[1]);
+        }
+        return zip.ToArray();
     }
 
     /// <summary>Taps the update window's message button of that name; answers its words.</summary>

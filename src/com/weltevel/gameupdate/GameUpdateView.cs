@@ -297,6 +297,9 @@ namespace com.weltevel.gameupdate
                 case Installing://执行安装
                     isInstalling = true;
                     break;
+                case AssetsUpdater.NativeToNewURL://版本地址变更，更新器已重新加载
+                    assetsGetter = GameObject.Find("GameMain").GetComponent<AssetsUpdater>();
+                    break;
                 case LoginInit://登录初始化
                     loginInit();
                     break;
