@@ -221,7 +221,9 @@ namespace RealTimeAnim
                 }
             }
 
-            Transform l_BodyTR = _GO.transform.FindChild("Body");
+            AddExistGameObject(_GO, m_Anim.m_PlayerRoleID + (1 + index), m_AnimController, m_Anim.m_ResetPos);
+            // The shadow registered is the stage copy's, the one the timeline shows.
+            Transform l_BodyTR = GetCharGO(m_Anim.m_PlayerRoleID + (1 + index)).transform.GetChild(0).FindChild("Body");
             if (l_BodyTR != null)
             {
                 Body l_BodyTS = l_BodyTR.GetComponent<Body>();
@@ -233,7 +235,6 @@ namespace RealTimeAnim
                     RT_Assist.AddModelShadow(m_Anim.m_PlayerRoleID + (1 + index), l_BodyTS.BlackShadow.gameObject);
                 }
             }
-            AddExistGameObject(_GO, m_Anim.m_PlayerRoleID + (1 + index), m_AnimController, m_Anim.m_ResetPos);
         }
         public bool AddExistGameObject(GameObject _GO, string _ID, string _AnimPath, bool _ResetPos)
         {

@@ -26,7 +26,7 @@ public class CutsceneTests : IDisposable
 
 	// The cutscene prefab with the field values the editor saves; RESOURCES stands for its models.
 	const string CutscenePrefab = @"
-CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true; m_PlayerAnimPath=[])
+CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true; m_PlayerAnimPath=[]; m_PlayerAnimList=[])
   Res: RealTimeAnim.RT_ResManager(m_GOResSettings=[RESOURCES])
   Stage: RealTimeAnim.RT_StageManager, RealTimeAnim.RT_StageConfig(m_InitGOs=[(m_ID=guard; m_InitPos=2, 0, 4); (m_ID=Player; m_InitPos=0, 0, 3)])
   Cameras: RealTimeAnim.RT_CamerasController(m_Cameras=[])
@@ -43,6 +43,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
         Shake: RT_CameraShakeEvent(firingTime=0.75)
         QTE: RT_QTEEvent(firingTime=0.8; duration=3; m_ID=3; m_TimeScale=0.25)
         Shadow: RT_ShadowEvent(firingTime=1; m_CharID=Player)
+        Shadow1: RT_ShadowEvent(firingTime=1; m_CharID=Player1)
         Prefab: RT_ShowUIPrefab(firingTime=1.2; duration=0.2; m_PrefabID=5)
 ";
 	const string Guard = "(m_ID=guard; m_ResPath=Actor/Prefab/Npc/guard";
@@ -254,6 +255,18 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		// The shadow event hid the shadow of the player on the stage, not the real player's.
 		Assert.True(playerShadow.activeSelf, "real player shadow");
 		Assert.Empty(logged);
+	}
+
+	[Fact]
+	public void ShadowEventHidesTheOtherPlayersStageCopyNotTheRealOne()
+	{
+		GameObject other = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Actor/Prefab/Player/1_player"));
+		Run("local other, path, role = ... RealTimeAnim.RT_Assist.AddOtherPlayer(other) RealTimeAnim.RT_Assist.PlayAnim(path, role)", other, Intro, player);
+		FramesUntil(() => Told("ShowDiaBox(21,1,1,false,true)"));
+		GameObject copyShadow = GameObject.Find("Player1").transform.GetChild(0).Find("Body/shadow").gameObject;
+		Run("RealTimeAnim.RT_Assist.OnDialogBoxClose()");
+		FramesUntil(() => !copyShadow.activeSelf);
+		Assert.True(other.transform.Find("Body/shadow").gameObject.activeSelf);
 	}
 
 	[Fact]
