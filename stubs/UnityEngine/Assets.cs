@@ -20,7 +20,8 @@
 // outTangent]); a UnityEvent as the list of its persistent calls, each a public method without
 // arguments on a component of the prefab, path>Component.Method (Button(onClick=[.>UIBg.ShowBg]));
 // a serializable class as (field=value; ...); arrays and lists as [item; item]. Values are set once
-// all the lines are built, so a path may name a later line.
+// all the lines are built, so a path may name a later line. A script's list or array that the text
+// leaves out is empty, as Unity loads it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -270,7 +271,20 @@ namespace UnityEngine
                 stack.Add(go);
             }
             foreach (var v in values) Assign(v.Key, v.Value, root.transform);
+            foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true)) EmptyLists(script);
             return root;
+        }
+
+        /// <summary>As Unity loads them, a script's serialized lists and arrays that the text leaves out are empty.</summary>
+        static void EmptyLists(MonoBehaviour script)
+        {
+            for (Type t = script.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.GetValue(script) != null || !Cloner.Serialized(f)) continue;
+                    if (f.FieldType.IsArray) f.SetValue(script, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(script, Activator.CreateInstance(f.FieldType));
+                }
         }
 
         static void Assign(object target, string fields, Transform root)

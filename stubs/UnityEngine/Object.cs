@@ -436,7 +436,7 @@ namespace UnityEngine
         /// serializes them, the public or [SerializeField] fields of serializable types and
         /// UnityEvents (the others keep the values the new instance's initializers give).
         /// </summary>
-        static bool Serialized(FieldInfo f)
+        internal static bool Serialized(FieldInfo f)
         {
             Type type = f.FieldType;
             if (typeof(Delegate).IsAssignableFrom(type)) return false;
