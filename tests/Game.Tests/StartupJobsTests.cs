@@ -40,12 +40,11 @@ public class StartupJobsTests : StartChain
         return version;
     }
 
-    /// <summary>Ships the separate-package config that points at the test's server.</summary>
+    /// <summary>Points the shipped separate-package config at the test's server.</summary>
     void ShipPackageConfig()
     {
-        string dir = Path.Combine(Application.dataPath, "Resources", "Config", "PkgCfg");
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "spgcfg.txt"), "{\"resUrl\":\"" + server.Root + "\"}");
+        string file = Path.Combine(Application.dataPath, "Resources", "Config", "PkgCfg", "spgcfg.txt");
+        File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:8000/", server.Root));
     }
 
     /// <summary>A zip of the given entries, each a name followed by its text.</summary>
@@ -77,19 +76,22 @@ public class StartupJobsTests : StartChain
     public void SeparatePackagesAreDownloadedCheckedAndUnpacked()
     {
         ShipPackageConfig();
-        byte[] spg = Zip("StreamingAssets/extra.txt", "extra");
-        server.Put("spgcfg", "{\"version\":\"1.0.0\",\"url\":\"" + server.Root + "spg/\",\"resUrl\":\"" + server.Root
-            + "\",\"fileList\":\"[\\\"spg_1\\\"]\",\"fileMd5\":\"{\\\"spg_1\\\":\\\"" + Md5(spg) + "\\\"}\",\"fileSize\":\"{\\\"spg_1\\\":\\\"1\\\"}\"}");
-        server.Put("spg/spg_1", spg);
+        byte[] spg1 = Zip("StreamingAssets/extra.txt", "extra"), spg2 = Zip("StreamingAssets/more/more.txt", "more");
+        server.Put("spgcfg", "{\"version\":\"1.0.0\",\"url\":\"" + server.Root + "spg/\",\"fileList\":\"[\\\"spg_1\\\",\\\"spg_2\\\"]\",\"fileMd5\":\"{\\\"spg_1\\\":\\\""
+            + Md5(spg1) + "\\\",\\\"spg_2\\\":\\\"" + Md5(spg2) + "\\\"}\",\"fileSize\":\"{\\\"spg_1\\\":\\\"1\\\",\\\"spg_2\\\":\\\"1\\\"}\"}");
+        server.Put("spg/spg_1", spg1);
+        server.Put("spg/spg_2", spg2);
         BootNoUpdate();
 
         LuaRun("SeparaterDownloader.StartDownloadCfg(false)");
-        RunUntil(() => File.Exists(Path.Combine(PathTools.SeparateStreamingAssetsPath, "extra.txt")) && !File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spg_1"))
-            && Lua("SeparaterDownloader.IsDownloading()") is false);
+        RunUntil(() => File.Exists(Path.Combine(PathTools.SeparateStreamingAssetsPath, "more", "more.txt")) && Lua("SeparaterDownloader.IsDownloading()") is false);
 
         Assert.Equal(true, Lua("SeparaterDownloader.IsAllSpgDownloadFinished()"));
         Assert.Equal("extra", File.ReadAllText(Path.Combine(PathTools.SeparateStreamingAssetsPath, "extra.txt")));
+        Assert.Equal("more", File.ReadAllText(Path.Combine(PathTools.SeparateStreamingAssetsPath, "more", "more.txt")));
+        Assert.False(File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spg_1")) || File.Exists(Path.Combine(PathTools.SeparatAssetsRoot, "spg_2")));
         Assert.Equal(1, server.Count("GET", "spg/spg_1"));
+        Assert.Equal(1, server.Count("GET", "spg/spg_2"));
     }
 
     [Fact]
