@@ -181,6 +181,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Bundle("actor/cutscene/intro.ga", "intro.prefab", CutscenePrefab.Replace("CUTSCENE", "intro").Replace("RESOURCES", Guard + ")"));
 		Bundle("actor/cutscene/broken.ga", "broken.prefab", CutscenePrefab.Replace("CUTSCENE", "broken").Replace("RESOURCES",
 			"(m_ID=nobody; m_ResPath=Actor/Prefab/Npc/nobody); " + Guard + "; m_AddOnes=[(m_ResPath=Effect/Prefab/none)])"));
+		// No resource manager, and a camera controller whose text names no cameras.
 		Bundle("actor/cutscene/nores.ga", "nores.prefab", "nores: RealTimeAnim.RT_AnimController(m_USSeq=Sequence)\n  Stage: RealTimeAnim.RT_StageManager, " +
 			"RealTimeAnim.RT_StageConfig\n  Cameras: RealTimeAnim.RT_CamerasController\n  Sequence: WellFired.USSequencer(duration=0.5)\n    Track: WellFired.USTimelineContainer(affectedObject=Stage)\n" +
 			"      Timeline: WellFired.USTimelineEvent\n        Sound: RT_SoundPlayer(firingTime=0.1; m_ID=7)\n");
