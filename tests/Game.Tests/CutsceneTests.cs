@@ -26,7 +26,7 @@ public class CutsceneTests : IDisposable
 
 	// The cutscene prefab with the field values the editor saves; RESOURCES stands for its models.
 	const string CutscenePrefab = @"
-CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true; m_PlayerAnimPath=[]; m_PlayerAnimList=[])
+CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true; m_PlayerAnimPath=[])
   Res: RealTimeAnim.RT_ResManager(m_GOResSettings=[RESOURCES])
   Stage: RealTimeAnim.RT_StageManager, RealTimeAnim.RT_StageConfig(m_InitGOs=[(m_ID=guard; m_InitPos=2, 0, 4); (m_ID=Player; m_InitPos=0, 0, 3)])
   Cameras: RealTimeAnim.RT_CamerasController(m_Cameras=[])
