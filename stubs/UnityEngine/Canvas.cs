@@ -69,6 +69,8 @@ namespace UnityEngine
         /// <summary>Nothing is drawn, so no renderer gets a place in a batch.</summary>
         public int relativeDepth { get { return -1; } }
         public int absoluteDepth { get { return -1; } }
+        /// <summary>The graphic's vertices as its last rebuild left them, one per triangle corner.</summary>
+        public UIVertex[] vertices { get; internal set; } = new UIVertex[0];
 
         public void SetColor(Color c) { color = c; }
         public Color GetColor() { return color; }

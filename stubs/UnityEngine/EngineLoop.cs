@@ -24,7 +24,7 @@ namespace UnityEngine
 
         class InvokeEntry { public MonoBehaviour owner; public string method; public float at; public float repeat; }
 
-        /// <summary>Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, end of frame, Destroy.</summary>
+        /// <summary>Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, UI meshes, end of frame, Destroy.</summary>
         public static void RunFrame(float deltaTime = 1f / 30f)
         {
             Time.Advance(deltaTime);
@@ -50,6 +50,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
+            UI.Graphic.RebuildDirty();
             GUI.labels.Clear();
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");

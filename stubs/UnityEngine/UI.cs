@@ -28,9 +28,44 @@ namespace UnityEngine.UI
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); } }
 
         public virtual void SetNativeSize() { }
-        /// <summary>Nothing is drawn, so there is no geometry or material to rebuild.</summary>
-        public virtual void SetVerticesDirty() { }
+        /// <summary>Has the mesh rebuilt after this frame's LateUpdate.</summary>
+        public virtual void SetVerticesDirty() { if (!dirtyGraphics.Contains(this)) dirtyGraphics.Add(this); }
+        /// <summary>Nothing is drawn, so there is no material to rebuild.</summary>
         public virtual void SetMaterialDirty() { }
+
+        protected override void OnEnable() { SetVerticesDirty(); }
+
+        static readonly List<Graphic> dirtyGraphics = new List<Graphic>();
+
+        /// <summary>
+        /// Unity's canvas update: each dirty active graphic builds the quad of its rect in its colour,
+        /// its mesh effects edit it in component order, and its canvas renderer keeps the result.
+        /// </summary>
+        internal static void RebuildDirty()
+        {
+            Graphic[] dirty = dirtyGraphics.ToArray();
+            dirtyGraphics.Clear();
+            foreach (Graphic g in dirty)
+            {
+                if (!g || !g.IsActive()) continue;
+                Rect r = g.rectTransform.rect;
+                var vh = new VertexHelper();
+                UIVertex v = UIVertex.simpleVert;
+                v.color = g.color;
+                foreach (Vector2 corner in new[] { new Vector2(0f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f), new Vector2(1f, 0f) })
+                {
+                    v.position = new Vector3(r.x + corner.x * r.width, r.y + corner.y * r.height, 0f);
+                    v.uv0 = corner;
+                    vh.AddVert(v);
+                }
+                vh.AddTriangle(0, 1, 2);
+                vh.AddTriangle(2, 3, 0);
+                foreach (BaseMeshEffect effect in g.GetComponents<BaseMeshEffect>()) effect.ModifyMesh(vh);
+                var stream = new List<UIVertex>();
+                vh.GetUIVertexStream(stream);
+                g.canvasRenderer.vertices = stream.ToArray();
+            }
+        }
 
         /// <summary>False under an enabled canvas group that blocks no raycasts.</summary>
         public virtual bool Raycast(Vector2 sp, Camera eventCamera)
@@ -138,6 +173,8 @@ namespace UnityEngine.UI
     public abstract class BaseMeshEffect : UIBehaviour
     {
         public Graphic graphic { get { return GetComponent<Graphic>(); } }
+        protected override void OnEnable() { if (graphic != null) graphic.SetVerticesDirty(); }
+        protected override void OnDisable() { if (graphic != null) graphic.SetVerticesDirty(); }
         public abstract void ModifyMesh(VertexHelper vh);
         /// <summary>Nothing is drawn, so there is no built mesh to edit.</summary>
         public virtual void ModifyMesh(Mesh mesh) { }

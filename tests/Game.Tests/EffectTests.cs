@@ -460,4 +460,28 @@ public class PooledEffectTests : StartChain
 		Vector3 facing = ((SpriteRoot)r[1]).transform.forward;
 		Assert.True(facing == Vector3.right, "facing " + facing);
 	}
+
+	[Fact]
+	public void PooledTextTakesItsGradientUntilTheGradientIsDisabled()
+	{
+		AssetTables("ui/prefab/title", "ui/title.ga", "Title");
+		Bundle("ui/title.ga", "Title.prefab",
+			"Title: RectTransform, Text(color=1, 1, 1, 0.5), SimpleGradient(BottomColor=0, 0, 1, 1; ColorMode=Multiply)\n");
+		Boot();
+
+		object[] r = Run(LuaScriptMgr.Instance, @"
+			local gradient = CheapUtil.Cheaper.CheaperPoolManager.Instance:SynGet('ui/prefab/title', 3):GetComponent('SimpleGradient')
+			gradient.TopColor = { r = 1, g = 0, b = 0, a = 1 }
+			return gradient");
+		var gradient = (SimpleGradient)r[0];
+		CanvasRenderer renderer = gradient.GetComponent<CanvasRenderer>();
+		EngineLoop.RunFrame(1f / 30f);
+		Assert.Equal(6, renderer.vertices.Length);
+		float bottom = renderer.vertices.Min(v => v.position.y);
+		Assert.All(renderer.vertices, v => Assert.Equal(v.position.y == bottom ? new Color32(0, 0, 255, 128) : new Color32(255, 0, 0, 128), v.color));
+
+		gradient.enabled = false;
+		EngineLoop.RunFrame(1f / 30f);
+		Assert.All(renderer.vertices, v => Assert.Equal(new Color32(255, 255, 255, 128), v.color));
+	}
 }
