@@ -68,6 +68,16 @@ public abstract class StartChain : IDisposable
         using (var md5 = MD5.Create()) return BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLowerInvariant();
     }
 
+    /// <summary>A zip of the given entries, each a name followed by its text.</summary>
+    protected static byte[] Zip(params string[] entries)
+    {
+        var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            for (int i = 0; i < entries.Length; i += 2)
+                using (var writer = new StreamWriter(archive.CreateEntry(entries[i]).Open())) writer.Write(entries[i + 1]);
+        return zip.ToArray();
+    }
+
     protected static string Version(string number, string source)
     {
         return "{\"versionNum\":\"" + number + "\",\"versionSource\":\"" + source + "\",\"cdn1\":\"" + source.Replace("version", "cdn1/")

@@ -1,5 +1,4 @@
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using System.Threading;
 using com.weltevel.utils;
@@ -45,16 +44,6 @@ public class StartupJobsTests : StartChain
     {
         string file = Path.Combine(Application.dataPath, "Resources", "Config", "PkgCfg", "spgcfg.txt");
         File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:8000/", server.Root));
-    }
-
-    /// <summary>A zip of the given entries, each a name followed by its text.</summary>
-    static byte[] Zip(params string[] entries)
-    {
-        var zip = new MemoryStream();
-        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-            for (int i = 0; i < entries.Length; i += 2)
-                using (var writer = new StreamWriter(archive.CreateEntry(entries[i]).Open())) writer.Write(entries[i + 1]);
-        return zip.ToArray();
     }
 
     [Fact]

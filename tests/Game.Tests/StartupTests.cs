@@ -1,5 +1,4 @@
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -91,16 +90,7 @@ public class StartupTests : StartChain
     }
 
     /// <summary>An update package: its pgcfg and one file.</summary>
-    static byte[] Package()
-    {
-        var zip = new MemoryStream();
-        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-        {
-            foreach (var entry in new[] { new[] { "pgcfg", "{\"delete\":[]}" }, new[] { "Resources/Config/hello.txt", "hello" } })
-                using (var writer = new StreamWriter(archive.CreateEntry(entry[0]).Open())) writer.Write(entry[1]);
-        }
-        return zip.ToArray();
-    }
+    static byte[] Package() { return Zip("pgcfg", "{\"delete\":[]}", "Resources/Config/hello.txt", "hello"); }
 
     /// <summary>Taps the update window's message button of that name; answers its words.</summary>
     static string Tap(string name)
