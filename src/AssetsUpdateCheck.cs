@@ -58,9 +58,9 @@ public class AssetsUpdateCheck : MonoBehaviour
         {
             if (Directory.Exists(PathTools.ExportAssetsRoot))
             {
-                // An export folder with no version file and no temp folder is treated as leftover
-                // data and removed.
-                if (!Directory.Exists(PathTools.ExportAssetsTemp))
+                // An export folder with no version file, no temp folder and no firstInstall.txt
+                // marker is treated as leftover data and removed.
+                if (!Directory.Exists(PathTools.ExportAssetsTemp) && !File.Exists(PathTools.ExportAssetsRoot + "/firstInstall.txt"))
                 {
                     Directory.Delete(PathTools.ExportAssetsRoot, true);
                 }

@@ -338,7 +338,7 @@ public class AssetsUpdater :MonoBehaviour
 			_currentVerMD5 = MD5Creater.Md5Hash(File.OpenRead(fileInfo.FullName));
 		} else {
 			// 检查版本完整性, 不完整则删除
-			if (Directory.Exists(PathTools.ExportAssetsRoot) && !Directory.Exists(PathTools.ExportAssetsTemp)) {
+			if (Directory.Exists(PathTools.ExportAssetsRoot) && !Directory.Exists(PathTools.ExportAssetsTemp) && !File.Exists(PathTools.ExportAssetsRoot + "/firstInstall.txt")) {
 				Directory.Delete(PathTools.ExportAssetsRoot, true);
 			}
 			_currentVerMap = JsonMapper.ToObject<Dictionary<string, string>>((Resources.Load("Config/version") as TextAsset).text);
