@@ -36,8 +36,8 @@ namespace CameraAnimation
         public void ReSetData()
         {
             horizontalAngle = 10.0f;
-            elevationAngle = -30.0f;
-            circleRadius = 5.0f;
+            elevationAngle = 27.5f;
+            circleRadius = 3.0f;
         }
 
         public bool CameraUpdate(Transform transform, Transform foucusPoint)
