@@ -37,7 +37,7 @@ public class CdManager : MonoBehaviour {
     /// Emptying the list sets it to null. Push creates it again on the next add.
     /// </summary>
     public void Pop(CdTimeBase cb) {
-        if (cb != null) {
+        if (cb != null && cdTimeList != null) {
             cdTimeList.Remove(cb);
             if (cdTimeList.Count == 0) {
                 cdTimeList = null;
