@@ -45,7 +45,7 @@ namespace CsNet
 		{
 			if (_o1_ == this) {
 				return true;
-			} else if (_o1_.GetType() != this.GetType()) {
+			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
 				return false;
 			}
 			ErrCode _o_ = (ErrCode)_o1_;

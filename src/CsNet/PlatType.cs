@@ -49,7 +49,7 @@ namespace CsNet
 		{
 			if (_o1_ == this) {
 				return true;
-			} else if (_o1_.GetType() != this.GetType()) {
+			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
 				return false;
 			}
 			PlatType _o_ = (PlatType)_o1_;

@@ -47,7 +47,7 @@ namespace CsNet
 		{
 			if (_o1_ == this) {
 				return true;
-			} else if (_o1_.GetType() != this.GetType()) {
+			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
 				return false;
 			}
 			ServerLoad _o_ = (ServerLoad)_o1_;
