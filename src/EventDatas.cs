@@ -115,6 +115,7 @@ class EventDatas
         if (isLoop && _stepHash != _runHash && _stepHash != _runBackHash)
         {
             TriggerEnd(1);
+            return;
         }
         _percent = percent;
     }
