@@ -43,6 +43,10 @@ public class HostPlayerShadow : MonoBehaviour {
             InitAllData();
             m_initkey = true;
         }
+        if (null == m_projector)
+        {
+            return;
+        }
 
         UpdateShadowCamPos();
         UpdateMatProperty();
@@ -186,6 +190,22 @@ public class HostPlayerShadow : MonoBehaviour {
         //每帧渲染一次阴影
         m_shadowCamera.Render();
         m_projectorMat.SetTexture("_ShadowTex", m_shadowRenderTex);
+    }
+    void OnDestroy()
+    {
+        if (null != m_shadowRenderTex)
+        {
+            RenderTexture.ReleaseTemporary(m_shadowRenderTex);
+            m_shadowRenderTex = null;
+        }
+        if (null != m_shadowCameraObj)
+        {
+            Destroy(m_shadowCameraObj);
+        }
+        if (null != m_projectorMat)
+        {
+            Destroy(m_projectorMat);
+        }
     }
     //查找子物体
     Transform GetChildByName(string name)
