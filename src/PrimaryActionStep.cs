@@ -13,7 +13,7 @@ public class PrimaryActionStep : MonoBehaviour {
 		if(string.IsNullOrEmpty(percent)){
 			return this.startPercent;
 		}
-		if(this.startPercent != null && this.startPercent.Contains(percent)){
+		if(this.startPercent != null && System.Array.IndexOf(this.startPercent.Split(','), percent) >= 0){
 			return this.startPercent;
 		}
 		// Example: "10,20" plus "30" gives "10,20,30".
