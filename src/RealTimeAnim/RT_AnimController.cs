@@ -216,7 +216,10 @@ namespace RealTimeAnim
 
             yield return null;
 
-            m_Stage.Clear();
+            if (m_Stage != null)
+            {
+                m_Stage.Clear();
+            }
 
             yield return null;
 
