@@ -440,7 +440,12 @@ namespace RealTimeAnim
                 return;
             }
 
-            // Like StartQTE, this requires a registered controller.
+            // Unlike StartQTE, input that arrives after the controller was cleared is ignored.
+            if (m_Instance.m_AnimController == null)
+            {
+                return;
+            }
+
             m_Instance.m_AnimController.OnQTE_PlayerInput();
         }
         [NoToLua]
