@@ -414,14 +414,15 @@ namespace RealTimeAnim
                 }
             }
 
-            // The map is never cleared here, so later adds for the same objects throw on the
-            // duplicate key.
+            // The map is emptied after the layers are restored, so it only holds renderers of
+            // the current stage copies.
             foreach(var One in changeLayerMap.Keys)
             {
                 GameObject _GO = (GameObject)One;
                 int _Layer = changeLayerMap[_GO];
                 _GO.layer = _Layer;
             }
+            changeLayerMap.Clear();
            
         }
 
