@@ -14,8 +14,12 @@ namespace RealTimeAnim.UI
 		
 		public virtual void Start()
 		{
-			// Curtains start hidden; Close and Open reactivate the object.
-			gameObject.SetActive(false);
+			// Curtains start hidden unless Close or Open has already begun a run; Close and Open
+			// reactivate the object.
+			if (curtainRunner == null)
+			{
+				gameObject.SetActive(false);
+			}
 		}
 		
 		private void LateUpdate ()
