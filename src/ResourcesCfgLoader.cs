@@ -56,6 +56,11 @@ public class ResourcesCfgLoader
 
         TextAsset asset = Resources.Load(path) as TextAsset;
 
+		if (asset == null)
+		{
+			return new MemoryStream();
+		}
+
 		return new MemoryStream(asset.bytes);
     }
 }
