@@ -260,7 +260,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
             {
                 mPhyDis = tDir.magnitude;
             }
-            return Vector3.zero;
+            return _LookAt + tDir.normalized * mPhyDis;
         }
 
         private void OnReachTarget()
@@ -344,6 +344,7 @@ namespace SELSATIX.U3D.IsolateModule.CameraControl
             if (mCamera.fieldOfView == camfov_tar)
             {
                 mCamera.fieldOfView = camfov_tar;
+                mCamera.farClipPlane = camfar_tar;
                 mTrans.localEulerAngles = camrot_tar;
                 camparamfix = false;
                 camtime = 0;
