@@ -222,6 +222,12 @@ public class SceneLoader
         {
             m_LoadNodeLightmaplist.Add(key, cur);
         }
+        // The preload entry is added before the lightmaps are requested, so the preload is waited
+        // on even while its lightmaps are still loading.
+        if (isPreLoad && !m_PreNodeLoadList.ContainsKey(key) && !string.IsNullOrEmpty(GetLoadPath(key)))
+        {
+            m_PreNodeLoadList.Add(key, false);
+        }
         NewLightMapLoader lightmap = new NewLightMapLoader();
         lightmap.Load(cur, () =>
         {
@@ -229,12 +235,6 @@ public class SceneLoader
             if (string.IsNullOrEmpty(spath))
             {
                 return;
-            }
-            // The preload entry is added only once the lightmaps are ready, so a preload is waited
-            // on only after that point.
-            if (isPreLoad && !m_PreNodeLoadList.ContainsKey(key))
-            {
-                m_PreNodeLoadList.Add(key, false);
             }
             // Skips the pool request if this key was already requested and not yet recycled.
             if (!m_HasLoadList.ContainsKey(key))
