@@ -168,9 +168,9 @@ public class SingleFileWWWLoaderManager
             ca.asset = asset;
             cacheAssets.Add(resKey, ca);
             // Each waiter adds one reference, so each callback needs its own Recycle.
+            ca.refCount += ls.Count;
             foreach (InLoadingData data in ls)
             {
-                ca.refCount++;
                 data.callback(asset);
             }
         }
