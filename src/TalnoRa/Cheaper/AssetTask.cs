@@ -365,9 +365,11 @@ namespace TalnoRa.Cheaper {
                 foreach (AssetConfig config in dependCfg)
                 {
                     CacheBase dpAsset = StreamingAssetLoader.Instance.GetCachedAsset(config.GetResId());
-                    // Each dependent asset must be cached at this point, because a missing entry
-                    // throws here.
-                    dpAsset.IncRef();
+                    // Dependent assets that are no longer cached are skipped.
+                    if (dpAsset != null)
+                    {
+                        dpAsset.IncRef();
+                    }
                 }
         }
     }
