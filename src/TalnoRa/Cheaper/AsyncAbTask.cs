@@ -32,8 +32,8 @@ namespace TalnoRa.Cheaper {
             if (!StreamingAssetLoader.Instance.ExistCachedAB(resId))
             {
                 _www = WWW.LoadFromCacheOrDownload(abconfig.GetPath(true), 0);
+                ResTaskManager.wwwLoadingCount++;
             }
-            ResTaskManager.wwwLoadingCount++;
         }
 
         public override CacheBase Load()
@@ -44,6 +44,11 @@ namespace TalnoRa.Cheaper {
             }
             if (_www == null)
             {
+                if (StreamingAssetLoader.Instance.ExistCachedAB(resId))
+                {
+                    isLoading = false;
+                    return StreamingAssetLoader.Instance.GetCachedAB(resId);
+                }
                 return null;
             }
 
@@ -56,6 +61,9 @@ namespace TalnoRa.Cheaper {
             // second entry is made.
             if (StreamingAssetLoader.Instance.ExistCachedAB(resId))
             {
+                _www.Dispose();
+                ResTaskManager.wwwLoadingCount--;
+                isLoading = false;
                 return StreamingAssetLoader.Instance.GetCachedAB(resId);
             }
 

@@ -29,8 +29,8 @@ namespace TalnoRa.Cheaper {
             {
                 string path = abconfig.GetPath(true);
                 _www = new WWW(path);
+                ResTaskManager.wwwLoadingCount++;
             }
-            ResTaskManager.wwwLoadingCount++;
         }
     }
 }
