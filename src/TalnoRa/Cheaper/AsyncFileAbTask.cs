@@ -36,8 +36,8 @@ namespace TalnoRa.Cheaper {
             if (!StreamingAssetLoader.Instance.ExistCachedAB(resId))
             {
                 _www = AssetBundle.LoadFromFileAsync(abconfig.GetPath(false));
+                ResTaskManager.wwwLoadingCount++;
             }
-            ResTaskManager.wwwLoadingCount++;
         }
 
         public override CacheBase Load()
@@ -49,6 +49,11 @@ namespace TalnoRa.Cheaper {
 
             if (_www == null)
             {
+                if (StreamingAssetLoader.Instance.ExistCachedAB(resId))
+                {
+                    isLoading = false;
+                    return StreamingAssetLoader.Instance.GetCachedAB(resId);
+                }
                 return null;
             }
 
@@ -61,6 +66,13 @@ namespace TalnoRa.Cheaper {
             // instead of caching it a second time.
             if (StreamingAssetLoader.Instance.ExistCachedAB(resId))
             {
+                AssetBundle dup = _www.assetBundle;
+                if (dup)
+                {
+                    dup.Unload(false);
+                }
+                ResTaskManager.wwwLoadingCount--;
+                isLoading = false;
                 return StreamingAssetLoader.Instance.GetCachedAB(resId);
             }
 
