@@ -84,7 +84,7 @@ namespace TalnoRa.Proxy
 			{
 				return;
 			}
-			cameraManager.FixCameraPos(true);
+			cameraManager.FixCameraPos(oper);
 		}
 
 		public static Camera GetMainCamera()
