@@ -10,7 +10,7 @@ namespace TalnoRa.Proxy
 	public class ShareProxy
 	{
 		/// <summary>
-		/// Both capture paths share this file path and the texture field below.
+		/// Both capture paths share this file path; the texture field below is kept by Capture only.
 		/// </summary>
 		public static string capturePath = Application.persistentDataPath + "/Screenshot.png";
 		private static Texture2D texture = null;
@@ -35,6 +35,7 @@ namespace TalnoRa.Proxy
         static IEnumerator ShareCapture(PlatformType ptype,string luaOnComplete, string text = null)
         {
 			Debugger.Log("ShareCapture---------------" + ptype);
+			Texture2D texture = null;
             // Pixels can only be read after the frame has rendered, hence waiting for the end of
             // the frame.
             yield return new WaitForEndOfFrame();
@@ -48,8 +49,6 @@ namespace TalnoRa.Proxy
 					texture = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
 					texture.name = "________________shareTexture2";
 				} 
-	            // The texture keeps its first size; a later screen size change would not resize
-	            // it.
 	            texture.ReadPixels(rect, 0, 0);
 	            texture.Apply();
 
