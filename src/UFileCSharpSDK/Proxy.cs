@@ -110,7 +110,8 @@ namespace UFileCSharpSDK
                 }
                 
                 memStream.Write(fileBytes, 0, fileBytes.Length);
-                memStream.Write(boundarybytes, 0, boundarybytes.Length);
+                byte[] endBoundaryBytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
+                memStream.Write(endBoundaryBytes, 0, endBoundaryBytes.Length);
 
                 // Must equal the exact number of bytes copied into the request stream.
                 httpWebRequest.ContentLength = memStream.Length;
@@ -176,6 +177,7 @@ namespace UFileCSharpSDK
 
                 rsp = req.GetResponseNoException();
                 Stream stream = rsp.GetResponseStream();
+                response = new StreamReader(stream).ReadToEnd();
             }
             catch (Exception E)
             {
