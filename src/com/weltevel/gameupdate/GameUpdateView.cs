@@ -348,6 +348,7 @@ namespace com.weltevel.gameupdate
             {
                 if (assetsGetter.deviceFreeSize >= 0 && assetsGetter.needDownloadSize > assetsGetter.deviceFreeSize)
                 {
+                    isUpdating = false;
                     ShowFreeSize();
                     return;
                 }
