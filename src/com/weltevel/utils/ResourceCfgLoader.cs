@@ -66,8 +66,8 @@ public class GameUpdateViewResLoader
             mainAssetLoadEnd = callback;
             string mainassetpath = PathTools.GetAsyLoadingPath(path.ToLower());
             mainPath = mainassetpath;
-            // Only the first call loads the dependency list, and the main asset then loads from
-            // AllDepsLoadEnd. Later calls go straight to the main asset.
+            // A call loads the dependency list when the bundles are not held, and the main asset
+            // then loads from AllDepsLoadEnd. Otherwise the call goes straight to the main asset.
             if(!isLoadedDeps)
             {
                 isLoadedDeps = true;
@@ -122,6 +122,9 @@ public class GameUpdateViewResLoader
                 allDepsAb[i].Unload(false);
             }
             allDepsAb.Clear();
+            allDepsPath.Clear();
+            alldespName.Clear();
+            isLoadedDeps = false;
             mainAB.Unload(false);
         }
         
