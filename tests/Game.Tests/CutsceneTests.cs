@@ -166,6 +166,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		{
 			{ 101, "actor/cutscene/intro.ga" }, { 102, "intro" }, { 103, "actor/npc/guard.ga" }, { 104, "guard" },
 			{ 105, "actor/cutscene/broken.ga" }, { 106, "broken" }, { 107, "actor/cutscene/nores.ga" }, { 108, "nores" },
+			{ 109, "actor/cutscene/nostage.ga" }, { 110, "nostage" },
 		};
 		File.WriteAllBytes(MakeDir(Path.Combine(config, "AssetCfg_id_byte.bytes")),
 			Table(w => Class(w, strings.Select(kv => new KeyValuePair<string, Action<BinaryWriter>>(kv.Key.ToString(), x => Str(x, kv.Value))))));
@@ -173,7 +174,7 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		File.WriteAllBytes(Path.Combine(config, "AssetCfg_map_byte.bytes"), Table(w => Array(w, new[]
 		{
 			Row("actor/prefab/cutscene/intro", 102, 101), Row("actor/prefab/npc/guard", 104, 103), Row("actor/prefab/cutscene/broken", 106, 105),
-			Row("actor/prefab/cutscene/nores", 108, 107),
+			Row("actor/prefab/cutscene/nores", 108, 107), Row("actor/prefab/cutscene/nostage", 110, 109),
 		})));
 		File.WriteAllText(Path.Combine(config, "AssetPreLoadCfg.json"), "[]");
 		File.WriteAllText(Path.Combine(config, "AssetPool_mark.json"), "{}");
@@ -186,6 +187,8 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Bundle("actor/cutscene/nores.ga", "nores.prefab", "nores: RealTimeAnim.RT_AnimController(m_USSeq=Sequence)\n  Stage: RealTimeAnim.RT_StageManager, " +
 			"RealTimeAnim.RT_StageConfig\n  Cameras: RealTimeAnim.RT_CamerasController\n  Sequence: WellFired.USSequencer(duration=0.5)\n    Track: WellFired.USTimelineContainer(affectedObject=Stage)\n" +
 			"      Timeline: WellFired.USTimelineEvent\n        Sound: RT_SoundPlayer(firingTime=0.1; m_ID=7)\n");
+		Bundle("actor/cutscene/nostage.ga", "nostage.prefab", "nostage: RealTimeAnim.RT_AnimController(m_USSeq=Sequence)\n  Config: RealTimeAnim.RT_StageConfig\n" +
+			"  Sequence: WellFired.USSequencer(duration=0.5)\n");
 		Bundle("actor/npc/guard.ga", "guard.prefab", "guard: Animator\n  mesh: MeshRenderer\n  hand\n");
 		// The player's Animator holds its controller asset, by its Resources path.
 		string actor = Path.Combine(Application.dataPath, "Resources", "Actor");
@@ -308,6 +311,14 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Run("RealTimeAnim.RT_Assist.PlayAnim('Actor/Prefab/Cutscene/nores', ...)", player);
 		FramesUntil(() => Told("ShowUI()"));
 		Assert.Equal(new[] { "HideUI()", "PlaySound(7)", "ShowUI()" }, Calls());
+		Assert.Empty(logged);
+	}
+
+	[Fact]
+	public void CutsceneWithoutStageManagerTearsDownAndShowsTheUIAgain()
+	{
+		Run("RealTimeAnim.RT_Assist.PlayAnim('Actor/Prefab/Cutscene/nostage', ...)", player);
+		FramesUntil(() => Told("ShowUI()"));
 		Assert.Empty(logged);
 	}
 
