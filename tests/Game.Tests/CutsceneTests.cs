@@ -297,6 +297,8 @@ CUTSCENE: RealTimeAnim.RT_AnimController(m_USSeq=Sequence; m_NeedPlayerRole=true
 		Run("RealTimeAnim.RT_Assist.SkipAnim()");
 		FramesUntil(() => Told("ShowUI()"), 10);
 		Assert.Equal(new[] { "ShowQTE(3,table)", "HideQTE()" }, Calls().Where(c => c.Contains("QTE")));
+		// A tap that reaches the QTE UI after it was taken down is ignored.
+		Run("RealTimeAnim.RT_Assist.QTEEnd_UI()");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(mainCam.enabled);
 		Assert.Empty(logged);
