@@ -168,6 +168,14 @@ public class StartupJobsTests : StartChain
         for (int i = 0; i < 3; i++) cache.Recycle(server.Root + "img0");
         cache.Get(server.Root + "img0", t => third = t, GameAssetType.TEXTURE, true);
         RunUntil(() => server.Count("GET", "img0") == 2 && third != first && third != null);
+
+        // A waiter that recycles at once leaves the shared texture alive for the next waiter.
+        server.Put("img6", png);
+        Object late = null;
+        cache.Get(server.Root + "img6", t => cache.Recycle(server.Root + "img6"), GameAssetType.TEXTURE, true);
+        cache.Get(server.Root + "img6", t => late = t, GameAssetType.TEXTURE, true);
+        RunUntil(() => !ReferenceEquals(late, null));
+        Assert.False(late == null);
     }
 
     [Fact]
