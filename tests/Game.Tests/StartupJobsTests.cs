@@ -59,6 +59,11 @@ public class StartupJobsTests : StartChain
 
         Assert.Equal(true, Lua("LoginManager.update"));
         Assert.False(Directory.Exists(PathTools.ExportAssetsTemp));
+
+        // A second check finds only the first-install marker and takes this run for no first one.
+        LuaRun("LoginManager.update = nil AssetsUpdateCheck.CheckUpdate()");
+        RunUntil(() => Lua("LoginManager.update") != null);
+        Assert.False(GameMain.IsFirstRunApp);
     }
 
     [Fact]
