@@ -77,6 +77,8 @@ public class PhotoTests : IDisposable
 		Assert.Contains("role9", form);
 		Assert.Contains(PhotoHeaderControl.UploadSign("app1", "role9", "key1"), form);
 		Assert.Contains(Encoding.UTF8.GetString(picture), form);
+		// The form ends with the closing delimiter.
+		Assert.EndsWith("--\r\n", form);
 	}
 
 	[Fact]
