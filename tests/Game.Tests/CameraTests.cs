@@ -113,6 +113,11 @@ public class CameraTests : IDisposable
 		Assert.Equal(50, cam.fieldOfView, 3);
 		Assert.Equal(300, cam.farClipPlane, 3);
 		Near(new Vector3(30, 0, 0), cam.transform.localEulerAngles);
+
+		// The field of view is already there: the far clip alone still ends where it was asked.
+		CameraProxy.CameraParamGrowStart(50, 500, new Vector3(30, 0, 0));
+		Frames(40);
+		Assert.Equal(500, cam.farClipPlane, 3);
 	}
 
 	[Fact]
