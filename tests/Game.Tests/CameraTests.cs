@@ -121,6 +121,20 @@ public class CameraTests : IDisposable
 	}
 
 	[Fact]
+	public void CollisionTestedCameraStillReachesAClearTarget()
+	{
+		new GameObject("CheaperRoot");
+		Camera cam = MainCamera();
+		Transform hero = new GameObject("hero").transform;
+		hero.position = new Vector3(10, 0, 5);
+		CameraProxy.SetTarget(hero, cam.transform, new Vector3(0, 8, -6));
+		cam.GetComponent<NCameraController>().m_PhyTest = true;
+
+		Frames(30);
+		Near(new Vector3(10, 8, -1), cam.transform.position);
+	}
+
+	[Fact]
 	public void TargetEnteringAZoneMovesTheCameraToThatZone()
 	{
 		Camera cam = MainCamera();
