@@ -59,6 +59,11 @@ public class StartupJobsTests : StartChain
 
         Assert.Equal(true, Lua("LoginManager.update"));
         Assert.False(Directory.Exists(PathTools.ExportAssetsTemp));
+
+        // A second check finds only the first-install marker and takes this run for no first one.
+        LuaRun("LoginManager.update = nil AssetsUpdateCheck.CheckUpdate()");
+        RunUntil(() => Lua("LoginManager.update") != null);
+        Assert.False(GameMain.IsFirstRunApp);
     }
 
     [Fact]
@@ -168,6 +173,14 @@ public class StartupJobsTests : StartChain
         for (int i = 0; i < 3; i++) cache.Recycle(server.Root + "img0");
         cache.Get(server.Root + "img0", t => third = t, GameAssetType.TEXTURE, true);
         RunUntil(() => server.Count("GET", "img0") == 2 && third != first && third != null);
+
+        // A waiter that recycles at once leaves the shared texture alive for the next waiter.
+        server.Put("img6", png);
+        Object late = null;
+        cache.Get(server.Root + "img6", t => cache.Recycle(server.Root + "img6"), GameAssetType.TEXTURE, true);
+        cache.Get(server.Root + "img6", t => late = t, GameAssetType.TEXTURE, true);
+        RunUntil(() => !ReferenceEquals(late, null));
+        Assert.False(late == null);
     }
 
     [Fact]
