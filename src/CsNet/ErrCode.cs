@@ -41,14 +41,14 @@ namespace CsNet
 			_h_ += _h_ * 31 + this.code.GetHashCode();
 			return _h_; 
 		}
-		public override bool Equals(object _o1_)
+		public override bool Equals(object obj)
 		{
-			if (_o1_ == this) {
+			if (obj == this) {
 				return true;
-			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
+			} else if (obj == null || obj.GetType() != this.GetType()) {
 				return false;
 			}
-			ErrCode _o_ = (ErrCode)_o1_;
+			ErrCode _o_ = (ErrCode)obj;
 			if (!this.code.Equals(_o_.code)) return false;
 			return true;
 		}

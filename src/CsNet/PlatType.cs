@@ -45,14 +45,14 @@ namespace CsNet
 		/// <summary>
 		/// Only an object of the exact same runtime type with an equal plat compares equal.
 		/// </summary>
-		public override bool Equals(object _o1_)
+		public override bool Equals(object obj)
 		{
-			if (_o1_ == this) {
+			if (obj == this) {
 				return true;
-			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
+			} else if (obj == null || obj.GetType() != this.GetType()) {
 				return false;
 			}
-			PlatType _o_ = (PlatType)_o1_;
+			PlatType _o_ = (PlatType)obj;
 			if (!this.plat.Equals(_o_.plat)) return false;
 			return true;
 		}

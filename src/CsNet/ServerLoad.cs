@@ -43,14 +43,14 @@ namespace CsNet
 			_h_ += _h_ * 31 + this.load.GetHashCode();
 			return _h_; 
 		}
-		public override bool Equals(object _o1_)
+		public override bool Equals(object obj)
 		{
-			if (_o1_ == this) {
+			if (obj == this) {
 				return true;
-			} else if (_o1_ == null || _o1_.GetType() != this.GetType()) {
+			} else if (obj == null || obj.GetType() != this.GetType()) {
 				return false;
 			}
-			ServerLoad _o_ = (ServerLoad)_o1_;
+			ServerLoad _o_ = (ServerLoad)obj;
 			if (!this.load.Equals(_o_.load)) return false;
 			return true;
 		}
