@@ -141,10 +141,10 @@ public class LocationControl
         }
         if (string.IsNullOrEmpty(www.error))
         {
-            string test = www.text;
+            string response = www.text;
             try
             {
-                JsonData jsondata = JsonMapper.ToObject(test);
+                JsonData jsondata = JsonMapper.ToObject(response);
                 string ret = jsondata["ret"].ToString();
                 if (ret == "ok")
                 {
@@ -207,10 +207,10 @@ public class LocationControl
         }
         if (string.IsNullOrEmpty(www.error))
         {
-            string test = www.text;
+            string response = www.text;
             try
             {
-                JsonData jsondata = JsonMapper.ToObject(test);
+                JsonData jsondata = JsonMapper.ToObject(response);
                 string ret = jsondata["ret"].ToString();
                 // ret "1" marks success, and province is reported for domestic results.
                 if (ret == "1")
@@ -258,10 +258,10 @@ public class LocationControl
         }
         if (www.error == null || www.error == string.Empty)
         {
-            string test = www.text;
+            string response = www.text;
             try
             {
-                JsonData jsondata = JsonMapper.ToObject(test);
+                JsonData jsondata = JsonMapper.ToObject(response);
                 string code = jsondata["code"].ToString();
                 // code "0" marks success, and data.region is reported for domestic results.
                 if (code == "0")

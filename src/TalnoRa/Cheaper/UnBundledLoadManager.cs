@@ -78,16 +78,16 @@ namespace TalnoRa.Cheaper
             }
             resInfo.entryInfo.assetType = AssetType.TextBytes;
             object asset = ResourcesLoader.LoadSync(resKey);
-            byte[] text = null;
+            byte[] bytes = null;
             if (asset as TextAsset)
             {
-                text = ((TextAsset)asset).bytes;
+                bytes = ((TextAsset)asset).bytes;
             }
             else if (asset is byte[])
             {
-                text = ((byte[])asset);
+                bytes = ((byte[])asset);
             }
-            return text;
+            return bytes;
         }
 
         /// <summary>
