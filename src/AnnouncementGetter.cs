@@ -55,9 +55,9 @@ public class AnnouncementGetter
 
             // Callers get one entry with id -1 instead of null whenever the stored feed is absent
             // or unreadable, so they must treat id -1 as "no feed".
-            AnnouncementData returnData1 = new AnnouncementData();
-            returnData1.id = -1;
-            return new AnnouncementData[] { returnData1};
+            AnnouncementData noFeed = new AnnouncementData();
+            noFeed.id = -1;
+            return new AnnouncementData[] { noFeed};
             
         }
     }

@@ -24,9 +24,9 @@ public class FileLogger
 			{
 				// Reading this property drains up to 10 queued lines into _logBuff and returns it,
 				// so every read appends more.
-				int num = Mathf.Min(10, LogQueue.Count); //每次最多写10条日志
+				int count = Mathf.Min(10, LogQueue.Count); //每次最多写10条日志
 
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					_logBuff += LogQueue.Dequeue() + "\n";
 					asyncWriteCounter++;

@@ -503,9 +503,9 @@ public class GameMain : MonoBehaviour {
         // End without a Begin logs nothing; the entry is kept, so a second End reports time since
         // the same Begin.
         if (costMap.ContainsKey(str)) {
-            long temp = (DateTime.Now.Ticks / 10000);
+            long now = (DateTime.Now.Ticks / 10000);
             long begintime = costMap[str];
-            Debugger.Log("[InitTimeLog] =============== [" + str + "]   cost time   [" + (temp - begintime) + "] ms ");
+            Debugger.Log("[InitTimeLog] =============== [" + str + "]   cost time   [" + (now - begintime) + "] ms ");
         }
     }
 

@@ -164,8 +164,8 @@ public class ShadowCamera : MonoBehaviour {
     //切换动态与静态阴影
     void SetShadowState()
     {
-        MeshRenderer meshrender1 = null;
-        MeshRenderer meshrender2 = null;
+        MeshRenderer dynamicRenderer = null;
+        MeshRenderer stationaryRenderer = null;
         // A missing MeshRenderer throws in here; the catch logs which one was null, so the state
         // may be only partly switched.
         try
@@ -174,29 +174,29 @@ public class ShadowCamera : MonoBehaviour {
             {
                 m_camera.enabled = true;
 
-                meshrender1 = m_dynamicShadow.GetComponent<MeshRenderer>();
-                meshrender1.enabled = true;
+                dynamicRenderer = m_dynamicShadow.GetComponent<MeshRenderer>();
+                dynamicRenderer.enabled = true;
 
-                meshrender2 = m_stationaryShadow.GetComponent<MeshRenderer>();
-                meshrender2.enabled = false;
+                stationaryRenderer = m_stationaryShadow.GetComponent<MeshRenderer>();
+                stationaryRenderer.enabled = false;
             }
             else
             {
                 m_camera.enabled = false;
                 
-                meshrender1 = m_dynamicShadow.GetComponent<MeshRenderer>();
-                meshrender1.enabled = false;
+                dynamicRenderer = m_dynamicShadow.GetComponent<MeshRenderer>();
+                dynamicRenderer.enabled = false;
 
-                meshrender2 = m_stationaryShadow.GetComponent<MeshRenderer>();
-                meshrender2.enabled = true;
+                stationaryRenderer = m_stationaryShadow.GetComponent<MeshRenderer>();
+                stationaryRenderer.enabled = true;
             }
         }catch
         {
-            if (null == meshrender1)
+            if (null == dynamicRenderer)
             {
                 Debug.LogError("m_dynamicShadow.GetComponent<MeshRenderer>() is null");
             }
-            if(null==meshrender2)
+            if(null==stationaryRenderer)
             {
                 Debug.LogError("m_stationaryShadow.GetComponent<MeshRenderer>() is null");
             }

@@ -25,16 +25,16 @@ namespace CameraAnimation
         }
 
         private float moveOnceTime = 0.0f;
-        private Vector3 oldRoteUnit1 = Vector3.one;
-        private Vector3 newRoteUnit2 = Vector3.zero;
+        private Vector3 oldRoteUnit = Vector3.one;
+        private Vector3 newRoteUnit = Vector3.zero;
         /// <summary>
         /// 重置数据
         /// </summary>
         public void ReSetData()
         {
             moveOnceTime = 0.0f;
-            oldRoteUnit1 = Vector3.one;
-            newRoteUnit2 = Vector3.zero;
+            oldRoteUnit = Vector3.one;
+            newRoteUnit = Vector3.zero;
         }
 
         public bool CameraUpdate(Transform transform)     //平滑摇晃
@@ -45,15 +45,15 @@ namespace CameraAnimation
             {
                 // The old target becomes the previous new one, so consecutive segments join
                 // without a jump.
-                oldRoteUnit1 = newRoteUnit2;
-                newRoteUnit2 = UnityEngine.Random.insideUnitSphere;//获取以摄像机为中心，半径为1的随机空间单位坐标
+                oldRoteUnit = newRoteUnit;
+                newRoteUnit = UnityEngine.Random.insideUnitSphere;//获取以摄像机为中心，半径为1的随机空间单位坐标
                 moveOnceTime = 0;
             }
 
             // Targets are world points within one unit of the origin. Each rotation looks from the
             // camera toward them.
-            Quaternion oldQua = Quaternion.LookRotation(oldRoteUnit1 - transform.position);
-            Quaternion newQua = Quaternion.LookRotation(newRoteUnit2 - transform.position);
+            Quaternion oldQua = Quaternion.LookRotation(oldRoteUnit - transform.position);
+            Quaternion newQua = Quaternion.LookRotation(newRoteUnit - transform.position);
 
             transform.rotation = Quaternion.Lerp(oldQua, newQua, moveOnceTime);
             timecounter += Time.deltaTime;

@@ -83,16 +83,16 @@ namespace TalnoRa.Cheaper {
             {
                 return logicType;
             }
-            string[] abPath1 = abCfgPath.Split('/');
-            if (abPath1[0] == "ui")
+            string[] pathParts = abCfgPath.Split('/');
+            if (pathParts[0] == "ui")
             {
                 logicType = AssetLogicType.UI;
             }
-            else if (abPath1[0] == "actor")
+            else if (pathParts[0] == "actor")
             {
                 logicType = AssetLogicType.Actor;
             }
-            else if (abPath1[0] == "scene")
+            else if (pathParts[0] == "scene")
             {
                 logicType = AssetLogicType.Scene;
                 if (abCfgPath.Contains("artcfg"))
@@ -100,15 +100,15 @@ namespace TalnoRa.Cheaper {
                     logicType = AssetLogicType.SceneArtCfg;
                 }
             }
-            else if (abPath1[0] == "effect")
+            else if (pathParts[0] == "effect")
             {
                 logicType = AssetLogicType.Effect;
             }
-            else if (abPath1[0] == "animations")
+            else if (pathParts[0] == "animations")
             {
                 logicType = AssetLogicType.Animation;
             }
-            else if (abPath1[0] == "music" && abCfgPath.Contains("sound"))
+            else if (pathParts[0] == "music" && abCfgPath.Contains("sound"))
             {
                 logicType = AssetLogicType.MusicSound;
             }

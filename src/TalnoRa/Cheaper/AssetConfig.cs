@@ -57,15 +57,15 @@ namespace TalnoRa.Cheaper {
                 JSONNode dpnode = cls["d"];
                 _json.d = new long[dpnode.Count];
                 int i = 0;
-                foreach (JSONNode node1 in dpnode.Childs)
+                foreach (JSONNode child in dpnode.Childs)
                 {
                     if (islong)
                     {
-                        _json.d[i++] = node1.AsLong;
+                        _json.d[i++] = child.AsLong;
                     }
                     else
                     {
-                        _json.d[i++] = (long)node1.AsInt;
+                        _json.d[i++] = (long)child.AsInt;
                     }
                 }
             }

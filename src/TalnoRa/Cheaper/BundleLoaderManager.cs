@@ -84,15 +84,15 @@ namespace TalnoRa.Cheaper
                             }
                             ResourcesLoader.LoadAsync(resKey, delegate (object defaultAsset)
                             {
-                                Object obj2 = defaultAsset as Object;
-                                CacheAsset(resKey, obj2);
-                                if (object.ReferenceEquals(obj2, null))
+                                Object defaultObj = defaultAsset as Object;
+                                CacheAsset(resKey, defaultObj);
+                                if (object.ReferenceEquals(defaultObj, null))
                                 {
                                     callback(null);
                                 }
                                 else
                                 {
-                                    callback(obj2);
+                                    callback(defaultObj);
                                 }
                             });
                         }

@@ -186,12 +186,12 @@ namespace TalnoRa.Cheaper
             {
                 minusTimeCount = 0;
                 
-                int num = freeList.Count / 2;
-                if (num <= minSize)
-                    num = minSize; //到了最小数量，直接使用配置的最小数量
+                int keepCount = freeList.Count / 2;
+                if (keepCount <= minSize)
+                    keepCount = minSize; //到了最小数量，直接使用配置的最小数量
 
                 // Removing from the end keeps the indices below i valid.
-                for (int i = freeList.Count - 1; i > num - 1; i--)
+                for (int i = freeList.Count - 1; i > keepCount - 1; i--)
                 {
                     Object item = freeList[i];
                     freeList.RemoveAt(i);

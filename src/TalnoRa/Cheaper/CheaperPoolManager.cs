@@ -96,10 +96,10 @@ public class PoolDataConfig
         /// OneConfig is a struct passed by value, so scaling returns a modified copy and leaves the
         /// source untouched. Only config * number is defined.
         /// </summary>
-        public static OneConfig operator *(OneConfig config, float num)
+        public static OneConfig operator *(OneConfig config, float factor)
         {//写法不支持相反顺序
-            config.MinusTime *= num;
-            config.DestroyTime *= num;
+            config.MinusTime *= factor;
+            config.DestroyTime *= factor;
 
             return config;
         }

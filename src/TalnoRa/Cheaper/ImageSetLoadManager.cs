@@ -160,9 +160,9 @@ namespace TalnoRa.Cheaper
                         keysToNuke.Add(imageSet);
                     }
                 }
-                foreach (ImageSet imageSet2 in keysToNuke)
+                foreach (ImageSet imageSet in keysToNuke)
                 {
-                    DestroyImageset(imageSet2);
+                    DestroyImageset(imageSet);
                 }
                 keysToNuke.Clear();
             }
@@ -173,26 +173,26 @@ namespace TalnoRa.Cheaper
             cacheCount.Remove(imageSet);
             // The break is required, because removing from resKey2ImageSet invalidates this
             // enumerator.
-            using (Dictionary<string, ImageSet>.Enumerator enumerator2 = resKey2ImageSet.GetEnumerator())
+            using (Dictionary<string, ImageSet>.Enumerator enumerator = resKey2ImageSet.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    KeyValuePair<string, ImageSet> keyValuePair = enumerator2.Current;
+                    KeyValuePair<string, ImageSet> keyValuePair = enumerator.Current;
                     if (keyValuePair.Value == imageSet)
                     {
-                        resKey2ImageSet.Remove(enumerator2.Current.Key);
+                        resKey2ImageSet.Remove(enumerator.Current.Key);
                         break;
                     }
                 }
             }
-            using (Dictionary<string, Object>.Enumerator enumerator3 = imageSet.sprites.GetEnumerator())
+            using (Dictionary<string, Object>.Enumerator spriteEnumerator = imageSet.sprites.GetEnumerator())
             {
-                while (enumerator3.MoveNext())
+                while (spriteEnumerator.MoveNext())
                 {
-                    KeyValuePair<string, Object> keyValuePair2 = enumerator3.Current;
-                    if (sprite2ImageSet.ContainsKey(keyValuePair2.Value))
+                    KeyValuePair<string, Object> spritePair = spriteEnumerator.Current;
+                    if (sprite2ImageSet.ContainsKey(spritePair.Value))
                     {
-                        sprite2ImageSet.Remove(keyValuePair2.Value);
+                        sprite2ImageSet.Remove(spritePair.Value);
                     }
                 }
             }

@@ -128,11 +128,11 @@ namespace TalnoRa.Cheaper
             }
             // Each entry's s is its recycle type. Bundles not listed here get
             // DestroyWithUnloadAsset from GetOrCreateAbConfig.
-            foreach (JSONNode node1 in root.Childs)
+            foreach (JSONNode child in root.Childs)
             {
-                int id = node1["id"].AsInt;
+                int id = child["id"].AsInt;
                 AbConfig cfg = GetOrCreateAbConfig(id);
-                cfg.SetAbRecycleType((AbRecycleType)node1["s"].AsInt);
+                cfg.SetAbRecycleType((AbRecycleType)child["s"].AsInt);
             }
         }
 
@@ -154,9 +154,9 @@ namespace TalnoRa.Cheaper
             }
 
             int i = 0;
-            foreach (JSONNode node1 in item.Childs)
+            foreach (JSONNode child in item.Childs)
             {
-                assetJsonConfigs[i++] = AssetJsonConfig.CreateBySimpleJSON(node1);
+                assetJsonConfigs[i++] = AssetJsonConfig.CreateBySimpleJSON(child);
             }
 
             // Every row creates a config, but only rows with n become entries. A duplicate key is
