@@ -379,7 +379,7 @@ public class AssetsUpdater :MonoBehaviour
 		}
 			
 
-		_currentVerNum = AssetsVersion.create ((string)_currentVerMap [AssetsUpdater.VersionNumStr]).getNum ();
+		_currentVerNum = AssetsVersion.create (_currentVerMap [AssetsUpdater.VersionNumStr]).getNum ();
 		WeltevelLogger.info ("currentVerMD5: " + _currentVerMD5);
 		WeltevelLogger.info ("current version:" + AssetsVersion.create(_currentVerNum));
 		
@@ -440,7 +440,7 @@ public class AssetsUpdater :MonoBehaviour
 				_currentVerUrlNativeToOther = true;
 			}
 			
-			_onLineNum = AssetsVersion.create ((string)_onlineVerMap [AssetsUpdater.VersionNumStr]).getNum ();
+			_onLineNum = AssetsVersion.create (_onlineVerMap [AssetsUpdater.VersionNumStr]).getNum ();
             WeltevelLogger.info ("online version:" + AssetsVersion.create(_onLineNum));
 			
 			if (_onLineNum > _currentVerNum) {

@@ -108,7 +108,7 @@ public class UIShakeScript : MonoBehaviour {
 			{
 				float x = Random.insideUnitCircle.x * shakeIntensity * Time.timeScale * VALUE;
 				float y = Random.insideUnitCircle.y * shakeIntensity * Time.timeScale * VALUE;
-				pfb.anchoredPosition = (Vector3)new Vector3(x, y);
+				pfb.anchoredPosition = new Vector3(x, y);
 				shakeIntensity += factor;
 				if (shakeIntensity >= 50)
 				{

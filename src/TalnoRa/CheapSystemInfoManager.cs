@@ -171,7 +171,7 @@ namespace TalnoRa
         {
             // The platform percentage is scaled to 0..1 by maxCapacity. For example, 73 becomes
             // 0.73.
-            return ((float)PlatformManager.GetAndroidBatteryLevel()) / maxCapacity;
+            return PlatformManager.GetAndroidBatteryLevel() / maxCapacity;
         }
         private int GetAndroidBatteryState()
         {

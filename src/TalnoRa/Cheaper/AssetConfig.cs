@@ -65,7 +65,7 @@ namespace TalnoRa.Cheaper {
                     }
                     else
                     {
-                        _json.d[i++] = (long)child.AsInt;
+                        _json.d[i++] = child.AsInt;
                     }
                 }
             }
