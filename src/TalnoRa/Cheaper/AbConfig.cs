@@ -134,8 +134,7 @@ namespace TalnoRa.Cheaper {
                 loadType = AbLoadType.LoadFromFile;
                 return loadType;
             }
-            AbLoadType loadType1 = AbLoadType.LoadFromFileAsync;
-            return loadType1;
+            return AbLoadType.LoadFromFileAsync;
         }
 
     }
