@@ -204,8 +204,8 @@ public class GameMain : MonoBehaviour {
     private void updateStateChangeHandler(int state) {
         WeltevelLogger.info("updateStateChange:" + state);
         switch (state) {
-            case 0:
-            case 1:
+            case AssetsUpdater.NoUpdate:
+            case AssetsUpdater.UpdateSuccess:
                 this.StartLuaCfg();
                 break;
         }
