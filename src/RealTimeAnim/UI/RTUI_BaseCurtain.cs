@@ -58,7 +58,7 @@ namespace RealTimeAnim.UI
 			{
 				yield return 0;
 
-				timer +=  Time.deltaTime * (float)(currentDirection);
+				timer +=  Time.deltaTime * currentDirection;
 
 				// The last step can overshoot: with _time 1 and the timer at 1.02, the percent is
 				// 1.02.

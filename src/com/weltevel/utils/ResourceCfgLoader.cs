@@ -709,7 +709,7 @@ namespace com.weltevel.utils {
 				// 读取文件剩余内容并写入文件。 
 				byte[] bArr=new byte[5*1024]; 
 				int size= 0; 
-				size = stream.Read(bArr, 0, (int)5*1024); 
+				size = stream.Read(bArr, 0, 5*1024); 
 				while (size>0) { 
 					_downloadSize += size;
 					if(_progressHandler != null){
@@ -719,7 +719,7 @@ namespace com.weltevel.utils {
 					}
 
 					FStream.Write(bArr, 0, size); 
-					size = stream.Read(bArr,0,(int)512); 
+					size = stream.Read(bArr,0,512); 
 				  
 				} 
 				FStream.Close(); 
