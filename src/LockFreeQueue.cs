@@ -55,8 +55,8 @@ public class LockFreeQueue <T> {
         }
 
         // With capacity 64, the 65th item written lands in slot 0.
-        int num = tail % this.capacity;
-        this.items[num] = item;
+        int index = tail % this.capacity;
+        this.items[index] = item;
         tail++;
     }
 
@@ -67,8 +67,8 @@ public class LockFreeQueue <T> {
             return default( T );
         }
 
-        int num = head % this.capacity;
-        T t = this.items[num];
+        int index = head % this.capacity;
+        T t = this.items[index];
         head++;
         return t;
     }

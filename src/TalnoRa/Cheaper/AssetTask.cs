@@ -102,11 +102,11 @@ namespace TalnoRa.Cheaper {
                 cb.DecRef();
             }
 
-            AbConfig[] dependCfg1 = assetConfig.GetDependAbs();
-            if (dependCfg1 != null)
-                for (int i = 0; i < dependCfg1.Length; ++i)
+            AbConfig[] dependAbs = assetConfig.GetDependAbs();
+            if (dependAbs != null)
+                for (int i = 0; i < dependAbs.Length; ++i)
                 {
-                    CacheBase dpbundle = StreamingAssetLoader.Instance.GetCachedAB(dependCfg1[i].GetResId());
+                    CacheBase dpbundle = StreamingAssetLoader.Instance.GetCachedAB(dependAbs[i].GetResId());
                     if (dpbundle != null)
                     {
                         dpbundle.DecRef();
@@ -349,11 +349,11 @@ namespace TalnoRa.Cheaper {
                 cb.IncRef();
             }
 
-            AbConfig[] dependCfg1 = cfg.GetDependAbs();
-            if (dependCfg1 != null)
-                for (int i = 0; i < dependCfg1.Length; ++i)
+            AbConfig[] dependAbs = cfg.GetDependAbs();
+            if (dependAbs != null)
+                for (int i = 0; i < dependAbs.Length; ++i)
                 {
-                    CacheBase dpbundle = StreamingAssetLoader.Instance.GetCachedAB(dependCfg1[i].GetResId());
+                    CacheBase dpbundle = StreamingAssetLoader.Instance.GetCachedAB(dependAbs[i].GetResId());
                     if (dpbundle != null)
                     {
                         dpbundle.IncRef();
