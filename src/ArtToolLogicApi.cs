@@ -375,12 +375,6 @@ public class ArtToolLogicApi
             return;
         }
 
-        if (null == cam)
-        {
-            Debugger.Log("[ArtToolLogicApi|SetCameraCullData] ERROR: Can not get mainCamera !!!!]");
-            return;
-        }
-
         float[] distances = new float[32];
         distances[0] = m_defaultDis;
         distances[8] = m_characterDis;
