@@ -44,11 +44,8 @@ namespace TalnoRa.Proxy
 			{
 	            Rect rect = new Rect(0, 0, Screen.width, Screen.height);
 
-	            if (texture == null)
-				{
-					texture = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
-					texture.name = "________________shareTexture2";
-				} 
+				texture = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
+				texture.name = "________________shareTexture2";
 	            texture.ReadPixels(rect, 0, 0);
 	            texture.Apply();
 
