@@ -306,7 +306,7 @@ public class AssetsUpdater :MonoBehaviour
 					chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
 					chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
 					chain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 0, 30);
-					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
+					chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
 					bool chainIsValid = chain.Build((X509Certificate2)certificate);
 					if (!chainIsValid) {
 						isOk = false;

@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,6 +36,14 @@ public class StartupTests : StartChain
         Assert.True(Logged("GameUpdateView NoUpdate"));
         Assert.Equal(1, server.Count("GET", "versionMD5"));
         Assert.Equal(0, server.Count("GET", "version"));
+
+        // The updater's certificate check refuses a self-signed certificate for 127.0.0.1.
+        X509Certificate2 cert = new X509Certificate2(Convert.FromBase64String(
+            "MIICBjCCAW+gAwIBAgIUM8AbpTQzlsDhDrdwNnMLG/+jibwwDQYJKoZIhvcNAQELBQAwFDESMBAGA1UEAwwJMTI3LjAuMC4xMCAXDTI2MTIxNzE5MzYxMloYDzIxMjYxMTIzMTkzNjEyWjAUMRIwEAYDVQQDDAkxMjcuMC4wLjEwgZ8wDQYJKoZIhvcNAQEBBQADgY0AMIGJAoGBAPXpHjNxgNEOJyqAuBjTfSQ/tRu0j8sFcnrD8d7XgeMxNUiNDuS/dvyFJpcXrpWwW9vzKsej3qR7wXipyLQl0iHmWPDhHILvf9sE4NxXyE4+iQDFf4IUdX1SLZNtEkkr7l8QvsumUFOccXtteXoUr16lCXnE7Xa4xyPlJ8YhlscDAgMBAAGjUzBRMB0GA1UdDgQWBBQyQKdMUkR4EuZbIN7xfbIrm0vYPzAfBgNVHSMEGDAWgBQyQKdMUkR4EuZbIN7xfbIrm0vYPzAPBgNVHRMBAf8EBTADAQH/MA0GCSqGSIb3DQEBCwUAA4GBABUVuQvFFewr9CRt0mDGpRQeOxtJAgl1b2A+UeSYc9Xhaa51vsMIhP/jEHCy9ZpX10viu829Bqn8Udf1FiR/Uc37IUZxbfi9VopRj/lGwelYz9ftefiHXvHOQH4r4TmBAsqrlWk3YaYEukIWILdoSZqw3VpwhROrQHYxtXLpbtKK"));
+        X509Chain chain = new X509Chain();
+        chain.Build(cert);
+        AssetsUpdater updater = GameObject.Find("GameMain").GetComponent<AssetsUpdater>();
+        Assert.False(updater.MyRemoteCertificateValidationCallback(null, cert, chain, SslPolicyErrors.RemoteCertificateChainErrors));
     }
 
     [Fact]
