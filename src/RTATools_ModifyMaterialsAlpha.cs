@@ -9,12 +9,13 @@ public class RTATools_ModifyMaterialsAlpha : MonoBehaviour {
 
     /// <summary>
     /// Has effect only in play mode. It gathers every material with an _Alpha property, including
-    /// those on inactive children.
+    /// those on inactive children. A fade still running from an earlier call is stopped.
     /// </summary>
     public void DoModify(float _Target, float _Duration)
     {
         if (!Application.isPlaying)
             return;
+        StopAllCoroutines();
 
         var renderers = GetComponentsInChildren<Renderer>(true);
         mats = new List<Material>();

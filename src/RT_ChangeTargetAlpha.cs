@@ -18,9 +18,11 @@ public class RT_ChangeTargetAlpha : USEventBase
 		GameObject _Target = AffectedObject;
         if (_Target != null)
         {
-            // Adds a new component on every fire, so repeated fires leave several alpha modifiers
-            // on the target.
-            RTATools_ModifyMaterialsAlpha _Modify =  _Target.AddComponent<RTATools_ModifyMaterialsAlpha>();
+            // Repeated fires reuse the target's alpha modifier, so a later change stops an earlier
+            // fade.
+            RTATools_ModifyMaterialsAlpha _Modify =  _Target.GetComponent<RTATools_ModifyMaterialsAlpha>();
+            if (_Modify == null)
+                _Modify = _Target.AddComponent<RTATools_ModifyMaterialsAlpha>();
             if (_Modify != null)
             {
                 _Modify.DoModify(TargetAlpha,AlphaDuration);

@@ -268,6 +268,10 @@ public class CameraTests : IDisposable
 		AddEvent<RT_AnimatorTriger>(timeline, 0.2f, 0).TrigerName = "Jump";
 		RT_ChangeTargetAlpha fade = AddEvent<RT_ChangeTargetAlpha>(timeline, 0.3f, 0);
 		fade.AlphaDuration = 0.3f;
+		// A direct set during that fade stops it, so the set value stays.
+		RT_ChangeTargetAlpha set = AddEvent<RT_ChangeTargetAlpha>(timeline, 0.4f, 0);
+		set.TargetAlpha = 0.5f;
+		set.AlphaDuration = 0;
 		AddEvent<USSendMessageEvent>(timeline, 0.5f, 0).receiver = receiver.gameObject;
 		USSpawnPrefabEvent spawn = AddEvent<USSpawnPrefabEvent>(timeline, 0.6f, 0);
 		spawn.spawnPrefab = new GameObject("spark");
@@ -287,7 +291,7 @@ public class CameraTests : IDisposable
 		Assert.False(seq.IsPlaying);
 		Assert.Equal(1, receiver.signals);
 		Assert.Equal(new Vector3(1, 2, 3), GameObject.Find("spark(Clone)").transform.position);
-		Assert.Equal(0f, skin.material.GetFloat("_Alpha"));
+		Assert.Equal(0.5f, skin.material.GetFloat("_Alpha"));
 		Assert.Null(cam.GetComponent<CameraShake>());
 
 		seq.Play();
