@@ -89,6 +89,11 @@ public class EnvironmentParticle : MonoBehaviour {
             Debug.LogError("OnPlayerEffLoaded Particle load asset failed");
             return;
         }
+        // Revoked while it was loading: it goes back to the pool unshown.
+        if (string.IsNullOrEmpty(prepath)) {
+            CheaperPoolManager.Instance.Recycle(result);
+            return;
+        }
 
         // A load that finishes after another one has completed replaces it, so the older instance
         // goes back to the pool first.

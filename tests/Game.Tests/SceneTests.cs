@@ -348,6 +348,11 @@ public class SceneTests : IDisposable
 		Assert.False(flakes.isPlaying);
 		Lua("ArtToolLogicApi.EnvironmentParticleKey(false) ArtToolLogicApi.EnvironmentParticleKey(true)");
 		Assert.False(flakes.isPlaying);
+
+		// A player effect revoked while it loads is not shown when the load ends.
+		Lua("local env = ... env:RevokeEffect(true, 'effect/prefab/snow') env:RevokeEffect(false, '')", env);
+		Frames(4);
+		Assert.DoesNotContain(cam.GetComponentsInChildren<ParticleSystem>(), p => p.isPlaying);
 	}
 
 	static AreaRandomGrids Grids(string fileName, float cellWidth)
