@@ -276,6 +276,12 @@ public class ResourcesAudioTests : IDisposable
 		Frames();
 		Assert.False(user == null);
 		CheaperPoolManager.Instance.Recycle(user);
+
+		// A collect recycled before its loads end: each load's asset is released when it arrives.
+		CheaperPoolManager.Instance.GetCollect(1, d => { });
+		CheaperPoolManager.Instance.RecycleCollect(1);
+		Frames(6);
+		Assert.False(StreamingAssetLoader.Instance.ExistCachedAsset(ResId("click")));
 	}
 
 	[Fact]

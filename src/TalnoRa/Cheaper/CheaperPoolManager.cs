@@ -610,6 +610,14 @@ public partial class CheaperPoolManager
         private void OnLoadedPreLoadAsset(UnityEngine.Object obj, string resKey, CollectConfig collectcfg, GameAssetType assetType)
         {
             int collectId = collectcfg.collectId;
+            // The collect was recycled while this load was pending: its asset is released at once.
+            if (!loadedCollects.ContainsKey(collectId))
+            {
+                loadedCollects[collectId] = new Dictionary<string, PreLoadAsset>();
+                loadedCollects[collectId][resKey] = new PreLoadAsset{ asset = obj, assetType = assetType, resKey = resKey};
+                RecycleCollect(collectId);
+                return;
+            }
             // Entries are keyed by resKey, so resKeys must be distinct for the count to reach
             // resKeys.Length and the callback to fire.
             loadedCollects[collectId][resKey] = new PreLoadAsset{ asset = obj, assetType = assetType, resKey = resKey};
