@@ -71,6 +71,7 @@ namespace TalnoRa.Cheaper
                         if (!GameMain.UseSepPakage)
                         {
                             callback(null);
+                            return;
                         }
                         if (resKey.ToLower().Contains("actor/prefab") || resKey.ToLower().Contains("actor/animcontroller"))
                         {
@@ -95,6 +96,10 @@ namespace TalnoRa.Cheaper
                                     callback(defaultObj);
                                 }
                             });
+                        }
+                        else
+                        {
+                            callback(null);
                         }
                     }
                     else
